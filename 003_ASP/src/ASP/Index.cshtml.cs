@@ -20,7 +20,6 @@ namespace ASP
     using WebApp;
     
     #line 1 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using WebApp.Classes;
     
     #line default
     #line hidden
@@ -32,13 +31,11 @@ namespace ASP
     #line hidden
     
     #line 3 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using WebApp.Models;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using CYMETIX.DAL.Core;
     
     #line default
     #line hidden
@@ -60,7 +57,6 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using CYMETIX.Model.PO;
     
     #line default
     #line hidden
@@ -72,7 +68,6 @@ namespace ASP
     #line hidden
     
     #line 10 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using CYMETIX.Model.BO;
     
     #line default
     #line hidden
@@ -90,7 +85,6 @@ namespace ASP
     #line hidden
     
     #line 13 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using CYMETIX.Model.StringHelper;
     
     #line default
     #line hidden
@@ -113,7 +107,6 @@ namespace ASP
     #line hidden
     
     #line 17 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using CYMETIX.Model.Help;
     
     #line default
     #line hidden
@@ -141,13 +134,11 @@ namespace ASP
     #line hidden
     
     #line 22 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using ZenvoRix.Core;
     
     #line default
     #line hidden
     
     #line 23 "..\..\Views\Shared\TempTwo\Index.cshtml"
-    using ZenvoRix.Core.Common;
     
     #line default
     #line hidden
