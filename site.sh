@@ -11,6 +11,8 @@ RUN="$ROOT/.run"
 PORT="${PORT:-8080}"
 FCGI_PORT="${FCGI_PORT:-9070}"
 SQLSTANDIN_PORT="${SQLSTANDIN_PORT:-14333}"
+OUTSIDE_PORT="${OUTSIDE_PORT:-14340}"
+DB="$RUN/cymetix.sqlite"
 export MONO_IOMAP=all
 
 build() {
@@ -31,11 +33,14 @@ start() {
   : > "$RUN/pids"
   if [ -f "$ROOT/005_CYMETIXModel/sql/schema.sql" ]; then
     dotnet build "$ROOT/stubs/SqlServer/SqlServer.csproj" -v q -nologo > /dev/null
-    dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$SQLSTANDIN_PORT" --db "$RUN/cymetix.sqlite" \
+    dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$SQLSTANDIN_PORT" --db "$DB" \
       --init "$ROOT/005_CYMETIXModel/sql/schema.sql" "$ROOT/005_CYMETIXModel/sql/seed.sql" > "$RUN/sqlserver.log" 2>&1 &
     echo $! >> "$RUN/pids"
     wait_port "$SQLSTANDIN_PORT"
   fi
+  dotnet "$ROOT/stubs/OutsideServices/bin/Debug/net10.0/OutsideServices.dll" "$OUTSIDE_PORT" > "$RUN/outside.log" 2>&1 &
+  echo $! >> "$RUN/pids"
+  wait_port "$OUTSIDE_PORT"
   fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:"$FCGI_PORT" /printlog=false > "$RUN/fastcgi.log" 2>&1 &
   echo $! >> "$RUN/pids"
   sed -e "s#@PORT@#$PORT#; s#@FCGI_PORT@#$FCGI_PORT#; s#@WEB@#$WEB#; s#@RUN@#$RUN#" "$ROOT/build/nginx.conf" > "$RUN/nginx.conf"
@@ -58,11 +63,12 @@ case "${1:-}" in
   stop) stop ;;
   test)
     build
-    PORT="${PORT_TEST:-8088}"; FCGI_PORT=9071; SQLSTANDIN_PORT=14334
-    rm -rf "$RUN/cymetix.sqlite"*
+    # the stand-ins keep the ports that Web.config names, so stop a started site first
+    PORT="${PORT_TEST:-8088}"; FCGI_PORT=9071; DB="$RUN/test.sqlite"
+    rm -f "$DB"*
     trap stop EXIT
     start
-    SITE_URL="http://127.0.0.1:$PORT" RUN_DIR="$RUN" dotnet test "$ROOT/tests/CYMETIX.Tests.csproj" -nologo
+    SITE_URL="http://127.0.0.1:$PORT" OUTSIDE_URL="http://127.0.0.1:$OUTSIDE_PORT" dotnet test "$ROOT/tests/CYMETIX.Tests.csproj" -nologo
     ;;
   *) sed -n '2,7p' "$0"; exit 1 ;;
 esac
