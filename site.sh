@@ -31,13 +31,10 @@ start() {
   [ -f "$WEB/bin/WebApp.dll" ] || build
   mkdir -p "$RUN/nginx"
   : > "$RUN/pids"
-  if [ -f "$ROOT/005_CYMETIXModel/sql/schema.sql" ]; then
-    dotnet build "$ROOT/stubs/SqlServer/SqlServer.csproj" -v q -nologo > /dev/null
-    dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$SQLSTANDIN_PORT" --db "$DB" \
-      --init "$ROOT/005_CYMETIXModel/sql/schema.sql" "$ROOT/005_CYMETIXModel/sql/seed.sql" > "$RUN/sqlserver.log" 2>&1 &
-    echo $! >> "$RUN/pids"
-    wait_port "$SQLSTANDIN_PORT"
-  fi
+  dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$SQLSTANDIN_PORT" --db "$DB" \
+    --init "$ROOT/005_CYMETIXModel/sql/schema.sql" "$ROOT/005_CYMETIXModel/sql/seed.sql" > "$RUN/sqlserver.log" 2>&1 &
+  echo $! >> "$RUN/pids"
+  wait_port "$SQLSTANDIN_PORT"
   dotnet "$ROOT/stubs/OutsideServices/bin/Debug/net10.0/OutsideServices.dll" "$OUTSIDE_PORT" > "$RUN/outside.log" 2>&1 &
   echo $! >> "$RUN/pids"
   wait_port "$OUTSIDE_PORT"
