@@ -41,7 +41,6 @@ namespace ASP
     #line hidden
     
     #line 1 "..\..\Views\Shared\TempOne\_Login.cshtml"
-    using WebApp.Common;
     
     #line default
     #line hidden

@@ -5,6 +5,7 @@ namespace ASP {
     /// <summary>
     ///_Page_Views_Account_RegType_cshtml 的类
     ///</summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Account/RegType.cshtml")]
     public class _Page_Views_Account_RegType_cshtml : System.Web.Mvc.WebViewPage<dynamic> {
         
         public _Page_Views_Account_RegType_cshtml() {

@@ -24,13 +24,11 @@ namespace ASP
     #line hidden
     
     #line 3 "d:\privilor\src\WebApp\Views\Account\Register.cshtml"
-    using CYMETIX.DAL.Enum;
     
     #line default
     #line hidden
     
     #line 4 "d:\privilor\src\WebApp\Views\Account\Register.cshtml"
-    using WebApp.Helpers;
     
     #line default
     #line hidden
@@ -39,6 +37,7 @@ namespace ASP
     /// Sign-up view: renders the account form and the Vue script that checks the inputs in the
     /// browser and posts them to the registration service.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Account/Register.cshtml")]
     public class _Page_Views_Account_Register_cshtml : System.Web.Mvc.WebViewPage<dynamic>
     {
         public _Page_Views_Account_Register_cshtml()

@@ -19,5 +19,16 @@ namespace WebApp.Controllers
         {
             return View("~/Views/Shared/TempTwo/List.cshtml");
         }
+
+        /// <summary>
+        /// 验证码图片，验证码存入 Session["ValidateCode"]
+        /// </summary>
+        public ActionResult PicCode()
+        {
+            string checkCode;
+            byte[] bytes = CYMETIX.Core.ValidatePicCode.CreateValidateGraphic(out checkCode, 4, 100, 40, 20);
+            Session["ValidateCode"] = checkCode;
+            return File(bytes, "image/jpeg");
+        }
     }
 }

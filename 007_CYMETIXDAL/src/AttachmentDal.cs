@@ -1,0 +1,26 @@
+using System.Data;
+using CYMETIX.Model;
+using CYMETIX.ORM;
+
+namespace CYMETIX.DAL
+{
+    /// <summary>
+    /// 附件（截图）
+    /// </summary>
+    public class AttachmentDal : BaseRepository<AttachmentModel>
+    {
+        /// <summary>
+        /// 同一记录同一栏目的附件已有时改其地址，没有时新增
+        /// </summary>
+        public bool GetModelInsertOrUpdata(AttachmentModel model, IDbTransaction trans)
+        {
+            var old = GetModel("where TableOpt=@TableOpt and TableId=@TableId and FieldOpt=@FieldOpt", model, trans);
+            if (old == null)
+            {
+                return Insert(model, trans) > 0;
+            }
+            old.Url = model.Url;
+            return Update(old, trans);
+        }
+    }
+}
