@@ -1,6 +1,6 @@
 -- CYMETIX seed rows (T-SQL), loaded once into a new database after schema.sql.
 -- Ids come from IDENTITY(1,1) in insertion order, so the rows below get:
---   platforms 1 TaoBao, 2 Jd, 3 Pdd; channel 1 MoneyTask; admin role 1; admin menus 1-7.
+--   platforms 1 TaoBao, 2 Jd, 3 Pdd; channel 1 MoneyTask; admin roles 1-2; admin menus 1-9.
 -- Enum values are the ints of CYMETIX.Model (e.g. UserLevel.UserRole 1 = 试客, 2 = 商户).
 
 -- Platforms (TaskPlatformDal looks platforms up by CallKey, which equals TaskPlatformModel.PlatformType names)
@@ -32,13 +32,21 @@ INSERT INTO CYMETIX_AdminMenu (ParentId, Name, Url, Sort) VALUES (3, N'滚动公
 INSERT INTO CYMETIX_AdminMenu (ParentId, Name, Url, Sort) VALUES (3, N'订单统计', '/home/gettaskorderstatis', 5);
 INSERT INTO CYMETIX_AdminMenu (ParentId, Name, Url, Sort) VALUES (3, N'平台统计', '/home/gettaskplatstatis', 6);
 INSERT INTO CYMETIX_AdminMenu (ParentId, Name, Url, Sort) VALUES (3, N'注册统计', '/home/getregusercountstatis', 7);
+-- BaseController checks every action of a signed-in administrator, signing in and out too
+INSERT INTO CYMETIX_AdminMenu (ParentId, Name, Url, Sort) VALUES (1, N'登录', '/home/login', 8);
+INSERT INTO CYMETIX_AdminMenu (ParentId, Name, Url, Sort) VALUES (1, N'退出', '/home/logout', 9);
 
 -- Administrator role covering every menu above
-INSERT INTO CYMETIX_AdminRole (MenuIds) VALUES ('1,2,3,4,5,6,7');
+INSERT INTO CYMETIX_AdminRole (MenuIds) VALUES ('1,2,3,4,5,6,7,8,9');
+-- Role 2: home, console and sign-in pages only, without the statistics menus
+INSERT INTO CYMETIX_AdminRole (MenuIds) VALUES ('1,2,8,9');
 
 -- First administrator: login admin, password admin123.
 -- PassWord is the lowercase 32-hex MD5 of the UTF-8 password (MD5Encode.GetMd5Hash); State 0 = not locked.
 INSERT INTO CYMETIX_Admin (LoginName, PassWord, RoleId, State) VALUES ('admin', '0192023a7bbd73250516f069df18b500', 1, 0);
+-- Administrator viewer / viewer123 with role 2; administrator locked / locked123, locked (State 1 = AdminModel.EnumState.Lock)
+INSERT INTO CYMETIX_Admin (LoginName, PassWord, RoleId, State) VALUES ('viewer', '49e5e739ea41d635246cd9cd21af17c4', 2, 0);
+INSERT INTO CYMETIX_Admin (LoginName, PassWord, RoleId, State) VALUES ('locked', '08ed4ac220fe9ec837c46a312476c963', 1, 1);
 
 -- News: Type 1 = 赚他钱/h5 (试客帮助), 2 = 让他赚/pc (商家帮助), 3 = 平台公告; Class 1 = 新手入门
 INSERT INTO CYMETIX_News (Type, Class, Title, Content, Sort, CreateTime) VALUES (3, 1, N'欢迎使用CYMETIX', N'<p>平台已上线，欢迎注册试客和商家。</p>', 1, getdate());

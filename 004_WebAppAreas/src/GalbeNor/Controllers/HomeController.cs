@@ -124,7 +124,7 @@ namespace WebApp.Areas.GalbeNor.Controllers
             // every news type is listed.
             if (!string.IsNullOrEmpty(Request.QueryString["Type"]))
             {
-                safeSql += " and Type in (" + TorraLor.GetQueryInt("Type") + ")";
+                safeSql += " and Type in (" + EKRequest.GetQueryInt("Type") + ")";
             }
             // Only the newest four items are read, from page 1 sorted by CreateTime descending.
             var newsList = newsDal.GetListPage(1, 4, safeSql, sqlColumn);
@@ -347,8 +347,8 @@ namespace WebApp.Areas.GalbeNor.Controllers
             if (Request.IsAjaxRequest())
             {
                 AdminDal adminDal = new AdminDal();
-                string loginName = TorraLor.GetString("username");
-                string pwd = TorraLor.GetString("password");
+                string loginName = EKRequest.GetFormString("username");
+                string pwd = EKRequest.GetFormString("password");
 
                 // A null result means no match for the name and password, and it gets the same
                 // message whether the name or the password is wrong.

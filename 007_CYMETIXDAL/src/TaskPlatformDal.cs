@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Linq;
+using CYMETIX.Model;
+using CYMETIX.ORM;
+
+namespace CYMETIX.DAL
+{
+    /// <summary>
+    /// 任务平台
+    /// </summary>
+    public class TaskPlatformDal : BaseRepository<TaskPlatformModel>
+    {
+        private static IList<TaskPlatformModel> cacheList;
+
+        /// <summary>
+        /// 按调用标识（TaoBao、Jd、Pdd）取平台 Id，没有时为 0；isCache 时用缓存的平台列表
+        /// </summary>
+        public static int GetPlatformId(string callKey, bool isCache)
+        {
+            var list = isCache && cacheList != null ? cacheList : (cacheList = new TaskPlatformDal().GetList("where 1=1"));
+            var model = list.FirstOrDefault(x => x.CallKey == callKey);
+            return model == null ? 0 : model.Id;
+        }
+    }
+}
