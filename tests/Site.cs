@@ -40,4 +40,14 @@ public class Site
         Assert.True(res.StatusCode == HttpStatusCode.OK, $"{path}: {(int)res.StatusCode} {text}");
         return JsonDocument.Parse(text).RootElement;
     }
+
+    /// <summary>
+    /// Keeps the cookies of a response as a browser does: Mono writes the forms cookie with an empty "domain=",
+    /// which browsers ignore (RFC 6265 5.2.3) but CookieContainer refuses together with the cookie.
+    /// </summary>
+    public void KeepCookies(HttpResponseMessage res)
+    {
+        foreach (var h in res.Headers.TryGetValues("Set-Cookie", out var v) ? v : [])
+            Cookies.SetCookies(res.RequestMessage!.RequestUri!, System.Text.RegularExpressions.Regex.Replace(h, @";\s*domain=\s*(?=;|$)", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
+    }
 }
