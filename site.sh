@@ -17,6 +17,9 @@ export MONO_IOMAP=all
 
 build() {
   dotnet build "$ROOT/CYMETIX.sln" -v q -nologo
+  # front-end libraries from npm, served from node_modules; two of them where the views load them
+  (cd "$WEB" && npm install --no-audit --no-fund --loglevel=error)
+  cp "$WEB/node_modules/jquery/dist/jquery.min.js" "$WEB/node_modules/jquery.cookie/jquery.cookie.js" "$WEB/Scripts/Public/"
 }
 
 wait_port() {

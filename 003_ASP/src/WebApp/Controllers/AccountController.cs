@@ -9,11 +9,11 @@ namespace WebApp.Controllers
     public class AccountController : BaseController
     {
         /// <summary>
-        /// 登录：页面样式加上模板 TempOne 的 _Login
+        /// 登录（模板 TempOne）
         /// </summary>
         public ActionResult Login()
         {
-            return View();
+            return View("~/Views/Shared/TempOne/_Login.cshtml");
         }
 
         /// <summary>

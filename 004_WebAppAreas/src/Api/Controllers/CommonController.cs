@@ -25,7 +25,7 @@ namespace WebApp.Areas.Api.Controllers
             try
             {
                 long maxsize = 5000000;
-                HttpPostedFileBase upfile = Request.Files[0];
+                HttpPostedFileBase upfile = Request.Files.Count > 0 ? Request.Files[0] : null;
                 var temp = "system";
                 if (Request["SaveFile"] != null)
                 {
