@@ -68,7 +68,7 @@ case "${1:-}" in
     rm -f "$DB"*
     trap stop EXIT
     start
-    SITE_URL="http://127.0.0.1:$PORT" OUTSIDE_URL="http://127.0.0.1:$OUTSIDE_PORT" dotnet test "$ROOT/tests/CYMETIX.Tests.csproj" -nologo
+    SITE_URL="http://127.0.0.1:$PORT" SITE_DB="$DB" OUTSIDE_URL="http://127.0.0.1:$OUTSIDE_PORT" dotnet test "$ROOT/tests/CYMETIX.Tests.csproj" -nologo
     ;;
   *) sed -n '2,7p' "$0"; exit 1 ;;
 esac

@@ -75,7 +75,7 @@ INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VA
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('sys_business_qq', '100000001', 0, 0);
 -- Registration: user_reg_status 1 open, 2 closed, 3 invitation only; "1" switches the check on for the others
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('user_reg_status', '1', 0, 0);
-INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('user_check_mobile', '0', 0, 0);
+INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('user_check_mobile', '1', 0, 0);
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('user_need_qq', '0', 0, 0);
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('user_reg_verify', '0', 0, 0);
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('user_reg_msg_status', '2', 0, 0);
