@@ -33,6 +33,12 @@ namespace CYMETIX.Model
         {
             /// <summary>推广奖励</summary>
             TaskSpreadBonus = 1,
+            /// <summary>发布任务、追加红包（商户支出）</summary>
+            TaskPay = 11,
+            /// <summary>取消任务退回</summary>
+            TaskRefund = 12,
+            /// <summary>完成订单返本金和佣金（试客收入）</summary>
+            TaskCommission = 13,
         }
     }
 }

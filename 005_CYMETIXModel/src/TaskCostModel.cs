@@ -25,6 +25,10 @@ namespace CYMETIX.Model
         {
             /// <summary>达人赠送</summary>
             DarenPresent = 1,
+            商品本金 = 2,
+            服务费 = 3,
+            追加红包 = 4,
+            快递费 = 5,
         }
     }
 }

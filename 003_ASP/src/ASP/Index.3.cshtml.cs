@@ -9,11 +9,6 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     
-    #line 1 "Index.cshtml"
-    using CYMETIX.ORM.Helper.XExtensions;
-    
-    #line default
-    #line hidden
     using WebApp;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.WebPages.Razor", "3.2.8")]

@@ -15,7 +15,6 @@ namespace ASP
     using System.Web.WebPages.Html;
     using CYMETIX.Core;
     using CYMETIX.DAL;
-    using CYMETIX.DAL.EKUDB;
     using CYMETIX.Model;
     using Microsoft.CSharp.RuntimeBinder;
 
@@ -55,6 +54,7 @@ namespace ASP
     /// Compiled Razor view for the money-order list, typed on TaskMoneyModel. The model may be
     /// null, and both model reads in Execute check for that.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/SellTaskMoneyOrder/List.cshtml")]
     public class _Page_Areas_Member_Views_SellTaskMoneyOrder_List_cshtml : System.Web.Mvc.WebViewPage<CYMETIX.Model.TaskMoneyModel>
     {
         public _Page_Areas_Member_Views_SellTaskMoneyOrder_List_cshtml()

@@ -19,8 +19,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using WebApp.Helper;
-    using CYMETIX.Model.Model;
     
     using WebApp.Controllers;
     using RuntimeBinder = Microsoft.CSharp.RuntimeBinder;
@@ -28,6 +26,7 @@ namespace ASP
     using System.Runtime.CompilerServices;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.WebPages.PageVirtualPathAttribute", "4.0.0.0")]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/SellTaskMoney/TaskTmpl.cshtml")]
     #line hidden
     public class _Page_Areas_Member_Views_SellTaskMoney_TaskTmpl_cshtml : System.Web.Mvc.WebViewPage<dynamic> {
         

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using CYMETIX.Core.DateTimeEx;
-using CYMETIX.Core.Security.Cryption;
 using CYMETIX.Core.Common;
 using Gma.QrCodeNet.Encoding;
 using Gma.QrCodeNet.Encoding.Windows.Render;
-using QR_Encoder;
-using WeiXin.Util;
 using System.Data;
 using System.Data.SqlClient;
 using CYMETIX.DAL;
@@ -192,7 +188,7 @@ namespace WebApp.Areas.Member.Controllers
         /// <param name="appendRemarkModelList"></param>
         /// <param name="putOnModelList"></param>
         /// <returns></returns>
-        public object ValidModel(TaskMoneyModel model, List<TaskKeyWordModel> keyWorkModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList)
+        public dynamic ValidModel(TaskMoneyModel model, List<TaskKeyWordModel> keyWorkModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList)
         {
             var platformModel = new TaskPlatformDal().GetModel("where Id=@Id and State=@State", new { Id = model.PlatformId, State = TaskPlatformModel.EnumState.显示 }, null);
             if (platformModel == null)

@@ -18,7 +18,6 @@ using CYMETIX.Model;
 using CYMETIX.Core.Extensions;
 using System.Data;
 using CYMETIX.ORM;
-using CYMETIX.Core.File;
 using System.Text.RegularExpressions;
 using CYMETIX.Core.Common;
 
@@ -175,11 +174,11 @@ namespace WebApp.Areas.Member.Controllers
         {
             var TaskMoneyDal = new TaskMoneyDal();
             string ordername = "Id desc";
-            // Client sorting applies only when the fail query value is non-empty and field is a
-            // plain identifier, because field is concatenated into the ORDER BY text. An order of
+            // Client sorting applies only when field is a non-empty plain identifier, because it
+            // is concatenated into the ORDER BY text. An order of
             // "ascending" gives asc and anything else gives desc. Otherwise the list is sorted
             // newest Id first.
-            if (!string.IsNullOrEmpty(Request.QueryString["fail"]))
+            if (!string.IsNullOrEmpty(Request.QueryString["field"]))
             {
                 string field = Request.QueryString["field"];
                 if (field != null && Regex.IsMatch(field, "^[A-Za-z_][A-Za-z0-9_]*$"))

@@ -19,7 +19,7 @@ using System.Web.Mvc;
 namespace WebApp.Areas.Member.Controllers
 {
     [FormAuthorizeAttribute(Roles = "Business")]
-    public class SellTaskMoneyController : BaseController
+    public partial class SellTaskMoneyController : BaseController
     {
         /// <summary>
         /// Every filter is optional; only the owner filter is always applied.
@@ -33,7 +33,7 @@ namespace WebApp.Areas.Member.Controllers
             // newest-first "Id desc".
             if (!string.IsNullOrEmpty(Request.QueryString["field"]) && Regex.IsMatch(Request.QueryString["field"], "^[A-Za-z_][A-Za-z0-9_.]*$"))
             {
-                order = Request.QueryString["field"] + " " + (Request.QueryString["field"] == "ascending" ? "asc" : "desc");
+                order = Request.QueryString["field"] + " " + (Request.QueryString["order"] == "ascending" ? "asc" : "desc");
             }
             var param = new Dictionary<string, string>();
             // UserId is always added, so the results are limited to the current user's tasks.

@@ -20,9 +20,6 @@ using CYMETIX.Model;
 using CYMETIX.ORM;
 using CYMETIX.DAL;
 using CYMETIX.MvcEx;
-using WebApp.Areas.Member.Filters;
-using WebApp.Areas.Member.Models;
-using WebApp.Filters;
 using System.IO;
 
 

@@ -13,17 +13,8 @@ namespace WebApp.Areas.Member.Controllers
     using Gma.QrCodeNet.Encoding;
     using System.Data;
 
-
-    using CYMETIX.Core.Cache;
-
     using CYMETIX.Core.Common;
 
-    using CYMETIX.Core.Log;
-
-    using CYMETIX.Core.Cache.CYMETIXCache;
-
-
-    using CYMETIX.MvcEx.Core;
 
     using CYMETIX.Core.Tools;
 
@@ -31,7 +22,7 @@ namespace WebApp.Areas.Member.Controllers
     /// 商家任务控制器
     /// </summary>
     [FormAuthorize(Roles = "Business")]
-    public class SellTaskMoneyController : BaseController
+    public partial class SellTaskMoneyController : BaseController
     {
 
         #region 导出
@@ -45,8 +36,9 @@ namespace WebApp.Areas.Member.Controllers
             var dal = new TaskMoneyDal();
             string sortOrder = "Id desc";
             Dictionary<string, string> pDic = new Dictionary<string, string>();
+            pDic.Add("UserId", userId.ToString());
             //设置查询条件
-            if (!string.IsNullOrEmpty(Request["PlatformId"]))
+            if (!string.IsNullOrEmpty(Request["PlatformId"]) && Request["PlatformId"] != "0")
             {
                 pDic.Add("PlatformId", EKRequest.GetQueryString("PlatformId").ToString());
             }

@@ -15,14 +15,11 @@ using CYMETIX.Model;
 using System.Security.Cryptography;
 using CYMETIX.MvcEx;
 using CYMETIX.Core;
-using CYMETIX.Core.Plugin;
 using System.Web.UI;
 using System.Configuration.Provider;
 using System.Web.Security;
 using System.Web.Configuration;
 using CYMETIX.Core.Extensions;
-using CYMETIX.Core.Collections;
-using CYMETIX.Core.Helpers;
 using Newtonsoft.Json;
 using CYMETIX.MvcEx.Filters;
 
@@ -33,15 +30,16 @@ namespace WebApp.Areas.Member.Controllers
     /// 卖家任务
     /// </summary>
     [FormAuthorize(Roles = "Business")]
-    public class SellTaskMoneyController : BaseController
+    public partial class SellTaskMoneyController : BaseController
     {
         #region 获取任务列表
         /// <summary>
         /// 获取任务列表
         /// </summary>
         /// <returns></returns>
-        public ActionResult GetList()
+        public ActionResult GetListPartial()
         {
+            var dal = new TaskMoneyDal();
             int state = WebSecurity.GetIntParam("state", -1);//-1:查询全部，非-1：查询对应状态任务
             string taskNo = WebSecurity.GetParam("taskNo", "");//任务编号
             string taskTitle = WebSecurity.GetParam("taskTitle", "");//任务标题（产品名）

@@ -1,6 +1,5 @@
 using System.Web;
 using System.Web.Mvc;
-using WebApp.App_Start;
 using CYMETIX.ORM;
 using CYMETIX.Core;
 using CYMETIX.Model;
@@ -63,7 +62,7 @@ namespace WebApp.Areas.Member.Controllers
                     var express = new CYMETIX.DAL.ExpressDal();
                     expressInfo = express.GetModel("where Code = @Code", new
                     {
-                        code = taskInfo.ExpressCode
+                        Code = taskInfo.ExpressCode
                     });
 
                     if (expressInfo == null)

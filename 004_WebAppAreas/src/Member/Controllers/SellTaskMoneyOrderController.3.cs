@@ -35,10 +35,10 @@ namespace WebApp.Areas.Member.Controllers
 
             if (!transMsg.IsSuccess)
             {
-                return Json(new t<int, string>(0, transMsg.Message));
+                return Json(new { code = 1, msg = transMsg.Message });
             }
 
-            return Json(new t<int, string>(transMsg.Code, transMsg.Message));
+            return Json(new { code = transMsg.Code, msg = transMsg.Message });
 
 
 
@@ -54,10 +54,10 @@ namespace WebApp.Areas.Member.Controllers
 
             if (!transMsg.IsSuccess)
             {
-                return Json(new t<int, string>(0, transMsg.Message));
+                return Json(new { code = 1, msg = transMsg.Message });
             }
 
-            return Json(new t<int, string>(transMsg.Code, transMsg.Message));
+            return Json(new { code = transMsg.Code, msg = transMsg.Message });
 
 
 

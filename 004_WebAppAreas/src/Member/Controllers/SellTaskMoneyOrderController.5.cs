@@ -1,11 +1,10 @@
 /*
- * Serves one merchant's shop a filtered, paged list of task orders in a single state. Index passes
- * the requested state number to its view as the model. DtRes finds the caller's shop, builds
- * equality filters and keyword-search columns, and lets DataTableHelper run the query and paging.
- * It then turns each dynamic row into display strings.
+ * Serves one merchant a filtered, paged list of task orders in a single state. Index passes the
+ * requested state number to its view as the model. DtRes checks that the caller has a shop, builds
+ * the owner, state and buy-account filters, and lets TaskMoneyOrderDal.GetListPage run the query
+ * and paging. It then turns each dynamic row into display strings.
  */
 using CYMETIX.DAL;
-using CYMETIX.DBUtility;
 using CYMETIX.Model;
 using CYMETIX.MvcEx;
 using System;
@@ -14,35 +13,29 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using WebApp.Areas.Member.Models;
 using CYMETIX.ORM;
 using Newtonsoft.Json;
 
 namespace WebApp.Areas.Member.Controllers
 {
     [FormAuthorize(Roles = "Business")]
-    public class SellTaskMoneyOrderController : BaseController
+    public partial class SellTaskMoneyOrderController : BaseController
     {
         public ActionResult Index(int state = 1)
         {
             return View(state);
         }
-        public JsonResult DtRes(DataTablePager pager, string key, int state = 1)
+        public JsonResult DtRes(string key, int state = 1, int page = 1, int limit = 10)
         {
-            // The shop is found from the logged-in member's id. If there is none, an error result
-            // is returned before any query runs.
-            var shop = shopDal.GetModelByMemberId(this.memberInfo.Id, null);
+            // The caller must own a shop. If there is none, an error result is returned before
+            // any query runs.
+            var shop = shopDal.GetModel("where UserId=@UserId", new { UserId = userId });
             if (shop == null)
-                return DtError("您不拥有任何店铺！");
+                return Json(new { code = 1, msg = "您不拥有任何店铺！" });
 
-            var pms = new List<SqlPm>();
-            // The af.Sort = 0 filter stays only for states 1 to 3. States 4 and 5 remove it, so
-            // those lists include rows with any Sort value.
-            pms.Add(new SqlPm() { Field = "af.Sort", Value = 0, Operator = "=" });
-            // Any state number outside 2 to 5, such as 0 or 9, falls through to 审核成功 and keeps the
-            // Sort filter.
+            var filter = new Dictionary<string, string> { { "TaskUserId", userId.ToString() } };
+            // Any state number outside 2 to 5, such as 0 or 9, falls through to 审核成功.
             TaskMoneyOrderModel.EnumState eState = TaskMoneyOrderModel.EnumState.审核成功;
-            var linkName = "MemberFMGoodsOrderInfoEx";
             if (state == 2)
             {
                 eState = TaskMoneyOrderModel.EnumState.等待用户发货;
@@ -53,37 +46,22 @@ namespace WebApp.Areas.Member.Controllers
             }
             else if (state == 4)
             {
-                // Single finds the one Sort entry added above.
-                pms.Remove(pms.Single(d => d.Field == "af.Sort"));
                 eState = TaskMoneyOrderModel.EnumState.确认收货;
             }
             else if (state == 5)
             {
-                pms.Remove(pms.Single(d => d.Field == "af.Sort"));
                 eState = TaskMoneyOrderModel.EnumState.已经退货;
             }
 
-            // The shopId filter keeps other shops' orders out of the result.
-            pms.Add(new SqlPm() { Field = "shopId", Value = shop.Id, Operator = "=" });
-            pms.Add(new SqlPm() { Field = "state", Value = eState, Operator = "=" });
+            // The TaskUserId filter keeps other merchants' orders out of the result.
+            filter.Add("State", ((int)eState).ToString());
 
-            // Each entry pairs a search key with a column expression. The first entry is a
-            // subquery that reads Name from MemberFMGoodsOrderInfoEx for the row's doi.Id.
-            var linkSearch = new IDictionary<string, string>[] 
-            { 
-                new Dictionary<string,string> { { "key",key },{ "result",new StringBuilder("(select Name from MemberFMGoodsOrderInfoEx where doi.Id=MemberFMGoodsOrderInfoEx.DigitalOrderInfoId)").ToString() }},
-                new Dictionary<string,string> { { "key",key },{ "result","af.Sn"  } }, 
-                new Dictionary<string,string> { { "key",key },{ "result","buy.UserName"  } },
-                new Dictionary<string,string> { { "key",key },{ "result","ba.BankName"  } },
-                new Dictionary<string,string> { { "key",key },{ "result","tmo.ExpressCode"  } },
-                new Dictionary<string,string> { { "key",key },{ "result","tmo.Remark"  } },
-                new Dictionary<string,string> { { "key","Name" },{ "result", "afi.Name" } }
-            };
-            // The returned pager replaces the incoming one. Its Rows are read below as dynamic
-            // objects.
-            pager = DataTableHelper.GetTableData(pager, pms, linkName: linkName, lsLinkSearch: linkSearch);
+            // The key searches the buy account name.
+            if (!string.IsNullOrEmpty(key))
+                filter.Add("BuyName", key);
+            int total = 0;
             
-            var rows = (from tmo in pager.Rows.AsEnumerable()
+            var rows = (from tmo in taskOrderDal.GetListPage(page, limit, filter, "Id desc", ref total)
                         select new
                         {
                             Id = tmo.Id,
@@ -101,8 +79,7 @@ namespace WebApp.Areas.Member.Controllers
                             FinishTime = tmo.FinishTime == null ? "" : tmo.FinishTime.ToString("yyyy-MM-dd HH:mm:ss")
                         });
             
-            var res = DataTableHelper.ToDataTableResult(pager, rows);
-            return Json(res);
+            return Json(new { code = 0, msg = "加载完成", count = total, list = rows.ToList() });
         }
     }
 }

@@ -1,0 +1,24 @@
+using System;
+using System.Data;
+using CYMETIX.Model;
+
+namespace CYMETIX.DAL
+{
+    /// <summary>
+    /// 会员
+    /// </summary>
+    public class UserInfoDal : CYMETIX.ORM.BaseRepository<UserInfoModel>
+    {
+        /// <summary>
+        /// 在事务中增减余额并记资金明细；余额不够扣时不改动，返回 false
+        /// </summary>
+        public bool ChangeMoney(int userId, decimal money, OperateLogModel.EnumType type, string remark, IDbTransaction trans)
+        {
+            if (Execute("update CYMETIX_UserInfo set Money=Money+@Money where Id=@Id and Money+@Money>=0", new { Id = userId, Money = money }, trans) == 0)
+                return false;
+            var balance = GetModel(userId, trans).Money;
+            new OperateLogDal().Insert(new OperateLogModel { UserId = userId, Money = money, AccountMoney = balance, Type = type, Remark = remark, CreateTime = DateTime.Now }, trans);
+            return true;
+        }
+    }
+}
