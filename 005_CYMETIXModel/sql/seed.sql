@@ -120,3 +120,8 @@ INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VA
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('task_share_enable', '1', 1, 1);
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('task_share_enable', '1', 2, 1);
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('task_share_enable', '1', 3, 1);
+
+-- Couriers a task can book (ExpressModel.Code; State 1 = 正常使用); SellingPrice is charged per task
+INSERT INTO CYMETIX_Express (PlatformId, Name, Code, SellingPrice, State) VALUES (1, N'圆通快递', 101, 3, 1);
+INSERT INTO CYMETIX_Express (PlatformId, Name, Code, SellingPrice, State) VALUES (2, N'京东快递', 201, 4, 1);
+INSERT INTO CYMETIX_Express (PlatformId, Name, Code, SellingPrice, State) VALUES (3, N'申通快递', 301, 3, 1);
