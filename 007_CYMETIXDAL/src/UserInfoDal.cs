@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using CYMETIX.Model;
+using System.Collections.Generic;
+using CYMETIX.ORM;
 
 namespace CYMETIX.DAL
 {
@@ -19,6 +21,15 @@ namespace CYMETIX.DAL
             var balance = GetModel(userId, trans).Money;
             new OperateLogDal().Insert(new OperateLogModel { UserId = userId, Money = money, AccountMoney = balance, Type = type, Remark = remark, CreateTime = DateTime.Now }, trans);
             return true;
+        }
+
+        /// <summary>
+        /// 近 days 天（含今天）每天注册的该角色会员数：RegTime 为 yyyy-MM-dd，RegCount 为人数；无注册的天不返回
+        /// </summary>
+        public IList<dynamic> GetRegCountInDays(int days, UserInfoModel.EnumRoleType roleType)
+        {
+            return GetListByDynamic("select convert(varchar(10),RegTime,120) as RegTime, count(*) as RegCount from CYMETIX_UserInfo"
+                + " where RoleType=@RoleType and RegTime>=@BeginTime group by convert(varchar(10),RegTime,120)", new { RoleType = roleType, BeginTime = DateTime.Today.AddDays(1 - days) });
         }
     }
 }
