@@ -33,6 +33,10 @@ namespace CYMETIX.Model
         {
             /// <summary>推广奖励</summary>
             TaskSpreadBonus = 1,
+            /// <summary>充值（RechargeLogDal.AddPayCallBack）</summary>
+            充值 = 2,
+            /// <summary>提现申请（WithdrawLogDal.AddWithdraw）</summary>
+            提现 = 3,
         }
     }
 }

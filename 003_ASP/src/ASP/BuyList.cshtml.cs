@@ -17,15 +17,11 @@ namespace ASP
     
     #line 1 "..\..\Areas\Member\Views\Account\BuyList.cshtml"
     
-    using CryptSharp;
     using CYMETIX.DAL;
     using CYMETIX.Model;
-    using CYMETIX.Tools;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using CYMETIX.Core;
-    using CYMETIX.Core.Mod;
-    using CYMETIX.Core.Util;
     
     #line default
     #line hidden

@@ -9,6 +9,7 @@ using CYMETIX.DAL;
 /// Renders the member referral page. It reads ViewBag.InvitationCount, ViewBag.Bonus and
 /// ViewBag.count, and two config keys.
 /// </summary>
+[System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/User/Invitation.cshtml")]
 public class _Page_Areas_Member_Views_User_Invitation_cshtml : WebViewPage<dynamic> {
     public _Page_Areas_Member_Views_User_Invitation_cshtml() {
     }

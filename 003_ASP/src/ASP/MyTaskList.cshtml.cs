@@ -28,13 +28,11 @@ namespace ASP
     #line hidden
     
     #line 4 "..\..\Web.config"
-    using WebApp.Helpers;
 
     #line default
     #line hidden
     
     #line 3 "..\..\_ViewStart.cshtml"
-    using WebApp.Models;
     
     #line default
     #line hidden
@@ -51,6 +49,7 @@ namespace ASP
     /// and ChannelCallKey from ViewBag, and the rows arrive later through the /Api/TaskMoney and
     /// /Api/Complaints calls.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/BuyTaskMoney/MyTaskList.cshtml")]
     public class _Page_Areas_Member_Views_BuyTaskMoney_MyTaskList_cshtml : System.Web.Mvc.WebViewPage<
 dynamic>
     {

@@ -9,6 +9,7 @@ namespace ASP
     /// Razor view for the fund transaction page. The figures come from ViewBag and the table rows
     /// come from the API.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Wealth/OperateLog.cshtml")]
     public class _Page_Areas_Member_Views_Wealth_OperateLog_cshtml : System.Web.Mvc.WebViewPage<dynamic>
     {
         public _Page_Areas_Member_Views_Wealth_OperateLog_cshtml()

@@ -31,7 +31,6 @@ namespace ASP
     #line hidden
     
     #line 9 "..\..\Areas\Member\Views\Wealth\PointList.cshtml"
-    using CYMETIX.Core.Helper;
     
     #line default
     #line hidden
@@ -43,7 +42,6 @@ namespace ASP
     #line hidden
     
     #line 11 "..\..\Areas\Member\Views\Wealth\PointList.cshtml"
-    using WebApp.Helper;
     
     #line default
     #line hidden

@@ -10,23 +10,10 @@ namespace ASP
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.Optimization;
-    using WebGrease.Css.Extensions;
     using CYMETIX.Core;
-    using CYMETIX.Core.Page;
-    using CYMETIX.Core.MVC;
-    using CYMETIX.Core.MVC.UI.EasyUI;
-    using CYMETIX.Core.MVC.UI.EasyUI.Panel;
     using CYMETIX.Core;
-    using CYMETIX.Core.Helper.ConstValue;
     using CYMETIX.DAL;
     using CYMETIX.Model;
-    using CYMETIX.Core.MVC;
-    using CYMETIX.Core.WebRoute;
-    using CYMETIX.Core.Page;
-    using AP = CYMETIX.Model.MemberArticlePlan;
-    using H = CYMETIX.Core.Helper;
-    using C = CYMETIX.Core.Helper.ConstValue.Cookie;
-    using CYMETIX.Core.Helper;
     using Newtonsoft.Json;
     
     /// <summary>
@@ -34,6 +21,7 @@ namespace ASP
     /// the entered amount and shows it in a dialog.
     /// </summary>
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Wealth/RechargePay.cshtml")]
     public class _Page_Areas_Member_Views_Wealth_RechargePay_cshtml : System.Web.Mvc.WebViewPage<dynamic>
     {
         public _Page_Areas_Member_Views_Wealth_RechargePay_cshtml()

@@ -8,6 +8,7 @@ namespace ASP
     /// Razor view typed on WithdrawAccountModel. Every read of the model checks for null first,
     /// because null is the "no account" state.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Wealth/Withdraw.cshtml")]
     public class _Page_Areas_Member_Views_Wealth_Withdraw_cshtml : System.Web.Mvc.WebViewPage<CYMETIX.Model.WithdrawAccountModel>
     {
         public _Page_Areas_Member_Views_Wealth_Withdraw_cshtml()

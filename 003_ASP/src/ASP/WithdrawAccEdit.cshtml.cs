@@ -4,19 +4,16 @@ namespace ASP
     
     
     #line 1 "C:\代码\sportworld3.2\webapp\Areas\Member\Views\_ViewImports.cshtml"
-    using CYMETIX.Web.App_Code.Extension;
     
     #line default
     #line hidden
     
     #line 2 "C:\代码\sportworld3.2\webapp\Areas\Member\Views\_ViewImports.cshtml"
-    using CYMETIX.Web.MemberContext;
     
     #line default
     #line hidden
     
     #line 3 "C:\代码\sportworld3.2\webapp\Areas\Member\Views\_ViewImports.cshtml"
-    using CYMETIX.Web.Models;
     
     #line default
     #line hidden
@@ -32,10 +29,6 @@ namespace ASP
     using System.Linq.Expressions;
     using CYMETIX.Model;
 
-    using CYMETIX.Web.App_Code.Extension;
-    using CYMETIX.Web;
-    using CYMETIX.Web.MemberContext;
-    using CYMETIX.Web.Models;
     using System.Web.Mvc;
     
     #line 9 "C:\代码\sportworld3.2\webapp\Areas\Member\Views\Account\WithdrawAccEdit.cshtml"
@@ -56,6 +49,7 @@ namespace ASP
     #line default
     #line hidden
 
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Account/WithdrawAccEdit.cshtml")]
     public class _Page_Areas_Member_Views_Account_WithdrawAccEdit_cshtml : System.Web.Mvc.WebViewPage<CYMETIX.Model.WithdrawAccountModel>
     {
         #line hidden

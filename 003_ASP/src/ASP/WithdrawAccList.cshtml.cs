@@ -13,13 +13,11 @@ namespace ASP
     using WebApp;
     
     #line 2 "..\..\Areas\Member\Views\Account\WithdrawAccList.cshtml"
-    using Model.Model;
 
     #line default
     #line hidden
     
     #line 3 "..\..\Areas\Member\Views\Account\WithdrawAccList.cshtml"
-    using ORM;
 
     #line default
     #line hidden
@@ -31,7 +29,6 @@ namespace ASP
     #line hidden
     
     #line 5 "..\..\Areas\Member\Views\Account\WithdrawAccList.cshtml"
-    using WebApp.Utils;
 
     #line default
     #line hidden

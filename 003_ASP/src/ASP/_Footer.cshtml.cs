@@ -16,7 +16,6 @@ namespace ASP
     using System.Web.WebPages;
     
     #line 1 "..\..\Areas\Member\Views\Shared\_Footer.cshtml"
-    using Senparc.Weixin.MP.Helpers;
     
     #line default
     #line hidden

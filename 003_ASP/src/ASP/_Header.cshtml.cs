@@ -12,7 +12,6 @@ namespace ASP {
     using System.Web.UI;
     using System.Web.WebPages;
     using CYMETIX.Model;
-    using WebApp.Commons;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]

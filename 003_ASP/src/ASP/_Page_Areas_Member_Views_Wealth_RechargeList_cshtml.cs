@@ -16,7 +16,6 @@ namespace ASP
     using System.Web.WebPages.Html;
     using WebApp;
     using CYMETIX.Model;
-    using CYMETIX.Core.Helpers;
     using CYMETIX.Core.Extensions;
     
     #line 1 "..\..\Areas\Member\Views\Wealth\RechargeList.cshtml"
@@ -38,7 +37,6 @@ namespace ASP
     #line hidden
     
     #line 4 "..\..\Areas\Member\Views\Wealth\RechargeList.cshtml"
-    using CYMETIX.Core.Helpers;
     
     #line default
     #line hidden

@@ -21,7 +21,7 @@ namespace WebApp.Areas.Api.Controllers
     public class MessageController : BaseController
     {
         // GET: Api/Message/GetList
-        [FormAuthorize(Roles = "Lanrilio")]
+        [FormAuthorize(Roles = "Shokey")]
         public JsonResult GetList()
         {
             MessageDal cDal = new MessageDal();
@@ -64,7 +64,7 @@ namespace WebApp.Areas.Api.Controllers
         }
 
         // POST: Api/Message/AllRead
-        [FormAuthorize(Roles = "Lanrilio")]
+        [FormAuthorize(Roles = "Shokey")]
         [HttpPost]
         public JsonResult AllRead()
         {

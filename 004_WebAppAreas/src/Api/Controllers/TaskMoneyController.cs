@@ -25,7 +25,7 @@ namespace WebApp.Areas.Api.Controllers
     /// <summary>
     /// 会员任务接口
     /// </summary>
-    [FormAuthorizeAttribute(Roles = "Lanrilio")]
+    [FormAuthorizeAttribute(Roles = "Shokey")]
     public class TaskMoneyController : WebApp.Controllers.BaseController
     {
         /// <summary>
@@ -351,7 +351,7 @@ namespace WebApp.Areas.Api.Controllers
             if (taskId > 0)
             {
                 var valData = taskOrderDal.ExecuteScalar("select GoodsName from CYMETIX_TaskMoney where Id=@Id", new { Id = taskId });
-                var goodsName = valData.ToString();
+                var goodsName = Convert.ToString(valData);
                 // A taskId of 0 or less, or an empty GoodsName, falls through to the failure
                 // answer with code 1.
                 if (goodsName != string.Empty)
@@ -503,7 +503,7 @@ namespace WebApp.Areas.Api.Controllers
                     return new TransMessage(true, "收货成功", 0, null);
 
                 }
-                return new TransMessage(false, "付款失败", 4, null);
+                return new TransMessage(false, "收货失败", 4, null);
             });
             return Json(new { msg = transData.Message, code = transData.Code });
         }

@@ -23,7 +23,7 @@ namespace WebApp.Areas.Api.Controllers
     /// <summary>
     /// 钱包/积分/提现
     /// </summary>
-    [FormAuthorize(Roles = "Lanrilio,Business")]
+    [FormAuthorize(Roles = "Shokey,Business")]
     public class WealthController : BaseController
     {
         public JsonResult GetOperateList()

@@ -17,6 +17,7 @@ using System.Web;
 using System.Web.Mvc;
 using static CYMETIX.Model.AttachmentOption;
 using static CYMETIX.Model.WithdrawAccountModel;
+using DAL = CYMETIX.DAL;
 
 namespace WebApp.Areas.Member.Controllers
 {

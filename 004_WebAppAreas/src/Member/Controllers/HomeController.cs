@@ -69,7 +69,7 @@ namespace WebApp.Areas.Member.Controllers
                 TaskMoneyOrderDal taskMoneyOrderDal = new TaskMoneyOrderDal();
                 ViewBag.TaskMoneyOrderDsh = taskMoneyOrderDal.Count("where TaskUserId=@TaskUserId and State=@State", new { TaskUserId = this.userId, State = TaskMoneyOrderModel.EnumState.待审核 });
                 ViewBag.TaskMoneyOrderYjd = taskMoneyOrderDal.Count("where TaskUserId=@TaskUserId and State=@State", new { TaskUserId = this.userId, State = TaskMoneyOrderModel.EnumState.已接单 });
-                ViewBag.TaskMoneyOrderDsh = taskMoneyOrderDal.Count("where TaskUserId=@TaskUserId and State=@State", new { TaskUserId = this.userId, State = TaskMoneyOrderModel.EnumState.审核失败 });
+                ViewBag.TaskMoneyOrderDshh = taskMoneyOrderDal.Count("where TaskUserId=@TaskUserId and State=@State", new { TaskUserId = this.userId, State = TaskMoneyOrderModel.EnumState.审核失败 });
                 ViewBag.TaskMoneyOrderDwc = taskMoneyOrderDal.Count("where TaskUserId=@TaskUserId and State=@State", new { TaskUserId = this.userId, State = TaskMoneyOrderModel.EnumState.待完成 });
                 ViewBag.TaskMoneyOrderYwc = taskMoneyOrderDal.Count("where TaskUserId=@TaskUserId and State=@State", new { TaskUserId = this.userId, State = TaskMoneyOrderModel.EnumState.验收通过 });
                 ViewBag.TaskMoneyOrderYqx = taskMoneyOrderDal.Count("where TaskUserId=@TaskUserId and State=@State", new { TaskUserId = this.userId, State = TaskMoneyOrderModel.EnumState.验收未通过 });

@@ -7,6 +7,7 @@ namespace CYMETIX.WebApp.Views.Member
     /// Member security page with three tabs (bind or unbind mobile, change login password, set
     /// security password), each driven by a Vue form that posts to the API.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPath("~/Areas/Member/Views/User/Security.cshtml")]
     public class UserSecurityView : WebViewPage<UserInfoModel>
     {
         public override void Execute()
