@@ -41,3 +41,54 @@ public class Site
         return JsonDocument.Parse(text).RootElement;
     }
 }
+
+/// <summary>Members made through the site, and the data steps that no page of the site does (audits).</summary>
+public static class Members
+{
+    static int count;
+
+    /// <summary>Registers a member (role 1 buyer, 2 merchant) through /Api/Account/UserReg and returns its signed-in browser and name.</summary>
+    public static async Task<(Site Site, string Name)> Register(int role = 1, string refereeCode = "")
+    {
+        var site = new Site();
+        var name = "t" + DateTime.Now.ToString("HHmmssfff") + Interlocked.Increment(ref count);
+        var res = await site.Json("/Api/Account/UserReg", new() { ["loginName"] = name, ["passWord"] = "pass123", ["RoleType"] = role.ToString(), ["specialRegister"] = "1", ["refereeCode"] = refereeCode });
+        Assert.True(res.GetProperty("code").GetInt32() == 0, res.ToString());
+        return (site, name);
+    }
+
+    public static int UserId(string name) => Convert.ToInt32(Db.Scalar("select Id from CYMETIX_UserInfo where LoginName=$n", ("$n", name)));
+
+    /// <summary>Credits a member through the signed payment callback, as the payment gateway does.</summary>
+    public static async Task<string> Recharge(int userId, string money, string tradeNo, string? sign = null)
+    {
+        sign ??= Md5("10000" + "cymetix-recharge-key" + tradeNo + money + userId + "memo").ToUpper();
+        var res = await new Site().Post("/Member/Wealth/PayCallback", new() { ["tradeNo"] = tradeNo, ["Money"] = money, ["title"] = userId.ToString(), ["memo"] = "memo", ["Sign"] = sign }, false);
+        return await res.Content.ReadAsStringAsync();
+    }
+
+    static string Md5(string s) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(s))).ToLower();
+}
+
+/// <summary>The stand-in's SQLite file, for the audits no page does (SITE_DB, else .run/test.sqlite of the repository).</summary>
+public static class Db
+{
+    static string FilePath()
+    {
+        var env = Environment.GetEnvironmentVariable("SITE_DB");
+        if (!string.IsNullOrEmpty(env)) return env;
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "site.sh"))) dir = dir.Parent!;
+        return Path.Combine(dir.FullName, ".run", "test.sqlite");
+    }
+
+    public static object? Scalar(string sql, params (string Name, object Value)[] args)
+    {
+        using var con = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + FilePath() + ";Default Timeout=30");
+        con.Open();
+        var cmd = con.CreateCommand();
+        cmd.CommandText = sql;
+        foreach (var a in args) cmd.Parameters.AddWithValue(a.Name, a.Value);
+        return cmd.ExecuteScalar();
+    }
+}
