@@ -10,6 +10,14 @@ namespace CYMETIX.DAL
     public class TaskChannelDal : BaseRepository<TaskChannelModel>
     {
         /// <summary>
+        /// 启用的频道，没有时为 null
+        /// </summary>
+        public TaskChannelModel GetEnableChannel(string callKey)
+        {
+            return GetModel("where CallKey=@CallKey and State=@State", new { CallKey = callKey, State = TaskChannelModel.EnumState.Normal });
+        }
+
+        /// <summary>
         /// 按调用标识取频道 Id，onlyEnable 时只认启用的频道；找不到为 0
         /// </summary>
         public static int GetChannelId(string callKey, bool onlyEnable = false)

@@ -10,6 +10,14 @@ namespace CYMETIX.DAL
     public class TaskServiceCostConfigDal : BaseRepository<TaskServiceCostConfigModel>
     {
         /// <summary>
+        /// 商品价格所在区间的服务费配置（频道、平台），没有时为 null
+        /// </summary>
+        public TaskServiceCostConfigModel GetModel(decimal totalPrice, int platformId, int channelId)
+        {
+            return GetModel("where ChannelId=@ChannelId and PlatformId=@PlatformId and MinMoney<=@Price and MaxMoney>=@Price", new { ChannelId = channelId, PlatformId = platformId, Price = totalPrice });
+        }
+
+        /// <summary>
         /// 分页，带频道名、平台名；条件 ChannelId、PlatformId
         /// </summary>
         public IList<TaskServiceCostConfigModel> GetListPage(int pageIndex, int pageSize, Dictionary<string, string> where, string orderBy, out int recordCount)
