@@ -8,5 +8,13 @@ namespace CYMETIX.DAL
     /// </summary>
     public class ComplaintsDal : BaseRepository<ComplaintsModel>
     {
+
+        /// <summary>
+        /// 投诉截图附件（TableOpt 为投诉表）
+        /// </summary>
+        public AttachmentModel GetAttachModel(AttachmentOption.EnumFieldOpt fieldOpt, string url, int tableId)
+        {
+            return new AttachmentModel { TableOpt = "CYMETIX_Complaints", TableId = tableId, FieldOpt = fieldOpt, Url = url };
+        }
     }
 }

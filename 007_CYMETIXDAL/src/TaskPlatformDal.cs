@@ -21,5 +21,13 @@ namespace CYMETIX.DAL
             var model = list.FirstOrDefault(x => x.CallKey == callKey);
             return model == null ? 0 : model.Id;
         }
+
+        /// <summary>
+        /// 按调用标识（TaoBao、Jd、Pdd）取平台，找不到为 null
+        /// </summary>
+        public TaskPlatformModel GetPlatformModel(string callKey)
+        {
+            return GetModel("where CallKey=@CallKey", new { CallKey = callKey });
+        }
     }
 }
