@@ -24,7 +24,7 @@ namespace CYMETIX.DAL
         }
 
         /// <summary>
-        /// 支付回调入账：记充值记录、加余额、记资金流水，在一个事务里；同一交易号只入账一次（重复回调答成功，不再入账）
+        /// 支付回调入账：记充值记录、加余额并记资金流水，在一个事务里；同一交易号只入账一次（重复回调答成功，不再入账）
         /// </summary>
         public TransMessage AddPayCallBack(int userId, string tradeNo, decimal money)
         {
@@ -39,10 +39,8 @@ namespace CYMETIX.DAL
                 {
                     return new TransMessage(false, "订单信息错误", 1);
                 }
-                var accountMoney = user.Money + money;
-                Execute("update CYMETIX_UserInfo set Money=@Money where Id=@Id", new { Money = accountMoney, Id = userId }, trans);
                 Insert(new RechargeLogModel { UserId = userId, PayType = RechargeLogModel.EnumPayType.支付宝, CardNumber = "", Money = money, TradeNo = tradeNo, State = RechargeLogModel.EnumState.Success, CreateTime = DateTime.Now }, trans);
-                new OperateLogDal().Insert(new OperateLogModel { UserId = userId, Money = money, AccountMoney = accountMoney, Type = OperateLogModel.EnumType.充值, Remark = "支付宝充值，交易号：" + tradeNo, CreateTime = DateTime.Now }, trans);
+                new UserInfoDal().ChangeMoney(userId, money, OperateLogModel.EnumType.充值, "支付宝充值，交易号：" + tradeNo, trans);
                 return new TransMessage(true, "充值成功", 0);
             });
         }

@@ -50,18 +50,15 @@ namespace CYMETIX.DAL
                 {
                     return new TransMessage(false, "您已被限制提现", 5);
                 }
-                if (user.Money < money)
+                if (!new UserInfoDal().ChangeMoney(userId, -money, OperateLogModel.EnumType.提现, "申请提现，手续费" + charge + "元", trans))
                 {
                     return new TransMessage(false, "余额不足", 4);
                 }
-                var accountMoney = user.Money - money;
-                Execute("update CYMETIX_UserInfo set Money=@Money where Id=@Id", new { Money = accountMoney, Id = userId }, trans);
                 Insert(new WithdrawLogModel
                 {
                     UserId = userId, Account = accountNo, RealName = account.RealName, BankName = accountType == WithdrawAccountModel.AccountType.Bank ? account.BankName.ToString() : accountType == WithdrawAccountModel.AccountType.Zfb ? "支付宝" : "微信",
-                    Money = money - charge, ServiceCharge = charge, AccountMoney = accountMoney, FailContent = "", State = WithdrawLogModel.EnumState.提现中, CreateTime = DateTime.Now
+                    Money = money - charge, ServiceCharge = charge, AccountMoney = user.Money - money, FailContent = "", State = WithdrawLogModel.EnumState.提现中, CreateTime = DateTime.Now
                 }, trans);
-                new OperateLogDal().Insert(new OperateLogModel { UserId = userId, Money = -money, AccountMoney = accountMoney, Type = OperateLogModel.EnumType.提现, Remark = "申请提现，手续费" + charge + "元", CreateTime = DateTime.Now }, trans);
                 return new TransMessage(true, "提现申请已提交，请等待处理", 0);
             });
         }
