@@ -7,6 +7,15 @@ namespace CYMETIX.Core.Common
     /// </summary>
     public static class EKRequest
     {
+        /// <summary>
+        /// sqlSafeCheck 为 true 时去掉可用于拼接 SQL 的字符
+        /// </summary>
+        public static string GetQueryString(string key, bool sqlSafeCheck)
+        {
+            var value = GetQueryString(key);
+            return sqlSafeCheck ? value.Replace("'", "").Replace(";", "").Replace("--", "") : value;
+        }
+
         public static string GetQueryString(string key)
         {
             return HttpContext.Current.Request.QueryString[key] ?? "";
