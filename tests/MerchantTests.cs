@@ -166,8 +166,8 @@ public class MerchantTests
         Assert.Equal(0, Code(await Act("EditTaskRemark", new() { ["taskRemarkFlag"] = "2", ["taskRemark"] = "加急" })));
         Assert.Equal(2, Code(await Act("EditTaskRemark", new() { ["taskRemarkFlag"] = "2", ["taskRemark"] = " " })));
         var details = (await Act("GetDetails")).GetProperty("data");
-        Assert.Equal("总计", details.GetProperty("costList")[4].GetProperty("Remark").GetString());
-        Assert.Equal(61m * 2, details.GetProperty("costList")[4].GetProperty("Money").GetDecimal());
+        var total = details.GetProperty("costList").EnumerateArray().Last();
+        Assert.Equal(("总计", 61m * 2), (total.GetProperty("Remark").GetString(), total.GetProperty("Money").GetDecimal()));
         var share = await site.Json("/Member/SellTaskMoney/GetShareLinkPic", new() { ["id"] = taskId.ToString() });
         Assert.EndsWith("/Wap/TaskMoney/Details?id=" + taskId, share.GetProperty("shareUrl").GetString());
         Assert.StartsWith("iVBOR", share.GetProperty("rwmBase64Src").GetString());
@@ -262,7 +262,7 @@ public class MerchantTests
         Assert.Equal(1, stat.GetProperty("taskData")[6].GetInt32());
         Assert.Equal(30, (await Get(site, "/Member/Home/GetTaskOrderMoneyStatis")).GetProperty("data").GetProperty("daysData").GetArrayLength());
         Assert.Contains("服务费标准", await site.GetText("/Member/Wealth/CostList"));
-        Assert.Equal(3, (await Get(site, "/Member/Wealth/GetBaseCostList?channelId=1&platId=0&page=1&limit=10")).GetProperty("count").GetInt32());
+        Assert.Equal(3, (await Get(site, "/Member/Wealth/GetBaseCostList?channelId=1&platId=&page=1&limit=10")).GetProperty("count").GetInt32());
         Assert.Contains("会员中心", await site.GetText("/Member/Home/Default"));
         var (buyer, _) = await Members.Register(1);
         Assert.Equal(HttpStatusCode.Redirect, (await buyer.Get("/Member/SellTaskMoney/GetList")).StatusCode);
