@@ -16,6 +16,7 @@ DB="$RUN/cymetix.sqlite"
 export MONO_IOMAP=all
 
 build() {
+  (cd "$WEB" && npm install --no-audit --no-fund --loglevel=error)
   dotnet build "$ROOT/CYMETIX.sln" -v q -nologo
 }
 
