@@ -157,4 +157,113 @@ public class BuyerTests
         Assert.Contains("150", await site.GetText("/Member/Wealth/WithdrawList"));
         Assert.Equal(1, (await Get(site, "/Api/Wealth/GetOperateList?type=1")).GetProperty("count").GetInt32());
     }
+
+    /// <summary>A merchant publishes a task through its pages (its shop audited in the data); returns the merchant, its user id and the task id.</summary>
+    static async Task<(Site Merchant, int MerchantId, int TaskId)> PublishTask()
+    {
+        var (merchant, name) = await Members.Register(2);
+        var merchantId = Members.UserId(name);
+        Assert.Equal("Success", await Members.Recharge(merchantId, "1000.00", "M" + DateTime.Now.Ticks));
+        Assert.Equal(0, Code(await merchant.Json("/Member/Shop/Edit", new() { ["Id"] = "0", ["PlatformId"] = "1", ["Name"] = "店" + name, ["Account"] = "掌柜" + name, ["RepeatBuyDay"] = "0", ["SendName"] = "李四", ["SendTel"] = "13900000000", ["SendProvince"] = "浙江省", ["SendCity"] = "杭州市", ["SendArea"] = "西湖区", ["SendAddress"] = "1号" })));
+        Db.Scalar("update CYMETIX_ShopAccount set State=2 where UserId=$u", ("$u", merchantId));
+        var shopId = Convert.ToInt32(Db.Scalar("select Id from CYMETIX_ShopAccount where UserId=$u", ("$u", merchantId)));
+        var added = await merchant.Json("/Member/SellTaskMoney/Add", new() { ["TaskCount"] = "3", ["PlatformId"] = "1", ["OrderTerminal"] = "1", ["ShopId"] = shopId.ToString(), ["GoodsName"] = "红色连衣裙 夏季新款", ["GoodsUrl"] = "http://127.0.0.1/goods", ["GoodsPic"] = "/Upload/goods.png", ["GoodsSku"] = "红色 M", ["UnitPrice"] = "50", ["TaskTip"] = "请先收藏", ["ContrastNum"] = "1", ["BrowseNum"] = "0", ["LimitCollectGoods"] = "1", ["EnterShopType"] = "6", ["RemarkType"] = "0", ["AppendRemarkType"] = "0", ["IsExpress"] = "0", ["LimitPutOn"] = "0" });
+        Assert.True(Code(added) == 0, added.ToString());
+        return (merchant, merchantId, Convert.ToInt32(Db.Scalar("select max(Id) from CYMETIX_TaskMoney where UserId=$u", ("$u", merchantId))));
+    }
+
+    /// <summary>A buyer with an audited Taobao account; returns the buyer, its name and the account id.</summary>
+    static async Task<(Site Buyer, string Name, int AccountId)> BuyerWithAccount(bool audited = true)
+    {
+        var (buyer, name) = await Members.Register();
+        Assert.Equal(0, Code(await buyer.Json("/Api/Account/BuyAccountEdit", new() { ["Id"] = "0", ["PlatformId"] = "1", ["Account"] = "tb" + name, ["Sex"] = "2", ["Ages"] = "2", ["AccountLevel"] = "5", ["GoodsName"] = "王五", ["GoodsTel"] = "13700000000", ["GoodsProvince"] = "广东省", ["GoodsCity"] = "广州市", ["GoodsArea"] = "天河区", ["GoodsAddress"] = "2号", ["TbUserInfo"] = "/Upload/u.png" })));
+        var accountId = Convert.ToInt32(Db.Scalar("select Id from CYMETIX_BuyAccount where Account=$a", ("$a", "tb" + name)));
+        if (audited) Db.Scalar("update CYMETIX_BuyAccount set State=1 where Id=$i", ("$i", accountId));
+        return (buyer, name, accountId);
+    }
+
+    [Fact]
+    public async Task TakeATaskAndWalkTheOrder()
+    {
+        var (merchant, merchantId, taskId) = await PublishTask();
+        var (buyer, name, accountId) = await BuyerWithAccount(audited: false);
+        var apply = new Dictionary<string, string> { ["taskId"] = taskId.ToString(), ["accountId"] = accountId.ToString() };
+        Assert.Contains("任务大厅", await buyer.GetText("/Member/BuyTaskMoney/Index"));
+        var hall = await Get(buyer, "/Api/TaskMoney/GetTaskList?platformId=1&limit=100");
+        Assert.Contains(hall.GetProperty("list").EnumerateArray(), t => t.GetProperty("Id").GetInt32() == taskId);
+
+        // ApplyTask's refusals: account under review, someone else's account, a task not on sale, taken twice
+        Assert.Equal("您的买号正在审核中，暂时无法接单", (await buyer.Json("/Api/TaskMoney/ApplyTask", apply)).GetProperty("msg").GetString());
+        Db.Scalar("update CYMETIX_BuyAccount set State=1 where Id=$i", ("$i", accountId));
+        var (other, _, _) = await BuyerWithAccount();
+        Assert.Equal("异常请求", (await other.Json("/Api/TaskMoney/ApplyTask", apply)).GetProperty("msg").GetString());
+        Assert.Equal(3, Code(await buyer.Json("/Api/TaskMoney/ApplyTask", new() { ["taskId"] = "999999", ["accountId"] = accountId.ToString() })));
+        var taken = await buyer.Json("/Api/TaskMoney/ApplyTask", apply);
+        Assert.Equal(0, Code(taken));
+        var orderId = taken.GetProperty("orderId").GetInt32().ToString();
+        Assert.Equal(2, Code(await buyer.Json("/Api/TaskMoney/ApplyTask", apply)));
+        Assert.Equal(2, Convert.ToInt32(Db.Scalar("select StockCount from CYMETIX_TaskMoney where Id=$i", ("$i", taskId))));
+
+        // steps in turn, each refused out of turn or without its screenshots
+        Assert.Contains("已找到商品", await buyer.GetText("/Member/BuyTaskMoney/DoTask?orderId=" + orderId));
+        Assert.Equal(2, Code(await buyer.Json("/Api/TaskMoney/GoPayGoods", new() { ["orderId"] = orderId })));
+        Assert.Equal(1, Code(await other.Json("/Api/TaskMoney/GoLookGoods", new() { ["orderId"] = orderId, ["collectGoodsPic"] = "/Upload/g.png" })));
+        Assert.Equal(4, Code(await buyer.Json("/Api/TaskMoney/GoLookGoods", new() { ["orderId"] = orderId })));
+        Assert.Equal(0, Code(await buyer.Json("/Api/TaskMoney/GoLookGoods", new() { ["orderId"] = orderId, ["collectGoodsPic"] = "/Upload/g.png" })));
+        Assert.Equal(1, Code(await buyer.Json("/Api/TaskMoney/CheckTile", new() { ["taskId"] = taskId.ToString(), ["title"] = "蓝色裤子" })));
+        Assert.Equal(0, Code(await buyer.Json("/Api/TaskMoney/CheckTile", new() { ["taskId"] = taskId.ToString(), ["title"] = "连衣裙" })));
+        var pay = new Dictionary<string, string> { ["orderId"] = orderId, ["payMoney"] = "50", ["orderNo"] = "TB123", ["payPic"] = "/Upload/p.png" };
+        Assert.Equal("请上传货比截图", (await buyer.Json("/Api/TaskMoney/GoPayGoods", pay)).GetProperty("msg").GetString());
+        pay["contrastPic[pic1]"] = "/Upload/c1.png";
+        Assert.Equal(0, Code(await buyer.Json("/Api/TaskMoney/GoPayGoods", pay)));
+        Assert.Equal(2, Code(await buyer.Json("/Api/TaskMoney/CancelOrder", new() { ["orderId"] = orderId })));   // cancelling after paying
+        Assert.Equal(2, Code(await buyer.Json("/Api/TaskMoney/GoReceivGoods", new() { ["orderId"] = orderId, ["remarkPic"] = "/Upload/r.png" })));
+        Assert.Equal(0, Code(await merchant.Json("/Member/SellTaskMoneyOrder/OrderSend", new() { ["orderId"] = orderId })));
+        Assert.Equal(4, Code(await buyer.Json("/Api/TaskMoney/GoReceivGoods", new() { ["orderId"] = orderId })));
+        Assert.Equal(0, Code(await buyer.Json("/Api/TaskMoney/GoReceivGoods", new() { ["orderId"] = orderId, ["remarkPic"] = "/Upload/r.png" })));
+        Assert.Equal(4L, Db.Scalar("select count(1) from CYMETIX_Attachment where TableOpt='CYMETIX_TaskMoneyOrder' and TableId=$o", ("$o", orderId)));
+
+        Assert.Contains("我的红包任务", await buyer.GetText("/Member/BuyTaskMoney/MyTaskList"));
+        var mine = await Get(buyer, "/Api/TaskMoney/GetMyTaskList?state=6&page=1&limit=10");
+        Assert.Equal(1, mine.GetProperty("count").GetInt32());
+        Assert.Equal("已收货", mine.GetProperty("list")[0].GetProperty("State").GetString());
+        Assert.Equal(1, mine.GetProperty("buyAccList").GetArrayLength());
+        Assert.Equal(0, (await Get(buyer, "/Api/TaskMoney/GetMyTaskList?state=8")).GetProperty("count").GetInt32());
+
+        // the merchant finishes it: the buyer is paid back with the commission, seen in the money log and the chart
+        Assert.Equal(0, Code(await merchant.Json("/Member/SellTaskMoneyOrder/FinishOrder", new() { ["orderId"] = orderId })));
+        Assert.Equal(1, (await Get(buyer, "/Api/Wealth/GetOperateList?type=2")).GetProperty("count").GetInt32());
+        var chart = await Get(buyer, "/Member/Home/GetTaskOrderMoneyStatis");
+        Assert.True(chart.GetProperty("data").GetProperty("orderMoneyData")[29].GetDecimal() > 0);
+        Assert.Contains("试客中心", await buyer.GetText("/Member/Home/Index"));
+    }
+
+    [Fact]
+    public async Task CancelAndComplain()
+    {
+        var (merchant, merchantId, taskId) = await PublishTask();
+        var (buyer, _, accountId) = await BuyerWithAccount();
+        var apply = new Dictionary<string, string> { ["taskId"] = taskId.ToString(), ["accountId"] = accountId.ToString() };
+        var first = (await buyer.Json("/Api/TaskMoney/ApplyTask", apply)).GetProperty("orderId").GetInt32().ToString();
+        Assert.Equal(0, Code(await buyer.Json("/Api/TaskMoney/CancelOrder", new() { ["orderId"] = first })));
+        Assert.Equal(3, Convert.ToInt32(Db.Scalar("select StockCount from CYMETIX_TaskMoney where Id=$i", ("$i", taskId))));
+        Assert.Equal(2, Code(await buyer.Json("/Api/TaskMoney/CancelOrder", new() { ["orderId"] = first })));
+
+        // a cancelled order does not count as taken: the account takes the task again, pays and complains
+        var orderId = (await buyer.Json("/Api/TaskMoney/ApplyTask", apply)).GetProperty("orderId").GetInt32().ToString();
+        Assert.Equal(0, Code(await buyer.Json("/Api/TaskMoney/GoLookGoods", new() { ["orderId"] = orderId, ["collectGoodsPic"] = "/Upload/g.png" })));
+        Assert.Equal(0, Code(await buyer.Json("/Api/TaskMoney/GoPayGoods", new() { ["orderId"] = orderId, ["payMoney"] = "50", ["orderNo"] = "TB9", ["payPic"] = "/Upload/p.png", ["contrastPic[pic1]"] = "/Upload/c.png" })));
+        var none = await buyer.Json("/Api/Complaints/GetInfo", new() { ["orderId"] = orderId, ["channelCallKey"] = "MoneyTask" });
+        Assert.Equal("", none.GetProperty("data").GetString());
+        var complaint = new Dictionary<string, string> { ["orderId"] = orderId, ["complainedUserId"] = merchantId.ToString(), ["desc"] = "迟迟不发货", ["complaintsPic1"] = "", ["complaintsPic2"] = "", ["complaintsPic3"] = "" };
+        Assert.Equal("请至少上传一张投诉截图!", (await buyer.Json("/Api/Complaints/MoneyOrder", complaint)).GetProperty("msg").GetString());
+        complaint["complaintsPic1"] = "/Upload/x.png";
+        Assert.Equal(0, Code(await buyer.Json("/Api/Complaints/MoneyOrder", complaint)));
+        Assert.Equal("已经存在投诉中任务", (await buyer.Json("/Api/Complaints/MoneyOrder", complaint)).GetProperty("msg").GetString());
+        var info = await buyer.Json("/Api/Complaints/GetInfo", new() { ["orderId"] = orderId, ["channelCallKey"] = "MoneyTask" });
+        Assert.Equal("迟迟不发货", info.GetProperty("data").GetProperty("Content").GetString());
+        Assert.Equal("/Upload/x.png", info.GetProperty("list")[0].GetProperty("Url").GetString());
+        var mine = await Get(buyer, "/Api/TaskMoney/GetMyTaskList?state=9");
+        Assert.Equal("查看投诉", mine.GetProperty("list")[0].GetProperty("ComplaintsText").GetString());
+    }
 }
