@@ -22,6 +22,8 @@ public class BuyerTests
         Assert.Contains(name, page);
         Assert.Contains("任务大厅", page);
         Assert.Contains("版权所有", page);
+        Assert.Contains("/Member/Help/Details?id=", page);
+        Assert.Contains("欢迎使用CYMETIX", await site.GetText("/Member/Help/Details?id=1"));
         var chart = await Get(site, "/Member/Home/GetTaskOrderMoneyStatis");
         Assert.Equal(30, chart.GetProperty("data").GetProperty("daysData").GetArrayLength());
         Assert.Equal(30, chart.GetProperty("data").GetProperty("orderMoneyData").GetArrayLength());

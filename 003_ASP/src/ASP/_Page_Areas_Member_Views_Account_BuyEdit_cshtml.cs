@@ -15,6 +15,7 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     using WebApp;
+    using CYMETIX.Core.Extensions;
     
     #line 2 "..\..\Areas\Member\Views\Account\BuyEdit.cshtml"
     
@@ -99,7 +100,7 @@ namespace ASP
                     JdUserInfo = ViewBag.JdUserInfo ?? "", JdVipScore = ViewBag.JdVipScore ?? "", PddUserInfo = ViewBag.PddUserInfo ?? ""
                 },
                 shots,
-                ages = System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Enum>(System.Enum.GetValues(typeof(BuyAccountModel.EnumAges))), a => new { name = CYMETIX.Core.Extensions.EnumExtension.GetDescription(a), value = System.Convert.ToInt32(a) }),
+                ages = System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Enum>(System.Enum.GetValues(typeof(BuyAccountModel.EnumAges))), a => new { name = a.GetDescription(), value = System.Convert.ToInt32(a) }),
                 levels = levels == null ? null : System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Enum>(System.Enum.GetValues(levels)), a => new { name = a.ToString(), value = System.Convert.ToInt32(a) }),
                 plat = plat.CallKey,
                 submitLoading = false
