@@ -1,7 +1,8 @@
 using System;
 using System.Data;
-using CYMETIX.Model;
 using System.Collections.Generic;
+using CYMETIX.Core;
+using CYMETIX.Model;
 using CYMETIX.ORM;
 
 namespace CYMETIX.DAL
@@ -21,6 +22,60 @@ namespace CYMETIX.DAL
             var balance = GetModel(userId, trans).Money;
             new OperateLogDal().Insert(new OperateLogModel { UserId = userId, Money = money, AccountMoney = balance, Type = type, Remark = remark, CreateTime = DateTime.Now }, trans);
             return true;
+        }
+
+        /// <summary>
+        /// 用户名加密码登录，不符时为 null
+        /// </summary>
+        public UserInfoModel GetPassWordLogin(string loginName, string passWord)
+        {
+            return GetModel("where LoginName=@LoginName and PassWord=@PassWord", new { LoginName = loginName, PassWord = MD5Encode.GetMd5Hash(passWord) });
+        }
+
+        /// <summary>
+        /// 手机号对应的会员，没有时为 null
+        /// </summary>
+        public UserInfoModel GetMobileLogin(string mobile)
+        {
+            return GetModel("where Mobile=@Mobile", new { Mobile = mobile });
+        }
+
+        /// <summary>
+        /// 生成一个未被使用的邀请码
+        /// </summary>
+        public string MakeInviteCode(int length)
+        {
+            string code;
+            do
+            {
+                code = Guid.NewGuid().ToString("N").Substring(0, length).ToUpper();
+            } while (Count("where InviteCode=@InviteCode", new { InviteCode = code }) > 0);
+            return code;
+        }
+
+        /// <summary>
+        /// 邀请码所属会员的 Id，没有时为 0
+        /// </summary>
+        public int InviteCodeToUserId(string inviteCode)
+        {
+            var model = GetModel("where InviteCode=@InviteCode", new { InviteCode = inviteCode });
+            return model == null ? 0 : model.Id;
+        }
+
+        /// <summary>
+        /// 注册会员，有推荐人时记下推广关系；Data 为新会员 Id
+        /// </summary>
+        public TransMessage RegUser(UserInfoModel model, int refereeId)
+        {
+            return ExecWithTrans(trans =>
+            {
+                int id = Insert(model, trans);
+                if (refereeId > 0)
+                {
+                    new SpreadDal().Insert(new SpreadModel { UserId = refereeId, SpreadUserId = id, CreateTime = model.RegTime }, trans);
+                }
+                return new TransMessage(true, "注册成功", 0, id);
+            });
         }
 
         /// <summary>
