@@ -64,9 +64,7 @@ public static class Members
         var name = "t" + DateTime.Now.ToString("HHmmssfff") + Interlocked.Increment(ref count);
         var res = await site.Post("/Api/Account/UserReg", new() { ["loginName"] = name, ["passWord"] = "pass123", ["RoleType"] = role.ToString(), ["specialRegister"] = "1", ["refereeCode"] = refereeCode });
         Assert.Contains("\"code\":0", await res.Content.ReadAsStringAsync());
-        // Mono writes the sign-in cookie with an empty "domain=", which browsers ignore and HttpClient refuses
-        foreach (var cookie in res.Headers.GetValues("Set-Cookie").Where(c => c.Contains("domain=;")))
-            site.Cookies.SetCookies(new Uri(Site.Url), cookie.Replace("domain=;", ""));
+        site.KeepCookies(res);
         return (site, name);
     }
 
