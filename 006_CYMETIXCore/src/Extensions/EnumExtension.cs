@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
@@ -10,6 +11,14 @@ namespace CYMETIX.Core.Extensions
     public static class EnumExtension
     {
         /// <summary>
+        /// 枚举的全部成员（名字与数值），按数值排列，供下拉框列出
+        /// </summary>
+        public static List<EnumItem> GetAllItems(this Type enumType)
+        {
+            return Enum.GetValues(enumType).Cast<Enum>().Select(e => new EnumItem { Name = e.ToString(), Value = Convert.ToInt32(e) }).ToList();
+        }
+
+        /// <summary>
         /// 取枚举值的 Description，没有时取名字
         /// </summary>
         public static string GetDescription(this Enum value)
@@ -18,5 +27,14 @@ namespace CYMETIX.Core.Extensions
             var attr = field == null ? null : field.GetCustomAttributes(typeof(DescriptionAttribute), false).OfType<DescriptionAttribute>().FirstOrDefault();
             return attr == null ? value.ToString() : attr.Description;
         }
+    }
+
+    /// <summary>
+    /// 枚举成员：名字与数值
+    /// </summary>
+    public class EnumItem
+    {
+        public string Name { get; set; }
+        public object Value { get; set; }
     }
 }
