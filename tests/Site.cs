@@ -95,7 +95,9 @@ public static class Members
     {
         var site = new Site();
         var name = "t" + DateTime.Now.ToString("HHmmssfff") + Interlocked.Increment(ref count);
-        var res = await site.Post("/Api/Account/UserReg", new() { ["loginName"] = name, ["passWord"] = "pass123", ["RoleType"] = role.ToString(), ["specialRegister"] = "1", ["refereeCode"] = refereeCode });
+        var mobile = "138" + Random.Shared.Next(10000000, 99999999);
+        var res = await site.Post("/Api/Account/UserReg", new() { ["loginName"] = name, ["passWord"] = "pass123", ["RoleType"] = role.ToString(), ["specialRegister"] = "1", ["refereeCode"] = refereeCode,
+            ["mobile"] = mobile, ["smsCode"] = await site.SmsCode(mobile) });
         Assert.Contains("\"code\":0", await res.Content.ReadAsStringAsync());
         site.KeepCookies(res);
         return (site, name);
