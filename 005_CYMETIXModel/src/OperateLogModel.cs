@@ -33,6 +33,16 @@ namespace CYMETIX.Model
         {
             /// <summary>推广奖励</summary>
             TaskSpreadBonus = 1,
+            /// <summary>充值（RechargeLogDal.AddPayCallBack）</summary>
+            充值 = 2,
+            /// <summary>提现申请（WithdrawLogDal.AddWithdraw）</summary>
+            提现 = 3,
+            /// <summary>发布任务、追加红包（商户支出）</summary>
+            TaskPay = 4,
+            /// <summary>取消任务退回</summary>
+            TaskRefund = 5,
+            /// <summary>完成订单返本金和佣金（试客收入）</summary>
+            TaskCommission = 6,
         }
     }
 }
