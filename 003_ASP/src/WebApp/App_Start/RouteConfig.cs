@@ -13,7 +13,7 @@ namespace WebApp
                 url: "{controller}/{action}/{id}",
                 defaults: new { controller = "Home", action = "Index", id = UrlParameter.Optional },
                 namespaces: new[] { "WebApp.Controllers" }
-            );
+            ).DataTokens["UseNamespaceFallback"] = false;
         }
     }
 }
