@@ -75,7 +75,7 @@ public class MerchantTests
         var list = await Get(site, "/Member/Shop/GetList?PlatformId=1&page=1&limit=10");
         var row = list.GetProperty("list")[0];
         Assert.Equal(name, row.GetProperty("Name").GetString());
-        Assert.Equal("WaitAudit", row.GetProperty("State").GetString());
+        Assert.Equal("待审核", row.GetProperty("State").GetString());
         var edit = Shop(name);
         edit["Id"] = row.GetProperty("Id").GetInt32().ToString();
         edit["SendName"] = "王五";

@@ -40,7 +40,7 @@ namespace CYMETIX.Model
         /// </summary>
         public enum EnumState
         {
-            WaitAudit = 1,
+            待审核 = 1, WaitAudit = 1,
             正常 = 2, 启用 = 2, Success = 2,
         }
     }
