@@ -257,6 +257,7 @@ public class MerchantTests
         var home = await site.GetText("/Member/Home/Index");
         Assert.Contains("商家中心", home);
         Assert.Contains("sellIndex.js", home);
+        Assert.Contains("sellIndex.js", await site.GetText("/member/home"));   // where login and register send a member
         var stat = (await Get(site, "/Member/Home/GetTaskOrderStatis")).GetProperty("data");
         Assert.Equal(7, stat.GetProperty("daysData").GetArrayLength());
         Assert.Equal(1, stat.GetProperty("taskData")[6].GetInt32());
