@@ -69,7 +69,7 @@ public class Site
     {
         Assert.Equal("0", (await Json("/Api/Common/GetSmsCode", new() { ["mobile"] = mobile, ["special"] = "true" })).GetProperty("code").GetString());
         var texts = await new HttpClient().GetStringAsync($"{OutsideUrl}/sms/list?mobile={mobile}");
-        return System.Text.RegularExpressions.Regex.Match(texts.Split('\n').Last(), @"\d{6}").Value;
+        return System.Text.RegularExpressions.Regex.Match(texts.Split('\n').Last(), @"\d{4}").Value;
     }
 
     /// <summary>Registers a new buyer with a fresh name and mobile (captcha skipped by specialRegister), keeping its cookie.</summary>

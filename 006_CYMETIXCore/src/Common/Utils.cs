@@ -10,13 +10,13 @@ namespace CYMETIX.Core.Common
         private static readonly Random random = new Random();
 
         /// <summary>
-        /// 生成 6 位数字验证码
+        /// 生成 4 位数字验证码（账户安全页的表单只收 4 位短信验证码）
         /// </summary>
         public static string CheckCode()
         {
             lock (random)
             {
-                return random.Next(0, 1000000).ToString("D6");
+                return random.Next(0, 10000).ToString("D4");
             }
         }
     }
