@@ -46,7 +46,7 @@ public class AccountTests
         Assert.True(SignedIn(site));
         site = new Site();
         var sms = await site.SmsCode(mobile);
-        Assert.Matches(@"验证码是\d{4}，", (await new HttpClient().GetStringAsync($"{Site.OutsideUrl}/sms/list?mobile={mobile}"));   // the four digits the security forms take
+        Assert.Matches(@"验证码是\d{4}，", await new HttpClient().GetStringAsync($"{Site.OutsideUrl}/sms/list?mobile={mobile}"));   // the four digits the security forms take
         Assert.Equal("登录成功!", Msg(await Post(site, "/Api/Account/UserLogin", new() { ["loginType"] = "2", ["mobile"] = mobile, ["smsCode"] = sms })));
         Assert.True(SignedIn(site));
     }
