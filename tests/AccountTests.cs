@@ -42,7 +42,7 @@ public class AccountTests
     {
         var (name, mobile) = await new Site().Register();
         var site = new Site();
-        Assert.Equal("登录成功!", Msg(await Post(site, "/Api/Account/UserLogin", new() { ["loginType"] = "1", ["userName"] = name, ["passWord"] = "secret1" })));
+        Assert.Equal("登录成功!", Msg(await Post(site, "/Api/Account/UserLogin", new() { ["loginType"] = "1", ["userName"] = name, ["passWord"] = Site.Password })));
         Assert.True(SignedIn(site));
         site = new Site();
         var sms = await site.SmsCode(mobile);
@@ -88,21 +88,21 @@ public class AccountTests
         var site = new Site();
         var (name, mobile) = await site.Register();
         var n = Random.Shared.Next(10000000, 99999999);
-        Dictionary<string, string> Form(string loginName, string mob, string sms, string pwd = "secret1") =>
+        Dictionary<string, string> Form(string loginName, string mob, string sms, string pwd = Site.Password) =>
             new() { ["loginName"] = loginName, ["mobile"] = mob, ["smsCode"] = sms, ["passWord"] = pwd, ["roleType"] = "1", ["specialRegister"] = "1" };
         Assert.Equal("用户名已经存在!", Msg(await Post(site, "/Api/Account/UserReg", Form(name, "137" + n, ""))));
         Assert.Equal("手机号已经存在!", Msg(await Post(site, "/Api/Account/UserReg", Form("v" + n, mobile, ""))));
         Assert.Equal("短信验证码不正确!", Msg(await Post(site, "/Api/Account/UserReg", Form("v" + n, "137" + n, "000000"))));
         Assert.Equal("密码长度应在6至18位之间!", Msg(await Post(site, "/Api/Account/UserReg", Form("v" + n, "137" + n, await site.SmsCode("137" + n), "12345"))));
         Assert.Equal("请输入图形验证码", Msg(await Post(site, "/Api/Account/UserReg", new() { ["loginName"] = "v" + n })));
-        Site.Sql("update CYMETIX_SysConfig set ConfigValue='2' where ConfigKey='user_reg_status'");
+        Db.Exec("update CYMETIX_SysConfig set ConfigValue='2' where ConfigKey='user_reg_status'");
         try
         {
             Assert.Equal("抱歉平台已经关闭注册!", Msg(await Post(site, "/Api/Account/UserReg", Form("v" + n, "137" + n, await site.SmsCode("137" + n)))));
         }
         finally
         {
-            Site.Sql("update CYMETIX_SysConfig set ConfigValue='1' where ConfigKey='user_reg_status'");
+            Db.Exec("update CYMETIX_SysConfig set ConfigValue='1' where ConfigKey='user_reg_status'");
         }
     }
 
@@ -111,13 +111,13 @@ public class AccountTests
     {
         var (name, mobile) = await new Site().Register();
         var site = new Site();
-        Dictionary<string, string> Form(string pwd = "secret1", string role = "") => new() { ["loginType"] = "1", ["userName"] = name, ["passWord"] = pwd, ["roleType"] = role };
+        Dictionary<string, string> Form(string pwd = Site.Password, string role = "") => new() { ["loginType"] = "1", ["userName"] = name, ["passWord"] = pwd, ["roleType"] = role };
         Assert.Equal("用户名或者密码错误!", Msg(await Post(site, "/Api/Account/UserLogin", Form("secret2"))));
         Assert.Equal("短信验证码不正确!", Msg(await Post(site, "/Api/Account/UserLogin", new() { ["loginType"] = "2", ["mobile"] = mobile, ["smsCode"] = "000000" })));
         Assert.Equal("抱歉，只有商家才可以登录！", Msg(await Post(site, "/Api/Account/UserLogin", Form(role: "2"))));
-        Site.Sql($"update CYMETIX_UserInfo set Status=2 where LoginName='{name}'");
+        Db.Exec("update CYMETIX_UserInfo set Status=2 where LoginName=$n", ("$n", name));
         Assert.Equal("您的帐号还未审核通过！", Msg(await Post(site, "/Api/Account/UserLogin", Form())));
-        Site.Sql($"update CYMETIX_UserInfo set Status=1, LimitLogin=1 where LoginName='{name}'");
+        Db.Exec("update CYMETIX_UserInfo set Status=1, LimitLogin=1 where LoginName=$n", ("$n", name));
         Assert.Equal("您的帐号已经被限制登录！", Msg(await Post(site, "/Api/Account/UserLogin", Form())));
         Assert.False(SignedIn(site));
         var plain = await site.Post("/Api/Account/UserLogin", Form(), ajax: false);

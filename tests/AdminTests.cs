@@ -19,7 +19,7 @@ public class AdminTests
 
     static async Task<JsonElement> Data(Site site, string path)
     {
-        var json = JsonDocument.Parse(await site.GetText(path)).RootElement;
+        var json = await site.GetJson(path);
         Assert.Equal(0, json.GetProperty("code").GetInt32());
         return json.GetProperty("data");
     }

@@ -7,12 +7,6 @@ namespace CYMETIX.Tests;
 public class BuyerTests
 {
     static int Code(JsonElement e) => e.GetProperty("code").GetInt32();
-    static async Task<JsonElement> Get(Site site, string path)
-    {
-        var text = await site.GetText(path);
-        return JsonDocument.Parse(text).RootElement;
-    }
-
     [Fact]
     public async Task DashboardFrameAndLogout()
     {
@@ -24,7 +18,7 @@ public class BuyerTests
         Assert.Contains("版权所有", page);
         Assert.Contains("/Member/Help/Details?id=", page);
         Assert.Contains("欢迎使用CYMETIX", await site.GetText("/Member/Help/Details?id=1"));
-        var chart = await Get(site, "/Member/Home/GetTaskOrderMoneyStatis");
+        var chart = await site.GetJson("/Member/Home/GetTaskOrderMoneyStatis");
         Assert.Equal(30, chart.GetProperty("data").GetProperty("daysData").GetArrayLength());
         Assert.Equal(30, chart.GetProperty("data").GetProperty("orderMoneyData").GetArrayLength());
 
@@ -44,7 +38,7 @@ public class BuyerTests
         Assert.Contains("淘宝用户信息截图", await site.GetText("/Member/Account/BuyEdit?plat=TaoBao"));
         var add = await site.Json("/Api/Account/BuyAccountEdit", new() { ["Id"] = "0", ["PlatformId"] = "1", ["Account"] = "tb" + DateTime.Now.Ticks, ["Sex"] = "1", ["Ages"] = "2", ["AccountLevel"] = "3", ["GoodsName"] = "张三", ["GoodsTel"] = "13800000000", ["GoodsProvince"] = "浙江省", ["GoodsCity"] = "杭州市", ["GoodsArea"] = "西湖区", ["GoodsAddress"] = "文三路1号", ["TbUserInfo"] = "/Upload/a.png" });
         Assert.Equal(0, Code(add));
-        var list = await Get(site, "/Api/Account/GetBuyAccountList?platformId=1&page=1&limit=10");
+        var list = await site.GetJson("/Api/Account/GetBuyAccountList?platformId=1&page=1&limit=10");
         Assert.Equal(1, list.GetProperty("count").GetInt32());
         var row = list.GetProperty("list")[0];
         Assert.Equal("待审核", row.GetProperty("State").GetString());
@@ -62,10 +56,10 @@ public class BuyerTests
     {
         var (site, _) = await Members.Register();
         Assert.Contains("推广赚钱", await site.GetText("/Member/User/Invitation"));
-        var url = (await Get(site, "/Member/User/GetSpreadCode")).GetProperty("spreadUrl").GetString()!;
+        var url = (await site.GetJson("/Member/User/GetSpreadCode")).GetProperty("spreadUrl").GetString()!;
         Assert.Contains("/Account/register?role=1&i=", url);
         var (_, friend) = await Members.Register(1, url[(url.IndexOf("&i=") + 3)..]);
-        var list = await Get(site, "/Api/User/GetSpreadList?page=1&limit=10");
+        var list = await site.GetJson("/Api/User/GetSpreadList?page=1&limit=10");
         Assert.Equal(1, list.GetProperty("count").GetInt32());
         Assert.Equal(friend, list.GetProperty("list")[0].GetProperty("SpreadUserName").GetString());
     }
@@ -75,13 +69,13 @@ public class BuyerTests
     {
         var (site, _) = await Members.Register();
         Assert.Contains("站内消息", await site.GetText("/Member/Message/Index"));
-        var unread = await Get(site, "/Api/Message/GetList?State=0&page=1&limit=10");
+        var unread = await site.GetJson("/Api/Message/GetList?State=0&page=1&limit=10");
         Assert.Equal(1, unread.GetProperty("count").GetInt32());
         Assert.Equal("未读", unread.GetProperty("list")[0].GetProperty("State").GetString());
-        Assert.Equal(0, (await Get(site, "/Api/Message/GetList?State=1")).GetProperty("count").GetInt32());
+        Assert.Equal(0, (await site.GetJson("/Api/Message/GetList?State=1")).GetProperty("count").GetInt32());
         Assert.Equal(0, Code(await site.Json("/Api/Message/AllRead")));
-        Assert.Equal(0, (await Get(site, "/Api/Message/GetList?State=0")).GetProperty("count").GetInt32());
-        Assert.Equal(1, (await Get(site, "/Api/Message/GetList?State=1")).GetProperty("count").GetInt32());
+        Assert.Equal(0, (await site.GetJson("/Api/Message/GetList?State=0")).GetProperty("count").GetInt32());
+        Assert.Equal(1, (await site.GetJson("/Api/Message/GetList?State=1")).GetProperty("count").GetInt32());
     }
 
     [Fact]
@@ -101,8 +95,8 @@ public class BuyerTests
         Assert.Equal(2, Code(await site.Json("/Api/User/SetScPwd", new() { ["privatePassWord"] = "safe123", ["smsCode"] = "1", ["picCode"] = "" })));
         Assert.Equal(2, Code(await site.Json("/Api/User/SetScPwd", new() { ["privatePassWord"] = "safe123", ["smsCode"] = "1", ["picCode"] = "wrong" })));
         Assert.Equal(2, Code(await site.Json("/Api/User/SetPwd", new() { ["passWord"] = "bad", ["passWordNew"] = "pass456" })));
-        Assert.Equal(1, Code(await site.Json("/Api/User/SetPwd", new() { ["passWord"] = "pass123", ["passWordNew"] = " " })));
-        Assert.Equal(0, Code(await site.Json("/Api/User/SetPwd", new() { ["passWord"] = "pass123", ["passWordNew"] = "pass456" })));
+        Assert.Equal(1, Code(await site.Json("/Api/User/SetPwd", new() { ["passWord"] = Site.Password, ["passWordNew"] = " " })));
+        Assert.Equal(0, Code(await site.Json("/Api/User/SetPwd", new() { ["passWord"] = Site.Password, ["passWordNew"] = "pass456" })));
     }
 
     [Fact]
@@ -111,7 +105,7 @@ public class BuyerTests
         var (site, name) = await Members.Register();
         var userId = Members.UserId(name);
         Assert.Contains("支付宝", await site.GetText("/Member/Wealth/RechargePay"));
-        Assert.True((await Get(site, "/Member/Wealth/CreateQRCode?money=100")).GetProperty("suc").GetBoolean());
+        Assert.True((await site.GetJson("/Member/Wealth/CreateQRCode?money=100")).GetProperty("suc").GetBoolean());
 
         var trade = "T" + DateTime.Now.Ticks;
         Assert.Equal("IncorrectOrder", await Members.Recharge(userId, "100.00", trade, "BAD"));
@@ -120,16 +114,16 @@ public class BuyerTests
         Assert.Equal("Success", await Members.Recharge(userId, "20.50", trade + "b"));
 
         Assert.Contains("120.50", await site.GetText("/Member/Wealth/RechargeList"));
-        var recharges = await Get(site, "/Member/Wealth/GetRechargeList?page=1&limit=10");
+        var recharges = await site.GetJson("/Member/Wealth/GetRechargeList?page=1&limit=10");
         Assert.Equal(2, recharges.GetProperty("count").GetInt32());
-        Assert.Equal(1, (await Get(site, "/Member/Wealth/GetRechargeList?TradeNo=" + trade)).GetProperty("count").GetInt32());
-        Assert.Equal(1, (await Get(site, "/Member/Wealth/GetRechargeList?limit=1")).GetProperty("list").GetArrayLength());
+        Assert.Equal(1, (await site.GetJson("/Member/Wealth/GetRechargeList?TradeNo=" + trade)).GetProperty("count").GetInt32());
+        Assert.Equal(1, (await site.GetJson("/Member/Wealth/GetRechargeList?limit=1")).GetProperty("list").GetArrayLength());
 
         Assert.Contains("120.50", await site.GetText("/Member/Wealth/OperateLog"));
-        Assert.Equal(2, (await Get(site, "/Api/Wealth/GetOperateList?type=2")).GetProperty("count").GetInt32());
-        Assert.Equal(0, (await Get(site, "/Api/Wealth/GetOperateList?type=1")).GetProperty("count").GetInt32());
+        Assert.Equal(2, (await site.GetJson("/Api/Wealth/GetOperateList?type=2")).GetProperty("count").GetInt32());
+        Assert.Equal(0, (await site.GetJson("/Api/Wealth/GetOperateList?type=1")).GetProperty("count").GetInt32());
         Assert.Contains("积分明细", await site.GetText("/Member/Wealth/PointList"));
-        Assert.Equal(0, (await Get(site, "/Api/Wealth/GetPointList")).GetProperty("count").GetInt32());
+        Assert.Equal(0, (await site.GetJson("/Api/Wealth/GetPointList")).GetProperty("count").GetInt32());
     }
 
     [Fact]
@@ -151,13 +145,13 @@ public class BuyerTests
         Assert.Equal(4, Code(await site.Json("/Api/Wealth/Withdraw", new() { ["wAccountType"] = "2", ["wMoney"] = "300" })));
         Assert.Equal(0, Code(await site.Json("/Api/Wealth/Withdraw", new() { ["wAccountType"] = "2", ["wMoney"] = "50" })));
 
-        var list = await Get(site, "/Api/Wealth/GetWithdrawList?page=1&limit=10");
+        var list = await site.GetJson("/Api/Wealth/GetWithdrawList?page=1&limit=10");
         Assert.Equal(1, list.GetProperty("count").GetInt32());
         var row = list.GetProperty("list")[0];
         Assert.Equal("提现中", row.GetProperty("State").GetString());
         Assert.Equal(49.5m, row.GetProperty("Money").GetDecimal());        // 1% fee below 100
         Assert.Contains("150", await site.GetText("/Member/Wealth/WithdrawList"));
-        Assert.Equal(1, (await Get(site, "/Api/Wealth/GetOperateList?type=1")).GetProperty("count").GetInt32());
+        Assert.Equal(1, (await site.GetJson("/Api/Wealth/GetOperateList?type=1")).GetProperty("count").GetInt32());
     }
 
     /// <summary>A merchant publishes a task through its pages (its shop audited in the data); returns the merchant, its user id and the task id.</summary>
@@ -191,7 +185,7 @@ public class BuyerTests
         var (buyer, name, accountId) = await BuyerWithAccount(audited: false);
         var apply = new Dictionary<string, string> { ["taskId"] = taskId.ToString(), ["accountId"] = accountId.ToString() };
         Assert.Contains("任务大厅", await buyer.GetText("/Member/BuyTaskMoney/Index"));
-        var hall = await Get(buyer, "/Api/TaskMoney/GetTaskList?platformId=1&limit=100");
+        var hall = await buyer.GetJson("/Api/TaskMoney/GetTaskList?platformId=1&limit=100");
         Assert.Contains(hall.GetProperty("list").EnumerateArray(), t => t.GetProperty("Id").GetInt32() == taskId);
 
         // ApplyTask's refusals: account under review, someone else's account, a task not on sale, taken twice
@@ -226,16 +220,16 @@ public class BuyerTests
         Assert.Equal(4L, Db.Scalar("select count(1) from CYMETIX_Attachment where TableOpt='CYMETIX_TaskMoneyOrder' and TableId=$o", ("$o", orderId)));
 
         Assert.Contains("我的红包任务", await buyer.GetText("/Member/BuyTaskMoney/MyTaskList"));
-        var mine = await Get(buyer, "/Api/TaskMoney/GetMyTaskList?state=6&page=1&limit=10");
+        var mine = await buyer.GetJson("/Api/TaskMoney/GetMyTaskList?state=6&page=1&limit=10");
         Assert.Equal(1, mine.GetProperty("count").GetInt32());
         Assert.Equal("已收货", mine.GetProperty("list")[0].GetProperty("State").GetString());
         Assert.Equal(1, mine.GetProperty("buyAccList").GetArrayLength());
-        Assert.Equal(0, (await Get(buyer, "/Api/TaskMoney/GetMyTaskList?state=8")).GetProperty("count").GetInt32());
+        Assert.Equal(0, (await buyer.GetJson("/Api/TaskMoney/GetMyTaskList?state=8")).GetProperty("count").GetInt32());
 
         // the merchant finishes it: the buyer is paid back with the commission, seen in the money log and the chart
         Assert.Equal(0, Code(await merchant.Json("/Member/SellTaskMoneyOrder/FinishOrder", new() { ["orderId"] = orderId })));
-        Assert.Equal(1, (await Get(buyer, "/Api/Wealth/GetOperateList?type=2")).GetProperty("count").GetInt32());
-        var chart = await Get(buyer, "/Member/Home/GetTaskOrderMoneyStatis");
+        Assert.Equal(1, (await buyer.GetJson("/Api/Wealth/GetOperateList?type=2")).GetProperty("count").GetInt32());
+        var chart = await buyer.GetJson("/Member/Home/GetTaskOrderMoneyStatis");
         Assert.True(chart.GetProperty("data").GetProperty("orderMoneyData")[29].GetDecimal() > 0);
         Assert.Contains("试客中心", await buyer.GetText("/Member/Home/Index"));
     }
@@ -265,7 +259,7 @@ public class BuyerTests
         var info = await buyer.Json("/Api/Complaints/GetInfo", new() { ["orderId"] = orderId, ["channelCallKey"] = "MoneyTask" });
         Assert.Equal("迟迟不发货", info.GetProperty("data").GetProperty("Content").GetString());
         Assert.Equal("/Upload/x.png", info.GetProperty("list")[0].GetProperty("Url").GetString());
-        var mine = await Get(buyer, "/Api/TaskMoney/GetMyTaskList?state=9");
+        var mine = await buyer.GetJson("/Api/TaskMoney/GetMyTaskList?state=9");
         Assert.Equal("查看投诉", mine.GetProperty("list")[0].GetProperty("ComplaintsText").GetString());
     }
 }

@@ -45,14 +45,6 @@ public class MerchantTests
         return Convert.ToInt32(Db.Scalar("select max(Id) from CYMETIX_TaskMoney where ShopId=$s", ("$s", form["ShopId"])));
     }
 
-    static async Task<JsonElement> Get(Site site, string path)
-    {
-        var res = await site.Get(path);
-        var text = await res.Content.ReadAsStringAsync();
-        Assert.True(res.StatusCode == HttpStatusCode.OK, path + ": " + text);
-        return JsonDocument.Parse(text).RootElement;
-    }
-
     static async Task AssertSpreadsheet(Site site, string path)
     {
         var res = await site.Get(path);
@@ -72,7 +64,7 @@ public class MerchantTests
         Assert.Equal(0, Code(await site.Json("/Member/Shop/Edit", Shop(name))));
         Assert.Equal(3, Code(await site.Json("/Member/Shop/Edit", Shop(name))));
         Assert.Equal(4, Code(JsonDocument.Parse(await (await site.Post("/Member/Shop/Edit", Shop(Unique("店")), false)).Content.ReadAsStringAsync()).RootElement));
-        var list = await Get(site, "/Member/Shop/GetList?PlatformId=1&page=1&limit=10");
+        var list = await site.GetJson("/Member/Shop/GetList?PlatformId=1&page=1&limit=10");
         var row = list.GetProperty("list")[0];
         Assert.Equal(name, row.GetProperty("Name").GetString());
         Assert.Equal("待审核", row.GetProperty("State").GetString());
@@ -81,7 +73,7 @@ public class MerchantTests
         edit["SendName"] = "王五";
         Assert.Equal(0, Code(await site.Json("/Member/Shop/Edit", edit)));
         Assert.Equal("王五", Db.Scalar("select SendName from CYMETIX_ShopAccount where Name=$n", ("$n", name)));
-        Assert.Contains("截图", (await Get(site, "/Member/Shop/GetExample?plat=1&opt=upload")).GetProperty("html").GetString());
+        Assert.Contains("截图", (await site.GetJson("/Member/Shop/GetExample?plat=1&opt=upload")).GetProperty("html").GetString());
     }
 
     [Fact]
@@ -102,7 +94,7 @@ public class MerchantTests
         Assert.Equal(2L, Db.Scalar("select count(1) from CYMETIX_TaskKeyWord where TaskId=$t", ("$t", taskId)));
 
         Assert.Contains("模版", await site.GetText("/Member/SellTaskMoney/TaskTmpl"));
-        var tmpl = await Get(site, "/Member/SellTaskMoney/GetTaskTmpl?page=1&limit=10&field=CreateTime&order=ascending&TaskTempName=" + Uri.EscapeDataString("连衣裙"));
+        var tmpl = await site.GetJson("/Member/SellTaskMoney/GetTaskTmpl?page=1&limit=10&field=CreateTime&order=ascending&TaskTempName=" + Uri.EscapeDataString("连衣裙"));
         Assert.Equal(taskId, tmpl.GetProperty("list")[0].GetProperty("Id").GetInt32());
         Assert.Contains("连衣裙模版", await site.GetText("/Member/SellTaskMoney/Add?tmpl=" + taskId));
         var data = (await site.Json("/Member/SellTaskMoney/GetTmplData", new() { ["tmpl"] = taskId.ToString() })).GetProperty("data");
@@ -110,7 +102,7 @@ public class MerchantTests
         Assert.Equal(2, Code(await site.Json("/Member/SellTaskMoney/EditTaskTmpl", new() { ["tmpl"] = taskId.ToString(), ["tmplName"] = new string('名', 21) })));
         Assert.Equal(0, Code(await site.Json("/Member/SellTaskMoney/EditTaskTmpl", new() { ["tmpl"] = taskId.ToString(), ["tmplName"] = "新模版" })));
         Assert.Equal(0, Code(await site.Json("/Member/SellTaskMoney/DelTaskTmpl", new() { ["tmpl"] = taskId.ToString() })));
-        Assert.Equal(0, (await Get(site, "/Member/SellTaskMoney/GetTaskTmpl?page=1&limit=10")).GetProperty("count").GetInt32());
+        Assert.Equal(0, (await site.GetJson("/Member/SellTaskMoney/GetTaskTmpl?page=1&limit=10")).GetProperty("count").GetInt32());
     }
 
     [Fact]
@@ -148,7 +140,7 @@ public class MerchantTests
         var (site, userId, shopId) = await Merchant("200");
         var taskId = await Publish(site, Task(shopId));
         Assert.Contains("任务管理", await site.GetText("/Member/SellTaskMoney/List"));
-        var row = (await Get(site, "/Member/SellTaskMoney/GetList?field=Id&order=&page=1&limit=10&State=0&PlatformId=0&ShopId=&StartTime=&EndTime=")).GetProperty("list")[0];
+        var row = (await site.GetJson("/Member/SellTaskMoney/GetList?field=Id&order=&page=1&limit=10&State=0&PlatformId=0&ShopId=&StartTime=&EndTime=")).GetProperty("list")[0];
         Assert.Equal((taskId, "进行中", "1"), (row.GetProperty("Id").GetInt32(), row.GetProperty("State").GetString(), row.GetProperty("ShareTaskEnable").GetString()));
         Assert.Contains("<td>" + taskId + "</td>", await site.GetText("/Member/SellTaskMoney/GetListPartial?state=-1"));
 
@@ -176,7 +168,7 @@ public class MerchantTests
 
         var (other, _) = await Members.Register(2);
         Assert.Equal(2, Code(await other.Json("/Member/SellTaskMoney/CancelTask", new() { ["taskId"] = taskId.ToString() })));
-        Assert.Equal(0, (await Get(other, "/Member/SellTaskMoney/GetList?page=1&limit=10")).GetProperty("count").GetInt32());
+        Assert.Equal(0, (await other.GetJson("/Member/SellTaskMoney/GetList?page=1&limit=10")).GetProperty("count").GetInt32());
 
         Assert.Equal(0, Code(await Act("CancelTask")));
         Assert.Equal(200m, Money(userId));
@@ -201,7 +193,7 @@ public class MerchantTests
         var o = new Dictionary<string, string> { ["orderId"] = orderId.ToString() };
 
         Assert.Contains("订单", await site.GetText("/Member/SellTaskMoneyOrder/List?taskId=" + taskId));
-        var row = (await Get(site, "/Member/SellTaskMoneyOrder/GetList?page=&limit=10&State=0&TaskId=" + taskId + "&PlatformId=&ShopId=&BuyName=&StartTime=&EndTime=")).GetProperty("list")[0];
+        var row = (await site.GetJson("/Member/SellTaskMoneyOrder/GetList?page=&limit=10&State=0&TaskId=" + taskId + "&PlatformId=&ShopId=&BuyName=&StartTime=&EndTime=")).GetProperty("list")[0];
         Assert.Equal((orderId, account, accountId), (row.GetProperty("Id").GetInt32(), row.GetProperty("BuyName").GetString(), row.GetProperty("AccountId").GetInt32()));
         Assert.Equal(1, Code(await site.Json("/Member/SellTaskMoneyOrder/OrderSend", o)));
         Assert.Equal(0, Code(await site.Json("/Member/SellTaskMoneyOrder/AuditAgree", o)));
@@ -225,7 +217,7 @@ public class MerchantTests
         Assert.Equal(1, Code(await site.Json("/Member/SellTaskMoneyOrder/AddBlackList", new() { ["userId"] = "0", ["orderId"] = orderId.ToString(), ["remark"] = "x" })));
         Assert.Equal(0, Code(await site.Json("/Member/SellTaskMoneyOrder/AddBlackList", new() { ["userId"] = accountId.ToString(), ["orderId"] = orderId.ToString(), ["remark"] = "刷单" })));
         Assert.Contains("黑名单", await site.GetText("/Member/BlackList/Index"));
-        var black = (await Get(site, "/Member/BlackList/GetList?page=1&limit=10&field=CreateTime&order=ascending")).GetProperty("list")[0];
+        var black = (await site.GetJson("/Member/BlackList/GetList?page=1&limit=10&field=CreateTime&order=ascending")).GetProperty("list")[0];
         Assert.Equal(account, black.GetProperty("Account").GetString());
         Assert.Equal(1, Code(await site.Json("/Member/BlackList/Remove", new() { ["blackId"] = "0" })));
         Assert.Equal(0, Code(await site.Json("/Member/BlackList/Remove", new() { ["blackId"] = black.GetProperty("Id").GetInt32().ToString() })));
@@ -258,12 +250,12 @@ public class MerchantTests
         Assert.Contains("商家中心", home);
         Assert.Contains("sellIndex.js", home);
         Assert.Contains("sellIndex.js", await site.GetText("/member/home"));   // where login and register send a member
-        var stat = (await Get(site, "/Member/Home/GetTaskOrderStatis")).GetProperty("data");
+        var stat = (await site.GetJson("/Member/Home/GetTaskOrderStatis")).GetProperty("data");
         Assert.Equal(7, stat.GetProperty("daysData").GetArrayLength());
         Assert.Equal(1, stat.GetProperty("taskData")[6].GetInt32());
-        Assert.Equal(30, (await Get(site, "/Member/Home/GetTaskOrderMoneyStatis")).GetProperty("data").GetProperty("daysData").GetArrayLength());
+        Assert.Equal(30, (await site.GetJson("/Member/Home/GetTaskOrderMoneyStatis")).GetProperty("data").GetProperty("daysData").GetArrayLength());
         Assert.Contains("服务费标准", await site.GetText("/Member/Wealth/CostList"));
-        Assert.Equal(3, (await Get(site, "/Member/Wealth/GetBaseCostList?channelId=1&platId=&page=1&limit=10")).GetProperty("count").GetInt32());
+        Assert.Equal(3, (await site.GetJson("/Member/Wealth/GetBaseCostList?channelId=1&platId=&page=1&limit=10")).GetProperty("count").GetInt32());
         Assert.Contains("会员中心", await site.GetText("/Member/Home/Default"));
         var (buyer, _) = await Members.Register(1);
         Assert.Equal(HttpStatusCode.Redirect, (await buyer.Get("/Member/SellTaskMoney/GetList")).StatusCode);

@@ -32,6 +32,9 @@ public class Site
         return await http.SendAsync(req);
     }
 
+    /// <summary>Gets a page that answers JSON and reads it.</summary>
+    public async Task<JsonElement> GetJson(string path) => JsonDocument.Parse(await GetText(path)).RootElement;
+
     /// <summary>Posts by AJAX and reads the JSON answer.</summary>
     public async Task<JsonElement> Json(string path, Dictionary<string, string>? form = null)
     {
@@ -53,17 +56,6 @@ public class Site
 
     public static readonly string OutsideUrl = Environment.GetEnvironmentVariable("OUTSIDE_URL") ?? "http://127.0.0.1:14340";
 
-    /// <summary>Runs SQL on the site's SQLite file (SITE_DB) for what no page sets: site configs, reviews, limits.</summary>
-    public static void Sql(string sql)
-    {
-        using var db = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + (Environment.GetEnvironmentVariable("SITE_DB")
-            ?? Path.Combine(AppContext.BaseDirectory, "../../../../.run/cymetix.sqlite")));
-        db.Open();
-        using var cmd = db.CreateCommand();
-        cmd.CommandText = sql;
-        cmd.ExecuteNonQuery();
-    }
-
     /// <summary>Has an SMS code sent to the mobile (captcha skipped by special=true) and reads it from the SMS stand-in.</summary>
     public async Task<string> SmsCode(string mobile)
     {
@@ -72,13 +64,16 @@ public class Site
         return System.Text.RegularExpressions.Regex.Match(texts.Split('\n').Last(), @"\d{4}").Value;
     }
 
-    /// <summary>Registers a new buyer with a fresh name and mobile (captcha skipped by specialRegister), keeping its cookie.</summary>
-    public async Task<(string Name, string Mobile)> Register()
+    public const string Password = "pass123";
+
+    /// <summary>Registers a new member (role 1 buyer, 2 merchant) with a fresh name and mobile through /Api/Account/UserReg
+    /// (captcha skipped by specialRegister), keeping its cookie.</summary>
+    public async Task<(string Name, string Mobile)> Register(int role = 1, string refereeCode = "")
     {
         var n = Random.Shared.Next(10000000, 99999999);
         var (name, mobile) = ("u" + n, "139" + n);
         var res = await Post("/Api/Account/UserReg", new() { ["loginName"] = name, ["mobile"] = mobile, ["smsCode"] = await SmsCode(mobile),
-            ["passWord"] = "secret1", ["roleType"] = "1", ["specialRegister"] = "1" });
+            ["passWord"] = Password, ["RoleType"] = role.ToString(), ["specialRegister"] = "1", ["refereeCode"] = refereeCode });
         KeepCookies(res);
         Assert.Contains("\"code\":0", await res.Content.ReadAsStringAsync());
         return (name, mobile);
@@ -88,18 +83,11 @@ public class Site
 /// <summary>Members made through the site, and the data steps that no page of the site does (audits).</summary>
 public static class Members
 {
-    static int count;
-
-    /// <summary>Registers a member (role 1 buyer, 2 merchant) through /Api/Account/UserReg and returns its signed-in browser and name.</summary>
+    /// <summary>Registers a member through the site and returns its signed-in browser and name.</summary>
     public static async Task<(Site Site, string Name)> Register(int role = 1, string refereeCode = "")
     {
         var site = new Site();
-        var name = "t" + DateTime.Now.ToString("HHmmssfff") + Interlocked.Increment(ref count);
-        var mobile = "138" + Random.Shared.Next(10000000, 99999999);
-        var res = await site.Post("/Api/Account/UserReg", new() { ["loginName"] = name, ["passWord"] = "pass123", ["RoleType"] = role.ToString(), ["specialRegister"] = "1", ["refereeCode"] = refereeCode,
-            ["mobile"] = mobile, ["smsCode"] = await site.SmsCode(mobile) });
-        Assert.Contains("\"code\":0", await res.Content.ReadAsStringAsync());
-        site.KeepCookies(res);
+        var (name, _) = await site.Register(role, refereeCode);
         return (site, name);
     }
 
@@ -137,4 +125,7 @@ public static class Db
         foreach (var a in args) cmd.Parameters.AddWithValue(a.Name, a.Value);
         return cmd.ExecuteScalar();
     }
+
+    /// <summary>Runs a statement for what no page sets: site configs, reviews, limits.</summary>
+    public static void Exec(string sql, params (string Name, object Value)[] args) => Scalar(sql, args);
 }

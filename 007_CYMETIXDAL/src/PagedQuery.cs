@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CYMETIX.ORM;
+using Dapper;
 
 namespace CYMETIX.DAL
 {
@@ -16,6 +17,21 @@ namespace CYMETIX.DAL
             if (dic != null) param = dic.ToDictionary(k => k.Key, k => (object)k.Value);
             recordCount = Convert.ToInt32(dal.ExecuteScalar(PagingHelper.CreateCountingSql(sql), param));
             return dal.GetListBySql(PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, sql, orderBy), param);
+        }
+
+        /// <summary>
+        /// 列表筛选字典转 where 子句：键为列名（由代码给出），值作参数；StartTime/EndTime 为 timeColumn 的区间，likeKeys 中的键模糊匹配
+        /// </summary>
+        public static string Where(Dictionary<string, string> dic, string timeColumn, DynamicParameters param, params string[] likeKeys)
+        {
+            var where = " where 1=1";
+            foreach (var kv in dic)
+            {
+                var like = Array.IndexOf(likeKeys, kv.Key) >= 0;
+                if (kv.Key != "StartTime" && kv.Key != "EndTime") where += " and " + kv.Key + (like ? " like " : "=") + "@" + kv.Key;
+                param.Add(kv.Key, like ? "%" + kv.Value + "%" : kv.Value);
+            }
+            return where + TimeWhere(dic, timeColumn);
         }
 
         /// <summary>StartTime/EndTime 条件落到时间列 column 上</summary>

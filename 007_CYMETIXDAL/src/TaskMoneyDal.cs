@@ -50,7 +50,7 @@ namespace CYMETIX.DAL
             var param = new DynamicParameters();
             var sql = "select * from (select t.*, p.Name PlatName, p.IconPath PlatIcon, s.Name ShopName, u.LoginName uLoginName from CYMETIX_TaskMoney t"
                 + " left join CYMETIX_TaskPlatform p on p.Id=t.PlatformId left join CYMETIX_ShopAccount s on s.Id=t.ShopId left join CYMETIX_UserInfo u on u.Id=t.UserId) T"
-                + DicWhere.Build(filter, "CreateTime", param, "GoodsName");
+                + PagedQuery.Where(filter, "CreateTime", param, "GoodsName");
             return GetListPageByDynamic(page, limit, sql, order, out count, param);
         }
 

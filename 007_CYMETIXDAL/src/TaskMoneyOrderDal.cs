@@ -32,7 +32,7 @@ namespace CYMETIX.DAL
                 + " (select count(1) from CYMETIX_Complaints c where c.OrderId=o.Id) Complaints"
                 + " from CYMETIX_TaskMoneyOrder o left join CYMETIX_TaskMoney t on t.Id=o.TaskId left join CYMETIX_ShopAccount s on s.Id=o.ShopId"
                 + " left join CYMETIX_BuyAccount b on b.Id=o.AccountId left join CYMETIX_UserInfo u on u.Id=o.AccepterId left join CYMETIX_UserLevel l on l.Id=u.LevelId) T"
-                + DicWhere.Build(filter, "AcceptTime", param, "BuyName");
+                + PagedQuery.Where(filter, "AcceptTime", param, "BuyName");
             return GetListPageByDynamic(page, limit, sql, order, out total, param);
         }
 
