@@ -8,7 +8,7 @@ namespace CYMETIX.DAL
     /// <summary>
     /// 试客买号
     /// </summary>
-    public class BuyAccountDal : BaseRepository<BuyAccountModel>
+    public class BuyAccountDal : AttachableDal<BuyAccountModel>
     {
         /// <summary>
         /// 信誉等级的名称：淘宝按心钻，京东按会员等级，其他平台为数字
@@ -25,14 +25,6 @@ namespace CYMETIX.DAL
                 return ((BuyAccountModel.EnumJdAccountLevel)accountLevel).ToString();
             }
             return accountLevel.ToString();
-        }
-
-        /// <summary>
-        /// 买号的一张截图
-        /// </summary>
-        public AttachmentModel GetAttachModel(AttachmentOption.EnumFieldOpt opt, string url, int tableId = 0)
-        {
-            return new AttachmentModel { TableOpt = "CYMETIX_BuyAccount", TableId = tableId, FieldOpt = opt, Url = url };
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace CYMETIX.DAL
     /// <summary>
     /// 任务订单
     /// </summary>
-    public class TaskMoneyOrderDal : BaseRepository<TaskMoneyOrderModel>
+    public class TaskMoneyOrderDal : AttachableDal<TaskMoneyOrderModel>
     {
         /// <summary>
         /// 分页列表：订单加店铺名、买号、任务单价/红包/图片/提示/备注、快递名、试客等级，及买号 90 天本店/平台完成数、
@@ -176,14 +176,6 @@ namespace CYMETIX.DAL
                 Take("CYMETIX_TaskRemark", " and OptionType=@OptionType order by Id", TaskRemarkModel.EnumOptionType.Append);
                 return new TransMessage(true, "接单成功", 0, orderId);
             });
-        }
-
-        /// <summary>
-        /// 订单截图附件（TableOpt 为订单表）
-        /// </summary>
-        public AttachmentModel GetAttachModel(AttachmentOption.EnumFieldOpt fieldOpt, string url, int tableId)
-        {
-            return new AttachmentModel { TableOpt = "CYMETIX_TaskMoneyOrder", TableId = tableId, FieldOpt = fieldOpt, Url = url };
         }
 
         /// <summary>
