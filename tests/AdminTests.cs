@@ -29,7 +29,7 @@ public class AdminTests
     [Fact]
     public async Task AdminSignsInAndConsoleShowsTheCounts()
     {
-        var html = await (await SignIn()).GetText("/GalbeNor/Home/Console");
+        var html = await (await SignIn()).GetText("/GalbeNor/home/console");
         foreach (var id in new[] { "TotalBuyCount", "TotalSellCount", "TotalTaskCount", "TotalOrderCount", "DsUserCount", "DsBuyUserCount",
             "DsShopCount", "DsWithdrawAccountCount", "DsTaskMoneyCount", "DsComplaintsCount", "TaskMoneyJdl" })
             Assert.Matches($"id=\"{id}\">[0-9.]+<", html);

@@ -13,6 +13,7 @@ namespace WebApp
             log4net.Config.XmlConfigurator.Configure();
             AreaRegistration.RegisterAllAreas();
             GlobalFilters.Filters.Add(new CYMETIX.MvcEx.Filters.ExceptionAttribute());
+            GlobalFilters.Filters.Add(new ViewNameAttribute());
             RouteConfig.RegisterRoutes(RouteTable.Routes);
             // 预编译视图优先，其余 .cshtml 由 Razor 在运行时编译
             ViewEngines.Engines.Insert(0, new RazorGenerator.Mvc.PrecompiledMvcEngine(typeof(MvcApplication).Assembly));

@@ -24,13 +24,5 @@ namespace WebApp.Controllers
                 ViewBag.RoleType = principal.Account.Role == "Business" ? UserInfoModel.EnumRoleType.Business : UserInfoModel.EnumRoleType.Shokey;
             }
         }
-
-        /// <summary>Mono finds plain .cshtml files case-sensitively: views are looked up by the action's own names, not the URL's case (/member/home)</summary>
-        protected override void OnActionExecuting(ActionExecutingContext filterContext)
-        {
-            RouteData.Values["controller"] = filterContext.ActionDescriptor.ControllerDescriptor.ControllerName;
-            RouteData.Values["action"] = (filterContext.ActionDescriptor as ReflectedActionDescriptor)?.MethodInfo.Name ?? filterContext.ActionDescriptor.ActionName;
-            base.OnActionExecuting(filterContext);
-        }
     }
 }
