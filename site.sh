@@ -17,9 +17,8 @@ export MONO_IOMAP=all
 
 build() {
   dotnet build "$ROOT/CYMETIX.sln" -v q -nologo
-  # front-end libraries from npm, served from node_modules; two of them where the views load them
+  # front-end libraries from npm, served from node_modules; package.json copies those the views load from Scripts/Public
   (cd "$WEB" && npm install --no-audit --no-fund --loglevel=error)
-  cp "$WEB/node_modules/jquery/dist/jquery.min.js" "$WEB/node_modules/jquery.cookie/jquery.cookie.js" "$WEB/Scripts/Public/"
 }
 
 wait_port() {
