@@ -44,6 +44,9 @@ public class AccountTests
         var site = new Site();
         Assert.Equal("登录成功!", Msg(await Post(site, "/Api/Account/UserLogin", new() { ["loginType"] = "1", ["userName"] = name, ["passWord"] = Site.Password })));
         Assert.True(SignedIn(site));
+        site = new Site();   // the same field takes the mobile
+        Assert.Equal("登录成功!", Msg(await Post(site, "/Api/Account/UserLogin", new() { ["loginType"] = "1", ["userName"] = mobile, ["passWord"] = Site.Password })));
+        Assert.True(SignedIn(site));
         site = new Site();
         var sms = await site.SmsCode(mobile);
         Assert.Matches(@"验证码是\d{4}，", await new HttpClient().GetStringAsync($"{Site.OutsideUrl}/sms/list?mobile={mobile}"));   // the four digits the security forms take

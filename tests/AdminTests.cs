@@ -110,7 +110,9 @@ public class AdminTests
     [Fact]
     public async Task UnlicensedDomainGetsTheLicenceTextInsteadOfIndexAndLogin()
     {
-        Assert.Contains(Licence, await new Site().GetText("/GalbeNor/Home/Login"));
+        var login = await new Site().Get("/GalbeNor/Home/Login");
+        Assert.Equal("utf-8", login.Content.Headers.ContentType!.CharSet, ignoreCase: true);   // so a browser reads it
+        Assert.Contains(Licence, await login.Content.ReadAsStringAsync());
         var index = await (await SignIn()).GetText("/GalbeNor/Home/Index");
         Assert.Contains(Licence, index);
         Assert.DoesNotContain("<iframe", index);

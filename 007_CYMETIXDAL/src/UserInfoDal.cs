@@ -25,11 +25,11 @@ namespace CYMETIX.DAL
         }
 
         /// <summary>
-        /// 用户名加密码登录，不符时为 null
+        /// 用户名或手机号加密码登录，不符时为 null
         /// </summary>
         public UserInfoModel GetPassWordLogin(string loginName, string passWord)
         {
-            return GetModel("where LoginName=@LoginName and PassWord=@PassWord", new { LoginName = loginName, PassWord = MD5Encode.GetMd5Hash(passWord) });
+            return GetModel("where (LoginName=@LoginName or Mobile=@LoginName) and PassWord=@PassWord", new { LoginName = loginName, PassWord = MD5Encode.GetMd5Hash(passWord) });
         }
 
         /// <summary>
