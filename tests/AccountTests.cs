@@ -72,6 +72,9 @@ public class AccountTests
         var url = json.GetProperty("url").GetString()!;
         Assert.StartsWith($"/Upload/test/{DateTime.Now:yyyyMMdd}/", url);
         Assert.Equal(HttpStatusCode.OK, (await new Site().Get(url)).StatusCode);
+        // up to the action's own 5,000,000 bytes the host lets it through; above, the action answers
+        Assert.Equal(0, (await Upload("big.png", new byte[4_500_000])).GetProperty("error").GetInt32());
+        Assert.Equal("上传文件大小超过限制", (await Upload("huge.png", new byte[6_000_000])).GetProperty("message").GetString());
     }
 
     [Fact]
