@@ -262,41 +262,18 @@ public class MerchantTests
     }
 
     [Fact]
-    public async Task CollectorReadsProductPagesServedOnLoopback()
+    public async Task CollectorReadsTheShopsItemPagesOfTheStandIn()
     {
-        var port = 20000 + Random.Shared.Next(20000);
-        using var listener = new HttpListener();
-        listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-        listener.Start();
-        var pages = new Dictionary<string, string>
-        {
-            ["/item.taobao.com/item.htm"] = "<h3 class=\"tb-main-title\" data-title=\"淘宝连衣裙\">淘宝连衣裙</h3><img id=\"J_ImgBooth\" src=\"//img.example/tb.jpg\"/><em class=\"tb-rmb-num\">89.00</em>",
-            ["/detail.tmall.com/item.htm"] = "<div class=\"tb-detail-hd\"><h1>天猫外套</h1></div><img id=\"J_ImgBooth\" src=\"//img.example/tm.jpg\"/><span class=\"tm-price\">199.50</span>",
-            ["/item.jd.com/1.html"] = "<div class=\"sku-name\">京东耳机</div><img id=\"spec-img\" data-origin=\"//img.example/jd.jpg\"/><span class=\"price\">59.90</span>",
-        };
-        _ = System.Threading.Tasks.Task.Run(async () =>
-        {
-            while (listener.IsListening)
-            {
-                var ctx = await listener.GetContextAsync();
-                var body = System.Text.Encoding.UTF8.GetBytes("<html><head><meta charset=\"utf-8\"></head><body>" + pages.GetValueOrDefault(ctx.Request.Url!.AbsolutePath, "") + "</body></html>");
-                ctx.Response.ContentType = "text/html; charset=utf-8";
-                ctx.Response.StatusCode = pages.ContainsKey(ctx.Request.Url.AbsolutePath) ? 200 : 404;
-                await ctx.Response.OutputStream.WriteAsync(body);
-                ctx.Response.Close();
-            }
-        });
         var site = new Site();
-        var root = $"http://127.0.0.1:{port}";
+        var root = Site.OutsideUrl;   // stubs/OutsideServices serves the item pages of items.tsv
         var tb = await site.Json("/Api/Collector/GetProdInfo", new() { ["plat"] = "1", ["url"] = root + "/item.taobao.com/item.htm?id=1" });
-        Assert.Equal(("淘宝连衣裙", "https://img.example/tb.jpg", 89m), (tb.GetProperty("data").GetProperty("GoodsName").GetString(), tb.GetProperty("data").GetProperty("GoodsPic").GetString(), tb.GetProperty("data").GetProperty("UnitPrice").GetDecimal()));
-        var tm = await site.Json("/Api/Collector/GetProdInfo", new() { ["plat"] = "1", ["url"] = root + "/detail.tmall.com/item.htm?id=2" });
+        Assert.Equal(("夏季新款碎花连衣裙", "https://img.alicdn.com/imgextra/i1/dress.jpg", 89m), (tb.GetProperty("data").GetProperty("GoodsName").GetString(), tb.GetProperty("data").GetProperty("GoodsPic").GetString(), tb.GetProperty("data").GetProperty("UnitPrice").GetDecimal()));
+        var tm = await site.Json("/Api/Collector/GetProdInfo", new() { ["plat"] = "1", ["url"] = root + "/detail.tmall.com/item.htm?id=1" });
         Assert.Equal(199.5m, tm.GetProperty("data").GetProperty("UnitPrice").GetDecimal());
-        var jd = await site.Json("/Api/Collector/GetJdInfo", new() { ["url"] = root + "/item.jd.com/1.html" });
-        Assert.Equal("京东耳机", jd.GetProperty("data").GetProperty("GoodsName").GetString());
-        Assert.Equal(1, Code(await site.Json("/Api/Collector/GetTaoBaoInfo", new() { ["url"] = root + "/missing" })));
+        var jd = await site.Json("/Api/Collector/GetProdInfo", new() { ["plat"] = "2", ["url"] = root + "/item.jd.com/1.html" });
+        Assert.Equal("蓝牙降噪耳机", jd.GetProperty("data").GetProperty("GoodsName").GetString());
+        Assert.Equal("失败", (await site.Json("/Api/Collector/GetTaoBaoInfo", new() { ["url"] = root + "/item.taobao.com/item.htm?id=999" })).GetProperty("msg").GetString());
         Assert.Equal("暂不支持该平台", (await site.Json("/Api/Collector/GetProdInfo", new() { ["plat"] = "3", ["url"] = root })).GetProperty("msg").GetString());
         Assert.Equal(1, Code(await site.Json("/Api/Collector/GetProdInfo", new() { ["plat"] = "99", ["url"] = root })));
-        listener.Stop();
     }
 }
