@@ -135,6 +135,9 @@ public class AccountTests
     {
         var site = new Site();
         Assert.Equal("请输入图形验证码", Msg(await Post(site, "/Api/Account/ForgotPassWord", new() { ["mobile"] = "13900000000" })));
+        // no captcha drawn in this session yet
+        Assert.Equal("图形验证码不正确", Msg(await Post(site, "/Api/Account/ForgotPassWord", new() { ["mobile"] = "13900000000", ["picCode"] = "0000" })));
+        Assert.Equal("图形验证码不正确", Msg(await Post(site, "/Api/Account/UserReg", new() { ["loginName"] = "nobody", ["picCode"] = "0000" })));
         await site.Get("/home/piccode");
         Assert.Equal("图形验证码不正确", Msg(await Post(site, "/Api/Account/ForgotPassWord", new() { ["mobile"] = "13900000000", ["picCode"] = "0000" })));
         Assert.Equal("图形验证码不正确！", Msg(await Post(site, "/Api/Common/GetSmsCode", new() { ["mobile"] = "13900000000", ["picCode"] = "0000" })));

@@ -18,6 +18,8 @@ public class BuyerTests
         Assert.Contains("版权所有", page);
         Assert.Contains("/Member/Help/Details?id=", page);
         Assert.Contains("欢迎使用CYMETIX", await site.GetText("/Member/Help/Details?id=1"));
+        Db.Exec("update CYMETIX_UserInfo set Point=99999999 where LoginName=$n", ("$n", name));   // above every level
+        Assert.Contains("试客中心", await site.GetText("/Member/Home/Index"));
         var chart = await site.GetJson("/Member/Home/GetTaskOrderMoneyStatis");
         Assert.Equal(30, chart.GetProperty("data").GetProperty("daysData").GetArrayLength());
         Assert.Equal(30, chart.GetProperty("data").GetProperty("orderMoneyData").GetArrayLength());
@@ -90,6 +92,7 @@ public class BuyerTests
         Assert.Contains("参数错误", await notAjax.Content.ReadAsStringAsync());
 
         Assert.Contains("账户安全", await site.GetText("/Member/User/Security"));
+        Assert.Equal(2, Code(await site.Json("/Api/User/SetScPwd", new() { ["privatePassWord"] = "safe123", ["smsCode"] = "1", ["picCode"] = "wrong" })));   // no captcha drawn yet
         var pic = await site.Get("/Member/User/PicCode");
         Assert.Equal("image/jpeg", pic.Content.Headers.ContentType!.MediaType);
         Assert.Equal(2, Code(await site.Json("/Api/User/SetScPwd", new() { ["privatePassWord"] = "safe123", ["smsCode"] = "1", ["picCode"] = "" })));
@@ -254,11 +257,16 @@ public class BuyerTests
         var complaint = new Dictionary<string, string> { ["orderId"] = orderId, ["complainedUserId"] = merchantId.ToString(), ["desc"] = "迟迟不发货", ["complaintsPic1"] = "", ["complaintsPic2"] = "", ["complaintsPic3"] = "" };
         Assert.Equal("请至少上传一张投诉截图!", (await buyer.Json("/Api/Complaints/MoneyOrder", complaint)).GetProperty("msg").GetString());
         complaint["complaintsPic1"] = "/Upload/x.png";
+        var (stranger, _) = await Members.Register();   // neither the merchant nor the accepter of the order
+        Assert.Equal("非法访问!", (await stranger.Json("/Api/Complaints/MoneyOrder", complaint)).GetProperty("msg").GetString());
+        Assert.Equal(1, Code(await stranger.Json("/Api/Complaints/MoneyOrder", new(complaint) { ["orderId"] = "999999" })));
         Assert.Equal(0, Code(await buyer.Json("/Api/Complaints/MoneyOrder", complaint)));
         Assert.Equal("已经存在投诉中任务", (await buyer.Json("/Api/Complaints/MoneyOrder", complaint)).GetProperty("msg").GetString());
         var info = await buyer.Json("/Api/Complaints/GetInfo", new() { ["orderId"] = orderId, ["channelCallKey"] = "MoneyTask" });
         Assert.Equal("迟迟不发货", info.GetProperty("data").GetProperty("Content").GetString());
         Assert.Equal("/Upload/x.png", info.GetProperty("list")[0].GetProperty("Url").GetString());
+        Assert.Equal("迟迟不发货", (await merchant.Json("/Api/Complaints/GetInfo", new() { ["orderId"] = orderId, ["channelCallKey"] = "MoneyTask" })).GetProperty("data").GetProperty("Content").GetString());
+        Assert.Equal(1, Code(await stranger.Json("/Api/Complaints/GetInfo", new() { ["orderId"] = orderId, ["channelCallKey"] = "MoneyTask" })));
         var mine = await buyer.GetJson("/Api/TaskMoney/GetMyTaskList?state=9");
         Assert.Equal("查看投诉", mine.GetProperty("list")[0].GetProperty("ComplaintsText").GetString());
     }

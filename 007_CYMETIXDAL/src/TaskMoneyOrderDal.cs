@@ -36,11 +36,11 @@ namespace CYMETIX.DAL
             return GetListPageByDynamic(page, limit, sql, order, out total, param);
         }
 
-        /// <summary>商户发货：已付款（待发货）的订单改为已发货</summary>
-        public TransMessage Send(int orderId)
+        /// <summary>商户发货：自己任务的已付款（待发货）订单改为已发货</summary>
+        public TransMessage Send(int orderId, int userId)
         {
             var order = GetModel(orderId);
-            if (order == null || order.State != EnumState.WaitDeliver)
+            if (order == null || order.TaskUserId != userId || order.State != EnumState.WaitDeliver)
                 return new TransMessage(false, "订单状态错误，无法发货", 1);
             order.State = EnumState.IsDeliver;
             order.SendTime = DateTime.Now;

@@ -136,7 +136,8 @@ namespace WebApp.Areas.Api.Controllers
                 {
                     string picCode = EKRequest.GetFormString("picCode");
                     if (string.IsNullOrEmpty(picCode)) { return Json(new { msg = "请输入图形验证码", code = 1 }); }
-                    if (Session["ValidateCode"].ToString().ToLower() != picCode.ToLower()) { return Json(new { msg = "图形验证码不正确", code = 1 }); }
+                    if (Session["ValidateCode"] == null || Session["ValidateCode"].ToString().ToLower() != picCode.ToLower()) { return Json(new { msg = "图形验证码不正确", code = 1 }); }
+                    Session.Remove("ValidateCode");
                 }
 
                 //判断用户名
@@ -266,7 +267,8 @@ namespace WebApp.Areas.Api.Controllers
                 string password = EKRequest.GetFormString("passWord");
                 string picCode = EKRequest.GetFormString("picCode");
                 if (string.IsNullOrEmpty(picCode)) { return Json(new { msg = "请输入图形验证码", code = 1 }); }  //判断图形验证码
-                if (Session["ValidateCode"].ToString().ToLower() != picCode.ToLower()) { return Json(new { msg = "图形验证码不正确", code = 1 }); }
+                if (Session["ValidateCode"] == null || Session["ValidateCode"].ToString().ToLower() != picCode.ToLower()) { return Json(new { msg = "图形验证码不正确", code = 1 }); }
+                Session.Remove("ValidateCode");
 
                 //手机登录
                 string sms = EKRequest.GetFormString("smsCode", true).Trim();

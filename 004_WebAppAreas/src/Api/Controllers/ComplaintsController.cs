@@ -47,12 +47,15 @@ namespace WebApp.Areas.Api.Controllers
 
             TaskMoneyOrderDal orderDal = new TaskMoneyOrderDal();
             TaskMoneyOrderModel orderModel = orderDal.GetModel(orderId);
-
+            if (orderModel == null)
+            {
+                return Json(new { msg = "非法访问!", code = 1 });
+            }
            
             TaskMoneyOrderModel.EnumState orderOrgState = orderModel.State;
             var msg = dal.ExecWithTrans(trans =>
             {
-                if (orderModel.TaskUserId !=userId && orderModel.TaskUserId !=EKRequest.GetFormInt("complainedUserId"))
+                if (orderModel.TaskUserId !=userId && orderModel.AccepterId !=userId)
                 { 
                     return new TransMessage(false, "非法访问!", 1);
                 }
@@ -132,6 +135,11 @@ namespace WebApp.Areas.Api.Controllers
             int orderId = EKRequest.GetFormInt("orderId");
             string channelCallKey = EKRequest.GetFormString("channelCallKey");
             ComplaintsDal dal = new ComplaintsDal();
+            TaskMoneyOrderModel order = new TaskMoneyOrderDal().GetModel(orderId);
+            if (order == null || (order.TaskUserId != userId && order.AccepterId != userId))
+            {
+                return Json(new { msg = "非法访问", code = 1 });
+            }
 
             ComplaintsModel model = dal.GetModel("where ChannelId=@ChannelId and OrderId=@OrderId", 
                                                                                         new { ChannelId = new TaskChannelDal().GetEnableChannelId(channelCallKey),

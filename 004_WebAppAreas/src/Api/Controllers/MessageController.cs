@@ -72,7 +72,7 @@ namespace WebApp.Areas.Api.Controllers
             var ids = EKRequest.GetFormString("ids");
             if (!string.IsNullOrWhiteSpace(ids))
             {
-                var idArr = ids.Split(',');
+                var idArr = ids.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < idArr.Length; i++)
                 {
                     // Matching on UserId as well makes ids of other users' messages return null,

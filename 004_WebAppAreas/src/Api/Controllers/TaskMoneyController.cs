@@ -356,7 +356,7 @@ namespace WebApp.Areas.Api.Controllers
                 // answer with code 1.
                 if (goodsName != string.Empty)
                 {
-                    if (goodsName.Contains(title))
+                    if (title != string.Empty && goodsName.Contains(title))
                     {
                         return Json(new { msg = "核对成功!", code = 0 });
                     }

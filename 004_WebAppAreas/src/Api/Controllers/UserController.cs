@@ -63,10 +63,11 @@ namespace WebApp.Areas.Api.Controllers
                     }
                     else
                     {
-                        if (Session["ValidateCode"].ToString().ToLower() != picCode.ToLower())
+                        if (Session["ValidateCode"] == null || Session["ValidateCode"].ToString().ToLower() != picCode.ToLower())
                         {
                             return Json(new { msg = "图形验证码不正确", code = 2 });
                         }
+                        Session.Remove("ValidateCode");
                     }
                     if (!mobiledal.CheckSmsCode(infp.Mobile, smsCode))
                     {
@@ -121,10 +122,11 @@ namespace WebApp.Areas.Api.Controllers
                     }
                     else
                     {
-                        if (Session["ValidateCode"].ToString().ToLower() != picCode.ToLower())
+                        if (Session["ValidateCode"] == null || Session["ValidateCode"].ToString().ToLower() != picCode.ToLower())
                         {
                             return Json(new { msg = "图形验证码不正确", code = 2 });
                         }
+                        Session.Remove("ValidateCode");
                     }
                     if (!mobiledal.CheckSmsCode(mobile, smsCode))
                     {
@@ -212,10 +214,11 @@ namespace WebApp.Areas.Api.Controllers
                     }
                     else
                     {
-                        if (Session["ValidateCode"].ToString().ToLower() != picCode.ToLower())
+                        if (Session["ValidateCode"] == null || Session["ValidateCode"].ToString().ToLower() != picCode.ToLower())
                         {
                             return Json(new { msg = "图形验证码不正确", code = 2 });
                         }
+                        Session.Remove("ValidateCode");
                     }
                     if (string.IsNullOrEmpty(privatePassWord.Trim()))
                     {

@@ -49,11 +49,10 @@ namespace WebApp.Areas.Member.Controllers
             ViewBag.UserLevelModel = userLevelModel;
 
             //获取用户升级需要的积分
-            int upgradePoint = userLevelList.Where(l => l.UserRole == userModel.RoleType && l.UpgradePoint > userModel.Point).Min(l => l.UpgradePoint);
+            int upgradePoint = userLevelList.Where(l => l.UserRole == userModel.RoleType && l.UpgradePoint > userModel.Point).Min(l => (int?)l.UpgradePoint) ?? userModel.Point;
             // The threshold is the smallest UpgradePoint above the user's points among levels of
             // the user's own role. With levels at 100, 500 and 1000 and a user at 320 points, the
-            // minimum is 500 and the view shows 180. If no such level exists, Min on the empty
-            // sequence throws InvalidOperationException before any view is chosen.
+            // minimum is 500 and the view shows 180. If no such level exists, the view shows 0.
             ViewBag.UpgradePoint = upgradePoint - userModel.Point;
 
             // The role decides both which columns the counts filter on and which view is returned,

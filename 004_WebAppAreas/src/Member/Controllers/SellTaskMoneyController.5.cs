@@ -282,7 +282,7 @@ namespace WebApp.Areas.Member.Controllers
                 // first failure and reports it, and orders sent before that point stay sent. For
                 // example, with three orders where the second fails, the first is shipped and the
                 // third is never attempted.
-                transMessage = new TaskMoneyOrderDal().Send(model.Id);
+                transMessage = new TaskMoneyOrderDal().Send(model.Id, userId);
                 if (!transMessage.IsSuccess)
                 {
                     return Json(new { code = transMessage.Code, msg = transMessage.Message });

@@ -126,7 +126,7 @@ namespace WebApp.Areas.Member.Controllers
                     }
 
                 });
-    return File(stream.GetBuffer(), "application/vnd.ms-excel", "任务信息.xls");
+    return File(stream.ToArray(), "application/vnd.ms-excel", "任务信息.xls");
  
 
         }

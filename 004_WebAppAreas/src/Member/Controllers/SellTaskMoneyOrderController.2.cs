@@ -15,7 +15,7 @@ namespace WebApp.Areas.Member.Controllers
             if (orderId > 0)
             {
                 var taskOrderInfo = taskOrderDal.GetModel(orderId.Value);
-                if (taskOrderInfo == null)
+                if (taskOrderInfo == null || taskOrderInfo.TaskUserId != userId)
                 {
                     throw new CymetixException(1, "找到目标商品任务流程错误，错误原因：订单不存在");
                 }

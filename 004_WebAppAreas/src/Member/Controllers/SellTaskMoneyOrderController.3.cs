@@ -30,7 +30,7 @@ namespace WebApp.Areas.Member.Controllers
         {
             TransMessage transMsg = new TransMessage(true, "暂无可发货的订单");
             if (orderId.HasValue)
-                transMsg = new TaskMoneyOrderDal().Send(orderId.Value);
+                transMsg = new TaskMoneyOrderDal().Send(orderId.Value, userId);
          
 
             if (!transMsg.IsSuccess)

@@ -140,7 +140,7 @@ namespace WebApp.Areas.Member.Controllers
 
             // The buffer is sent with the legacy Excel MIME type and a fixed file name, so every
             // export downloads under the same name.
-            return File(ms.GetBuffer(),"application/vnd.ms-excel","订单信息.xls");
+            return File(ms.ToArray(),"application/vnd.ms-excel","订单信息.xls");
         }
     }
 }

@@ -80,7 +80,7 @@ namespace WebApp.Areas.Member.Controllers
             var render = new GraphicsRenderer(new FixedModuleSize(9, QuietZoneModules.Two)); ;
             var stream = new MemoryStream();
             render.WriteToStream(qrcode.Matrix, ImageFormat.Png, stream);
-            string imgBase64 = Convert.ToBase64String(stream.GetBuffer());
+            string imgBase64 = Convert.ToBase64String(stream.ToArray());
             if (!string.IsNullOrEmpty(imgBase64))
             {
                 return Json(new { suc = true, msg = imgBase64 }, JsonRequestBehavior.AllowGet);
