@@ -202,7 +202,7 @@ public class MerchantTests
         Assert.Equal(0, Code(await Buyer("GoPayGoods", new(o) { ["payMoney"] = "50", ["orderNo"] = "P1", ["payPic"] = "/Upload/p.png" })));
         var (rival, _) = await Members.Register(2);   // another merchant neither sends nor reads the order
         Assert.Equal(1, Code(await rival.Json("/Member/SellTaskMoneyOrder/OrderSend", o)));
-        Assert.DoesNotContain("商家任务订单详情", await (await rival.Get("/Member/SellTaskMoneyOrder/Details?orderId=" + orderId)).Content.ReadAsStringAsync());
+        Assert.Equal(HttpStatusCode.InternalServerError, (await rival.Get("/Member/SellTaskMoneyOrder/Details?orderId=" + orderId)).StatusCode);
         Assert.Equal(0, Code(await site.Json("/Member/SellTaskMoney/OneKeySend", new() { ["taskId"] = taskId.ToString() })));
         Assert.Equal(0, Code(await Buyer("GoReceivGoods", new(o) { ["remarkPic"] = "/Upload/r.png" })));
         Assert.Equal(orderId, (await site.Json("/Member/SellTaskMoneyOrder/DtRes", new() { ["state"] = "4" })).GetProperty("list")[0].GetProperty("Id").GetInt32());

@@ -72,6 +72,10 @@ namespace CYMETIX.MvcEx
             try
             {
                 var ticket = FormsAuthentication.Decrypt(cookie.Value);
+                if (ticket.Expired)
+                {
+                    return null;
+                }
                 var account = JsonConvert.DeserializeObject<FormsUserModel>(ticket.UserData);
                 return new Principal(ticket, account);
             }

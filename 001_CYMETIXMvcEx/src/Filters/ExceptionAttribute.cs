@@ -24,9 +24,10 @@ namespace CYMETIX.MvcEx.Filters
             // exception passes through more than once.
             filterContext.Exception.Data.Add("Web系统" + Guid.NewGuid(), "未定义的全局异常处理");            
             // Marking it handled stops ASP.NET from rendering its own error page; the cleared
-            // response is sent with whatever result is set.
+            // response is sent with status 500.
             filterContext.ExceptionHandled = true;
             filterContext.HttpContext.Response.Clear();
+            filterContext.Result = new HttpStatusCodeResult(500);
 
             if (!isbusiness)
             {
