@@ -23,8 +23,8 @@ namespace CYMETIX.ORM
             StringBuilder sbPageSql = new StringBuilder();
             sbPageSql.Append(_safeSql + " ORDER BY " + _orderField);
             // A tiebreaker on id keeps row order stable between pages; it is skipped when the
-            // order field already mentions "id desc" or "id asc" in any case.
-            if (!_orderField.ToLower().Contains("id desc") && !_orderField.ToLower().Contains("id asc"))//所有表id都为Id,不管大小写
+            // order field already mentions "id desc" or "id asc" in any case, or is id alone.
+            if (!_orderField.ToLower().Contains("id desc") && !_orderField.ToLower().Contains("id asc") && _orderField.Trim().ToLower() != "id")//所有表id都为Id,不管大小写
             {
                 sbPageSql.Append(",id desc");
             }
