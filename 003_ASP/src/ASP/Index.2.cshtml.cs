@@ -339,7 +339,12 @@ WriteLiteral(@"',
                                 });
                             }
 
-                                }
+                                },
+                        error: function () {
+                            that.submitLoading = false;
+                            that.submitDisabled = false;
+                            that.$message({ showClose: true, type: 'error', message: '基本信息保存失败' });
+                        }
 
                             });
 

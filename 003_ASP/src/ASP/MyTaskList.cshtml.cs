@@ -987,7 +987,7 @@ WriteLiteral(@"',
                 },
                 handleCancel: function (index,orderId) {
                     var that = this;
-                    that.btnLoading[index] = true;
+                    that.$set(that.btnLoading, index, true);
                     $.ajax({
                         url: '/Api/TaskMoney/CancelOrder',
                         type: 'Post',
@@ -1020,11 +1020,11 @@ WriteLiteral(@"',
                 },
                 dialogClose: function () {
                     this.dialogVisible = false;
-                    this.btnLoading = false;
+                    this.btnLoading = [];
                 },
                 handleComplaints: function(index,orderId, taskUserId){
                     var that = this;
-                    that.btnLoading[index] = true;
+                    that.$set(that.btnLoading, index, true);
                     that.formComplaints.orderId = orderId;
                     that.formComplaints.complainedUserId = taskUserId;
                     $.ajax({
@@ -1083,8 +1083,8 @@ WriteLiteral(@"',
             },
             watch: {
                 'formData.platformId': function (val, oldval) {
-                    this.getList();
                     this.formData.accountId = '';
+                    this.getList();
                 },
                 'formData.state': function (val, oldval) {
                     this.getList();

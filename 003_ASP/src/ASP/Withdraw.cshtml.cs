@@ -346,6 +346,11 @@ WriteLiteral(@"ntType == '') {
                                     }
                                 });
                             }
+                        },
+                        error: function () {
+                            that.submitLoading = false;
+                            that.submitDisabled = false;
+                            that.$message.error('提现申请失败，请重试');
                         }
                     });
 

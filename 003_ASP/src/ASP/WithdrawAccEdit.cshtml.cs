@@ -452,6 +452,11 @@ WriteLiteral(@"',
                                     }
                                 });
                             }
+                        },
+                        error: function () {
+                            that.submitLoading = false;
+                            that.submitDisabled = false;
+                            that.$message.error('绑定失败，请重试');
                         }
                     });
 

@@ -433,7 +433,7 @@ WriteLiteral("></script>\r\n<script>\r\n    new Vue({\r\n        el: \"#vueLogin
 "     }\r\n                            that.$message({ message: result.msg, type: \'warning\', offs" +
 "et: 100 });\r\n                        }\r\n                    }\r\n                });\r\n       " +
 "     },\r\n            mobileSend: function () {\r\n                var that = this;\r\n            " +
-"    var phone = /^[1][3,4,5,6,7,8,9][0-9]{9}$/;\r\n                if (!phone.test(that.sendData.mo" +
+"    var phone = /^[1][3-9][0-9]{9}$/;\r\n                if (!phone.test(that.sendData.mo" +
 "bile)) {\r\n                    that.$message({\r\n                        showClose: true, type" +
 ": \'error\',\r\n                        message: \'请输入正确的手机号\',\r\n                        offse" +
 "t: 100\r\n                    });\r\n                    return false;\r\n                }\r\n      " +

@@ -1352,7 +1352,7 @@ WriteLiteral(@"',
                         + '&State=' + this.formData.State
                         + '&ShopId=' + this.formData.ShopId
                         + '&PlatformId=' + this.formData.PlatformId
-                        + '&BuyName=' + this.formData.BuyName
+                        + '&BuyName=' + encodeURIComponent(this.formData.BuyName)
                         + '&StartTime=' + this.formData.StartTime
                         + '&EndTime=' + this.formData.EndTime
                         ;
@@ -1400,11 +1400,11 @@ WriteLiteral(@"',
                 },
                 dialogClose: function () {
                     this.dialogVisible = false;
-                    this.btnLoading = false;
+                    this.btnLoading = [];
                 },
                 handleComplaints: function(index,orderId, taskUserId){
                     var that = this;
-                    that.btnLoading[index] = true;
+                    that.$set(that.btnLoading, index, true);
                     that.formComplaints.orderId = orderId;
                     that.formComplaints.complainedUserId = taskUserId;
                     $.ajax({
@@ -1416,6 +1416,9 @@ WriteLiteral(@"',
                             that.dialogVisible = true;
                             that.complaintsModel = result.data;
                             that.attachmentList = result.list;
+                        },
+                        error: function () {
+                            that.$set(that.btnLoading, index, false);
                         }
                     });
                 },

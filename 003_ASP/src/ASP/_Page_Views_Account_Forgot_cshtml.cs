@@ -299,7 +299,7 @@ WriteAttribute("src", Tuple.Create(" src=\"", 2800), Tuple.Create("\"", 2839)
 );
 
 WriteLiteral("></script>\n\n<script>\r\n    new Vue({\r\n        el: \"#vueReg\",\r\n        data: {\r\n" +
-"            confirmPassword:\'\',\r\n            smsBtnShow: true,  // 初始启用按钮\r\n  " +
+"            confirmPassword:\'\',\r\n            checkMobile: true,\r\n            smsBtnShow: true,  // 初始启用按钮\r\n  " +
 "          count: \'\',   // 初始化次数\r\n            picCodeUrl: \"/home/piccode\",\r\n       " +
 "     sendData: { passWord: \'\', mobile: \'\',  picCode: \'\', smsCode: \'\'}\r\n        },\r\n   " +
 "     created: function () {\r\n            this.isTimeEnd();\r\n        },\r\n        me" +
@@ -309,7 +309,7 @@ WriteLiteral("></script>\n\n<script>\r\n    new Vue({\r\n        el: \"#vueReg\"
 "bile == \"\") {\r\n                    this.$message({ message: \'请输入注册手机号！\', type: \'w" +
 "arning\', offset: 100 });\r\n                    return;\r\n                }\r\n        " +
 "        if (this.checkMobile && this.sendData.mobile != \"\") {\r\n                  " +
-"  var phone = /^[1][3,4,5,6,7,8,9][0-9]{9}$/;\r\n                    if (!phone.test(th" +
+"  var phone = /^[1][3-9][0-9]{9}$/;\r\n                    if (!phone.test(th" +
 "is.sendData.mobile)) {\r\n                         this.$message({ message: \'请输入正确的手机" +
 "号！\', type: \'warning\', offset: 100 });\r\n                        return false;\r\n      " +
 "              }\r\n                }\r\n                if (this.checkMobile && this.sendD" +
@@ -337,8 +337,8 @@ WriteLiteral("></script>\n\n<script>\r\n    new Vue({\r\n        el: \"#vueReg\"
 "mobile = \'\';\r\n                            }\r\n                            that.$message({ " +
 "message: result.msg, type: \'warning\', offset: 100 });\r\n                        }\r\n   " +
 "                 }\r\n                });\r\n            },\r\n            mobileSend: funct" +
-"ion () {\r\n                var that = this;\r\n                var phone = /^[1][3,4,5,6" +
-",7,8,9][0-9]{9}$/;\r\n                if (!phone.test(that.sendData.mobile)) {\r\n            " +
+"ion () {\r\n                var that = this;\r\n                var phone = /^[1][3-9" +
+"][0-9]{9}$/;\r\n                if (!phone.test(that.sendData.mobile)) {\r\n            " +
 "        that.$message({\r\n                        showClose: true, type: \'error\',\r\n    " +
 "                    message: \'请输入正确的手机号\',\r\n                        offset: 100\r\n     " +
 "               });\r\n                    return false;\r\n                }\r\n               " +

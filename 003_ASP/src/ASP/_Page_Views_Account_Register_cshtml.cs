@@ -559,7 +559,7 @@ WriteLiteral(@"                  this.$message({ message: '两次输入密码不
                     return;
                 }
                 if (this.checkMobile && this.sendData.mobile != """") {
-                    var phone = /^[1][3,4,5,6,7,8,9][0-9]{9}$/;
+                    var phone = /^[1][3-9][0-9]{9}$/;
                     if (!phone.test(this.sendData.mobile)) {
                          this.$message({ message: '请输入正确的手机号！', type: 'warning', offset: 100 });
                         return false;
@@ -614,7 +614,7 @@ WriteLiteral(@"             if (this.needQQ && this.sendData.qq != """") {
             },
             mobileSend: function () {
                 var that = this;
-                var phone = /^[1][3,4,5,6,7,8,9][0-9]{9}$/;
+                var phone = /^[1][3-9][0-9]{9}$/;
                 if (!phone.test(that.sendData.mobile)) {
                     that.$message({
                         showClose: true, type: 'error',

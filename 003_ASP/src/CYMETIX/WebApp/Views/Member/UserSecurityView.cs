@@ -377,7 +377,7 @@ namespace CYMETIX.WebApp.Views.Member
                 },
                 mobileSend: function () {
                     var that = this;
-                    var phone = /^[1][3,4,5,6,7,8,9][0-9]{9}$/;
+                    var phone = /^[1][3-9][0-9]{9}$/;
                     if (!phone.test(that.mobileData.mobile)) {
                         that.$message({
                             showClose: true, type: 'error',
@@ -411,7 +411,7 @@ namespace CYMETIX.WebApp.Views.Member
                 },
                 scPwdSend: function () {
                     var that = this;
-                    var phone = /^[1][3,4,5,6,7,8,9][0-9]{9}$/;
+                    var phone = /^[1][3-9][0-9]{9}$/;
                     if (!phone.test(that.scPwdData.mobile)) {
                         that.$message({
                             showClose: true, type: 'error',
@@ -445,7 +445,7 @@ namespace CYMETIX.WebApp.Views.Member
                 },
                 submitBindMobile: function (formName) {
                     var that = this;
-                    var phone = /^[1][3,4,5,6,7,8,9][0-9]{9}$/;
+                    var phone = /^[1][3-9][0-9]{9}$/;
                     if (!phone.test(that.mobileData.mobile)) {
                         that.$message({
                             showClose: true, type: 'error',
