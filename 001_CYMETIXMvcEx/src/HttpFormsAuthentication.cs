@@ -20,7 +20,7 @@ namespace CYMETIX.MvcEx
         /// 设置认证信息
         /// </summary>
         /// <param name="account"></param>
-        public static void SetAuthenticationCoolie(FormsUserModel account, int rememberDay = 0)
+        public static void SetAuthenticationCookie(FormsUserModel account, int rememberDay = 0)
         {
             if (account == null)
             {

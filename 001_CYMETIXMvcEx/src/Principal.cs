@@ -38,7 +38,7 @@ namespace CYMETIX.MvcEx
             }
             if (account == null)
             {
-                throw new ArgumentNullException("UserData");
+                throw new ArgumentNullException("account");
             }
             this.Identity = new FormsIdentity(ticket);
             this.Account = account;

@@ -8,7 +8,7 @@ using System.Web.Mvc;
 namespace CYMETIX.MvcEx.Filters
 {
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = true)]
-    public class ExceptionAttribute : System.Web.Mvc.FilterAttribute, System.Web.Mvc.IExceptionFilter
+    public class ExceptionAttribute : FilterAttribute, IExceptionFilter
     {
         private static readonly ILog logger = LogManager.GetLogger("JobLogAppender");
         public virtual void OnException(ExceptionContext filterContext)
@@ -16,7 +16,7 @@ namespace CYMETIX.MvcEx.Filters
             bool isbusiness = false;
             // Only the exact type counts; subclasses of CymetixException are logged as
             // unexpected.
-            if (filterContext.Exception.GetType()==typeof(CYMETIX.Model.CymetixException))
+            if (filterContext.Exception.GetType()==typeof(CymetixException))
             {
                 isbusiness = true; 
             }
@@ -38,7 +38,6 @@ namespace CYMETIX.MvcEx.Filters
                 msgText.Append(filterContext.Exception.StackTrace);
                 logger.Error(msgText.ToString());
             }
-            return;
         }
 
 

@@ -104,7 +104,7 @@ namespace WebApp.Areas.Api.Controllers
                     }
                 }
 
-                HttpFormsAuthentication.SetAuthenticationCoolie(new FormsUserModel()
+                HttpFormsAuthentication.SetAuthenticationCookie(new FormsUserModel()
                 {
                     UserId = uinfo.Id,
                     LoginName = uinfo.LoginName,
@@ -231,7 +231,7 @@ namespace WebApp.Areas.Api.Controllers
                     };
                     if (model.Status == UserInfoModel.EnumStatus.Ok)
                     {
-                        HttpFormsAuthentication.SetAuthenticationCoolie(user, 30);
+                        HttpFormsAuthentication.SetAuthenticationCookie(user, 30);
                     }
 
                     //发送注册信息

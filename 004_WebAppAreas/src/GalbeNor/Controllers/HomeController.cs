@@ -368,7 +368,7 @@ namespace WebApp.Areas.GalbeNor.Controllers
                     // still comes from the admin's RoleId.
                     user.Role = "Manager";
                     // The cookie is written only after the null and lock checks have passed.
-                    HttpFormsAuthentication.SetAuthenticationCoolie(user, 30);
+                    HttpFormsAuthentication.SetAuthenticationCookie(user, 30);
                     return Json(new { msg = "登录成功!", success = true }, JsonRequestBehavior.AllowGet);
                 }
                 else
