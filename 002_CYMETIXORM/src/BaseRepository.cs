@@ -77,8 +77,8 @@ namespace CYMETIX.ORM
                     // comes from T, so a derived first item can add columns the table may lack.
                     var model = listModel.FirstOrDefault();
                     var properties = model.GetType().GetProperties();
-                    List<string> proertiesList = new List<string>();
-                    List<string> proertiesParamsList = new List<string>();
+                    List<string> propertiesList = new List<string>();
+                    List<string> propertiesParamsList = new List<string>();
                     foreach (var item in properties)
                     {
                         // Key and Editable properties are left out of the column list, so identity
@@ -87,13 +87,13 @@ namespace CYMETIX.ORM
                             continue;
                         if (item.CustomAttributes.Any(x => x.AttributeType == typeof(Dapper.EditableAttribute)))
                             continue;
-                        proertiesList.Add($@"[{item.Name}]");
-                        proertiesParamsList.Add($"@{item.Name}");
+                        propertiesList.Add($@"[{item.Name}]");
+                        propertiesParamsList.Add($"@{item.Name}");
                     }
                     // Throws IndexOutOfRangeException when T has no Dapper.TableAttribute; the
                     // catch below turns that into false.
                     var table = ((Dapper.TableAttribute[])typeof(T).GetCustomAttributes(typeof(Dapper.TableAttribute), false))[0].Name;
-                    var sql = $@"INSERT INTO [{table}] ({string.Join(", ", proertiesList)}) VALUES({string.Join(", ", proertiesParamsList)})";
+                    var sql = $@"INSERT INTO [{table}] ({string.Join(", ", propertiesList)}) VALUES({string.Join(", ", propertiesParamsList)})";
 
                     if (trans == null)
                     {
@@ -313,11 +313,11 @@ namespace CYMETIX.ORM
         /// <param name="pageIndex"></param>
         /// <param name="pageSize"></param>
         /// <param name="strSql"></param>
-        /// <param name="filedOrder"></param>
+        /// <param name="fieldOrder"></param>
         /// <param name="recordCount"></param>
         /// <param name="param"></param>
         /// <returns></returns>
-        public IList<dynamic> GetListPageByDynamic(int pageIndex, int pageSize, string strSql, string filedOrder, out int recordCount, object param = null)
+        public IList<dynamic> GetListPageByDynamic(int pageIndex, int pageSize, string strSql, string fieldOrder, out int recordCount, object param = null)
         {
             using (var conn = GetConnection())
             {
@@ -327,7 +327,7 @@ namespace CYMETIX.ORM
             }
             // recordCount is passed in but not used by CreatePagingSql; the same param object
             // binds both queries.
-            return GetListByDynamic(PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, strSql, filedOrder), param);
+            return GetListByDynamic(PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, strSql, fieldOrder), param);
         }
         #endregion
 
@@ -435,7 +435,7 @@ namespace CYMETIX.ORM
                 {
                     // Code 9999 marks an exception caught here; the message is the exception's
                     // message only.
-                    result = new TransMessage(false, ex.Message.ToString(), 9999);
+                    result = new TransMessage(false, ex.Message, 9999);
                     trans.Rollback();
                 }
                 return result;
@@ -468,12 +468,7 @@ namespace CYMETIX.ORM
                 }
                 catch (Exception ex)
                 {
-                    result = new TransMessage(false, ex.Message.ToString(), 9999);
-                }
-                finally
-                {
-                    // The using block would also dispose the scope; a second Dispose does nothing.
-                    ts.Dispose();
+                    result = new TransMessage(false, ex.Message, 9999);
                 }
             }
             return result;
