@@ -6,7 +6,7 @@
 #   ./site.sh test    build, start on a test port, run the tests, stop
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
-WEB="$ROOT/003_ASP/src/WebApp"
+WEB="$ROOT/WebApp"
 RUN="$ROOT/.run"
 PORT="${PORT:-8080}"
 FCGI_PORT="${FCGI_PORT:-9070}"
