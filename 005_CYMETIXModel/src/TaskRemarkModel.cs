@@ -23,7 +23,7 @@ namespace CYMETIX.Model
         public string Pic5 { get; set; }
 
         /// <summary>
-        /// 评价类别：1 好评，2 追评（SellTaskMoneyController.5 以字面值 1/2 查询）
+        /// 评价类别：1 好评，2 追评（SellTaskMoneyController.TaskActions 以字面值 1/2 查询）
         /// </summary>
         public enum EnumOptionType
         {
