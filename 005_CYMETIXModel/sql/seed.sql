@@ -64,7 +64,7 @@ INSERT INTO CYMETIX_AreaDict (Code, ParentId, Name, Pinyin, LevelType) VALUES (4
 INSERT INTO CYMETIX_AreaDict (Code, ParentId, Name, Pinyin, LevelType) VALUES (440100, 440000, N'广州市', 'Guangzhou', 2);
 INSERT INTO CYMETIX_AreaDict (Code, ParentId, Name, Pinyin, LevelType) VALUES (440106, 440100, N'天河区', 'Tianhe', 3);
 
--- System configuration read through SysConfigsSatic.ConfigValue(key[, platformId[, channelId]]).
+-- System configuration read through SysConfigsStatic.ConfigValue(key[, platformId[, channelId]]).
 -- Site-wide keys have PlatformId 0 and ChannelId 0.
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('sys_web_name', N'CYMETIX', 0, 0);
 INSERT INTO CYMETIX_SysConfig (ConfigKey, ConfigValue, PlatformId, ChannelId) VALUES ('sys_web_logo', '/Image/public/logo.png', 0, 0);

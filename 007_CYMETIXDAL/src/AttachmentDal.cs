@@ -21,7 +21,7 @@ namespace CYMETIX.DAL
         /// <summary>
         /// 同一记录同一栏目的附件已有时改其地址，没有时新增
         /// </summary>
-        public bool GetModelInsertOrUpdata(AttachmentModel model, IDbTransaction trans)
+        public bool GetModelInsertOrUpdate(AttachmentModel model, IDbTransaction trans)
         {
             var old = GetModel("where TableOpt=@TableOpt and TableId=@TableId and FieldOpt=@FieldOpt", model, trans);
             if (old == null)

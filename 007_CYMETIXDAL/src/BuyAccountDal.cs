@@ -44,7 +44,7 @@ namespace CYMETIX.DAL
                 var attachDal = new AttachmentDal();
                 foreach (var attach in attachs.Where(a => !string.IsNullOrEmpty(a.Url)))
                 {
-                    attachDal.GetModelInsertOrUpdata(attach, trans);
+                    attachDal.GetModelInsertOrUpdate(attach, trans);
                 }
                 return new TransMessage(true, "修改成功");
             });

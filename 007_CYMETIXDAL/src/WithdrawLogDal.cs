@@ -36,7 +36,7 @@ namespace CYMETIX.DAL
             {
                 return new TransMessage(false, "请先绑定审核通过的提现账户", 2);
             }
-            decimal Config(string key) => decimal.TryParse(SysConfigsSatic.ConfigValue(key), out var value) ? value : 0;
+            decimal Config(string key) => decimal.TryParse(SysConfigsStatic.ConfigValue(key), out var value) ? value : 0;
             if (money < Config("withdraw_user_min_money") || money > Config("withdraw_user_max_money"))
             {
                 return new TransMessage(false, "单次提现限额 " + Config("withdraw_user_min_money") + " - " + Config("withdraw_user_max_money"), 3);

@@ -372,7 +372,7 @@ WriteLiteral("\r\n\r\n                                </ul>\r\n                 
 
             
             #line 249 "..\..\Areas\Member\Views\Home\BuyIndex.cshtml"
-                                                                      Write(SysConfigsSatic.ConfigValue("sys_shokey_qq", true));
+                                                                      Write(SysConfigsStatic.ConfigValue("sys_shokey_qq", true));
 
             
             #line default
@@ -381,7 +381,7 @@ WriteLiteral("</span>\r\n                                </a>\r\n\r\n           
 
             
             #line 253 "..\..\Areas\Member\Views\Home\BuyIndex.cshtml"
-                             if (SysConfigsSatic.ConfigValue("sys_link_telephone", true) != "" && SysConfigsSatic.ConfigValue("sys_link_telephone", true) != "暂无")
+                             if (SysConfigsStatic.ConfigValue("sys_link_telephone", true) != "" && SysConfigsStatic.ConfigValue("sys_link_telephone", true) != "暂无")
                             {
 
             
@@ -393,7 +393,7 @@ WriteLiteral("                                    <li>\r\n" +
 
             
             #line 257 "..\..\Areas\Member\Views\Home\BuyIndex.cshtml"
-                                                                          Write(SysConfigsSatic.ConfigValue("sys_link_telephone", true));
+                                                                          Write(SysConfigsStatic.ConfigValue("sys_link_telephone", true));
 
             
             #line default

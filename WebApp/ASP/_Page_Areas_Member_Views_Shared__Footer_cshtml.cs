@@ -59,7 +59,7 @@ WriteLiteral(">\r\n                Copyright&nbsp;&nbsp;© 2019");
 
             
             #line 9 "..\..\Areas\Member\Views\Shared\_Footer.cshtml"
-                                  Write(SysConfigsSatic.ConfigValue("sys_web_name", true));
+                                  Write(SysConfigsStatic.ConfigValue("sys_web_name", true));
 
             
             #line default
@@ -68,7 +68,7 @@ WriteLiteral(" &nbsp;&nbsp;");
 
             
             #line 9 "..\..\Areas\Member\Views\Shared\_Footer.cshtml"
-                                                                                    Write(SysConfigsSatic.ConfigValue("sys_web_beian", true));
+                                                                                    Write(SysConfigsStatic.ConfigValue("sys_web_beian", true));
 
             
             #line default
@@ -88,7 +88,7 @@ WriteLiteral("    ");
 
             
             #line 14 "..\..\Areas\Member\Views\Shared\_Footer.cshtml"
-Write(Html.Raw(SysConfigsSatic.ConfigValue("sys_web_statistical_code", true)));
+Write(Html.Raw(SysConfigsStatic.ConfigValue("sys_web_statistical_code", true)));
 
             
             #line default

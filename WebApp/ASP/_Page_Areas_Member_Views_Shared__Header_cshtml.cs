@@ -72,7 +72,7 @@ WriteLiteral("                <a href=\"/account/register?role=2\">商家注册<
 
 WriteLiteral("        </p>\r\n        <p class=\"myfr\">\r\n            <a href=\"/\">");
 
-Write(CYMETIX.DAL.SysConfigsSatic.ConfigValue("sys_web_name", true));
+Write(CYMETIX.DAL.SysConfigsStatic.ConfigValue("sys_web_name", true));
 
 WriteLiteral("首页</a>\r\n            ");
 
@@ -96,7 +96,7 @@ WriteLiteral("            <i>|</i>\r\n            <a href=\"javascript:;\" oncli
 WriteAttribute("src", Tuple.Create(" src=\"", 2173), Tuple.Create("\"", 2224)
             
             #line 64 "..\..\Areas\Member\Views\Shared\_Header.cshtml"
-                                            , Tuple.Create(Tuple.Create("", 2179), Tuple.Create<System.Object, System.Int32>(CYMETIX.DAL.SysConfigsSatic.ConfigValue("sys_web_logo", true)
+                                            , Tuple.Create(Tuple.Create("", 2179), Tuple.Create<System.Object, System.Int32>(CYMETIX.DAL.SysConfigsStatic.ConfigValue("sys_web_logo", true)
             
             #line default
             #line hidden

@@ -93,7 +93,7 @@ public class _Page_Areas_Member_Views_User_Invitation_cshtml : WebViewPage<dynam
 #line 47 "Areas/Member/Views/User/Invitation.cshtml"
            // Html.Raw writes the configured rules text without encoding, so any markup in it is
            // rendered as HTML.
-           Write(Html.Raw(SysConfigsSatic.ConfigValue("spread_remark_txt", true)));
+           Write(Html.Raw(SysConfigsStatic.ConfigValue("spread_remark_txt", true)));
         
         #line default
         #line hidden
@@ -134,7 +134,7 @@ public class _Page_Areas_Member_Views_User_Invitation_cshtml : WebViewPage<dynam
                               // left open past the end time still allows the dialog until it is
                               // reloaded. A config value that cannot be read as a date throws here
                               // and stops the whole page from rendering.
-                              Write(Convert.ToDateTime(SysConfigsSatic.ConfigValue("spread_endtime_txt", true)) > DateTime.Now ? "true" : "false");
+                              Write(Convert.ToDateTime(SysConfigsStatic.ConfigValue("spread_endtime_txt", true)) > DateTime.Now ? "true" : "false");
             
             #line default
             #line hidden

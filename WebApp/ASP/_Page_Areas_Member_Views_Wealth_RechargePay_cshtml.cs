@@ -120,7 +120,7 @@ WriteLiteral("                            ");
             #line 35 "..\..\Areas\Member\Views\Wealth\RechargePay.cshtml"
                        // Written through Write, so the configured payee name is HTML-encoded
                        // before output.
-                       Write(SysConfigsSatic.ConfigValue("recharge_alipay_name", true));
+                       Write(SysConfigsStatic.ConfigValue("recharge_alipay_name", true));
 
             
             #line default
@@ -135,7 +135,7 @@ WriteLiteral("                            ");
 
             
             #line 38 "..\..\Areas\Member\Views\Wealth\RechargePay.cshtml"
-                       Write(SysConfigsSatic.ConfigValue("recharge_alipay_account", true));
+                       Write(SysConfigsStatic.ConfigValue("recharge_alipay_account", true));
 
             
             #line default

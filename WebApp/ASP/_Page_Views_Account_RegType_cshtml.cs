@@ -176,7 +176,7 @@ WriteLiteral(" href=\"/\"");
                                      WriteAttribute("src", Tuple.Create(" src=\"", 484), Tuple.Create("\"", 535)
             
             #line 13 "..\..\Views\Account\RegType.cshtml"
-                                   , Tuple.Create(Tuple.Create("", 490), Tuple.Create<System.Object, System.Int32>(CYMETIX.DAL.SysConfigsSatic.ConfigValue("sys_web_logo", true)
+                                   , Tuple.Create(Tuple.Create("", 490), Tuple.Create<System.Object, System.Int32>(CYMETIX.DAL.SysConfigsStatic.ConfigValue("sys_web_logo", true)
             
             #line default
             #line hidden
@@ -520,7 +520,7 @@ WriteLiteral(" class=\"register_bottom\"");
             #line 75 "..\..\Views\Account\RegType.cshtml"
                           // Write HTML-encodes the configured site name, so markup stored in
                           // sys_web_name shows as text instead of being rendered.
-                          Write(CYMETIX.DAL.SysConfigsSatic.ConfigValue("sys_web_name",true));
+                          Write(CYMETIX.DAL.SysConfigsStatic.ConfigValue("sys_web_name",true));
 
             #line default
             #line hidden
@@ -529,7 +529,7 @@ WriteLiteral(" class=\"register_bottom\"");
             #line 75 "..\..\Views\Account\RegType.cshtml"
                                                                                     // The registration number from sys_web_beian is
                                                                                     // encoded the same way as the site name before it.
-                                                                                    Write(CYMETIX.DAL.SysConfigsSatic.ConfigValue("sys_web_beian",true));
+                                                                                    Write(CYMETIX.DAL.SysConfigsStatic.ConfigValue("sys_web_beian",true));
 
             #line default
             #line hidden

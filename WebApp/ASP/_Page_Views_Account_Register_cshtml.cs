@@ -129,7 +129,7 @@ WriteLiteral("><img");
 // The logo URL comes from the "sys_web_logo" config value, so the header image changes with
 // configuration and not with this view.
 WriteAttribute("src", Tuple.Create(" src=\"", 399), Tuple.Create("\"", 450)
-, Tuple.Create(Tuple.Create("", 405), Tuple.Create<System.Object, System.Int32>(SysConfigsSatic.ConfigValue("sys_web_logo")
+, Tuple.Create(Tuple.Create("", 405), Tuple.Create<System.Object, System.Int32>(SysConfigsStatic.ConfigValue("sys_web_logo")
 , 405), false)
 );
 
@@ -434,7 +434,7 @@ WriteLiteral(">Copright &nbsp;&nbsp;2019");
 
             
             #line 183 "d:\privilor\src\WebApp\Views\Account\Register.cshtml"
-                                        Write(SysConfigsSatic.ConfigValue("sys_web_name"));
+                                        Write(SysConfigsStatic.ConfigValue("sys_web_name"));
 
             
             #line default
@@ -443,7 +443,7 @@ WriteLiteral(" &nbsp;&nbsp;");
 
             
             #line 183 "d:\privilor\src\WebApp\Views\Account\Register.cshtml"
-                                                                                     Write(SysConfigsSatic.ConfigValue("sys_web_beian"));
+                                                                                     Write(SysConfigsStatic.ConfigValue("sys_web_beian"));
 
             
             #line default

@@ -101,7 +101,7 @@ WriteLiteral("><img");
 WriteAttribute("src", Tuple.Create(" src=\"", 196), Tuple.Create("\"", 247)
             
             #line 13 "..\..\Views\Shared\TempOne\_Login.cshtml"
-, Tuple.Create(Tuple.Create("", 202), Tuple.Create<System.Object, System.Int32>(SysConfigsSatic.ConfigValue("sys_web_logo")
+, Tuple.Create(Tuple.Create("", 202), Tuple.Create<System.Object, System.Int32>(SysConfigsStatic.ConfigValue("sys_web_logo")
             
             #line default
             #line hidden
@@ -389,7 +389,7 @@ WriteLiteral(">Copright &nbsp;&nbsp;2019");
             #line 114 "..\..\Views\Shared\TempOne\_Login.cshtml"
                                    // Write HTML-encodes the configured site name, so markup stored
                                    // in the setting shows as text.
-                                   Write(SysConfigsSatic.ConfigValue("sys_web_name"));
+                                   Write(SysConfigsStatic.ConfigValue("sys_web_name"));
 
             
             #line default
@@ -399,7 +399,7 @@ WriteLiteral(" &nbsp;&nbsp;");
             
             #line 114 "..\..\Views\Shared\TempOne\_Login.cshtml"
                                                                                  // Encoded in the same way as the site name.
-                                                                                 Write(SysConfigsSatic.ConfigValue("sys_web_beian"));
+                                                                                 Write(SysConfigsStatic.ConfigValue("sys_web_beian"));
 
             
             #line default

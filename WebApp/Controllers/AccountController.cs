@@ -30,8 +30,8 @@ namespace WebApp.Controllers
         public ActionResult Register(int role = 1)
         {
             ViewBag.RoleType = role;
-            ViewBag.CheckMobile = SysConfigsSatic.ConfigValue("user_check_mobile") == "1" ? "true" : "false";
-            ViewBag.NeedQQ = SysConfigsSatic.ConfigValue("user_need_qq") == "1" ? "true" : "false";
+            ViewBag.CheckMobile = SysConfigsStatic.ConfigValue("user_check_mobile") == "1" ? "true" : "false";
+            ViewBag.NeedQQ = SysConfigsStatic.ConfigValue("user_need_qq") == "1" ? "true" : "false";
             return View();
         }
 

@@ -124,7 +124,7 @@ namespace WebApp.Areas.Api.Controllers
         {
             if (Request.IsAjaxRequest())
             {
-                if (SysConfigsSatic.ConfigValue("user_reg_status") == 2.ToString())
+                if (SysConfigsStatic.ConfigValue("user_reg_status") == 2.ToString())
                 {
                     return Json(new { msg = "抱歉平台已经关闭注册!", code = 1 });
                 }
@@ -150,7 +150,7 @@ namespace WebApp.Areas.Api.Controllers
                     return Json(new { msg = "用户名已经存在!", code = 1 });
                 }
 
-                if (SysConfigsSatic.ConfigValue("user_check_mobile") == 1.ToString())  //手机号必填
+                if (SysConfigsStatic.ConfigValue("user_check_mobile") == 1.ToString())  //手机号必填
                 {
                     if (string.IsNullOrEmpty(model.Mobile))
                     {
@@ -168,7 +168,7 @@ namespace WebApp.Areas.Api.Controllers
                     }
                 }
 
-                if (SysConfigsSatic.ConfigValue("user_need_qq") == 1.ToString())  //QQ号必填
+                if (SysConfigsStatic.ConfigValue("user_need_qq") == 1.ToString())  //QQ号必填
                 {
                     if (!string.IsNullOrEmpty(EKRequest.GetFormString("qq")))
                     {
@@ -195,19 +195,19 @@ namespace WebApp.Areas.Api.Controllers
                 model.Money = decimal.Zero;
                 model.Point = 0;
                 model.Status = UserInfoModel.EnumStatus.Ok;
-                if (SysConfigsSatic.ConfigValue("user_reg_verify") == 1.ToString()) //设置注册审核
+                if (SysConfigsStatic.ConfigValue("user_reg_verify") == 1.ToString()) //设置注册审核
                 {
                     model.Status = UserInfoModel.EnumStatus.VerifyWait;
                 }
                 model.InviteCode = userDal.MakeInviteCode(8);//生成邀请码
                 model.RefereeId = 0;
-                if (!string.IsNullOrEmpty(EKRequest.GetFormString("refereeCode")) && Convert.ToDateTime(SysConfigsSatic.ConfigValue("spread_endtime_txt")) > DateTime.Now
-                    && userDal.InviteCodeToUserId(EKRequest.GetFormString("refereeCode")) > 0 && Convert.ToInt32(SysConfigsSatic.ConfigValue("spread_codecount_txt")) > (new SpreadDal()).GetSpreadCount(EKRequest.GetFormString("refereeCode")))
+                if (!string.IsNullOrEmpty(EKRequest.GetFormString("refereeCode")) && Convert.ToDateTime(SysConfigsStatic.ConfigValue("spread_endtime_txt")) > DateTime.Now
+                    && userDal.InviteCodeToUserId(EKRequest.GetFormString("refereeCode")) > 0 && Convert.ToInt32(SysConfigsStatic.ConfigValue("spread_codecount_txt")) > (new SpreadDal()).GetSpreadCount(EKRequest.GetFormString("refereeCode")))
                 {
                     model.RefereeId = userDal.InviteCodeToUserId(EKRequest.GetFormString("refereeCode"));   //有效邀请码为推荐人id              
                 }
 
-                if (SysConfigsSatic.ConfigValue("user_reg_status") == 3.ToString() && model.RefereeId == 0)
+                if (SysConfigsStatic.ConfigValue("user_reg_status") == 3.ToString() && model.RefereeId == 0)
                 {
                     return Json(new { msg = "抱歉，您需要邀请才可以注册!", code = 1 });
                 }
@@ -235,10 +235,10 @@ namespace WebApp.Areas.Api.Controllers
                     }
 
                     //发送注册信息
-                    if (SysConfigsSatic.ConfigValue("user_reg_msg_status") == 2.ToString() && SysConfigsSatic.ConfigValue("user_reg_msg_txt") != string.Empty)
+                    if (SysConfigsStatic.ConfigValue("user_reg_msg_status") == 2.ToString() && SysConfigsStatic.ConfigValue("user_reg_msg_txt") != string.Empty)
                     {
                         MessageModel msgmodel = new MessageModel();
-                        msgmodel.Content = SysConfigsSatic.ConfigValue("user_reg_msg_txt");
+                        msgmodel.Content = SysConfigsStatic.ConfigValue("user_reg_msg_txt");
                         msgmodel.MsgType = MessageModel.EnumMsgType.System;
                         msgmodel.State = MessageModel.EnumState.Unread;
                         msgmodel.UserId = (int)msg.Data;

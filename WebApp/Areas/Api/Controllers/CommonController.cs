@@ -50,12 +50,12 @@ namespace WebApp.Areas.Api.Controllers
                 }
                 string path = string.Empty;
                 //如果存储方式选择了aliyun
-                if (SysConfigsSatic.ConfigValue("upload_type", true) == 2.ToString())
+                if (SysConfigsStatic.ConfigValue("upload_type", true) == 2.ToString())
                 {
-                    var bucketName = SysConfigsSatic.ConfigValue("upload_aliyun_bucket", true);
-                    var accessKeyId = SysConfigsSatic.ConfigValue("upload_aliyun_keyid", true);
-                    var accessKeySecret = SysConfigsSatic.ConfigValue("upload_aliyun_secretkey", true);
-                    var serverName = SysConfigsSatic.ConfigValue("upload_aliyun_endpoint", true);
+                    var bucketName = SysConfigsStatic.ConfigValue("upload_aliyun_bucket", true);
+                    var accessKeyId = SysConfigsStatic.ConfigValue("upload_aliyun_keyid", true);
+                    var accessKeySecret = SysConfigsStatic.ConfigValue("upload_aliyun_secretkey", true);
+                    var serverName = SysConfigsStatic.ConfigValue("upload_aliyun_endpoint", true);
                     var client = new Aliyun.OSS.OssClient(serverName, accessKeyId, accessKeySecret);
                     var key = temp + "/" + Guid.NewGuid().ToString() + ext;
                     using (var fileStream = new System.IO.MemoryStream(UpLoad.ConvertStreamToByteBuffer(upfile.InputStream)))
@@ -65,7 +65,7 @@ namespace WebApp.Areas.Api.Controllers
                             ContentType = upfile.ContentType
                         };
                         client.PutObject(bucketName, key, fileStream, meta);
-                        path = "http://" + bucketName + "." + SysConfigsSatic.ConfigValue("upload_aliyun_endpoint", true) + "/" + key;
+                        path = "http://" + bucketName + "." + SysConfigsStatic.ConfigValue("upload_aliyun_endpoint", true) + "/" + key;
                     }
                 }
                 else

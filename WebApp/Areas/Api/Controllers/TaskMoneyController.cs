@@ -321,7 +321,7 @@ namespace WebApp.Areas.Api.Controllers
                 foreach (var am in arrModel)
                 {
                     //保存附件信息到数据库
-                    if (!dalAttach.GetModelInsertOrUpdata(am, trans))
+                    if (!dalAttach.GetModelInsertOrUpdate(am, trans))
                     {
                         return new TransMessage(false, "图片上传失败", 4, null);
                     }
@@ -442,7 +442,7 @@ namespace WebApp.Areas.Api.Controllers
                     foreach (var am in arrModel)
                     {
                         //保存附件信息到数据库
-                        if (!dalAttach.GetModelInsertOrUpdata(am, trans))
+                        if (!dalAttach.GetModelInsertOrUpdate(am, trans))
                         {
                             return new TransMessage(false, "上传截图失败", 4, null);
                         }
@@ -495,7 +495,7 @@ namespace WebApp.Areas.Api.Controllers
                     foreach (var am in arrModel)
                     {
                         //保存附件信息到数据库
-                        if (!dalAttach.GetModelInsertOrUpdata(am, trans))
+                        if (!dalAttach.GetModelInsertOrUpdate(am, trans))
                         {
                             return new TransMessage(false, "上传截图失败", 4, null);
                         }

@@ -74,20 +74,20 @@ namespace WebApp.Areas.Member.Controllers
             // Each flag reads a config key scoped to this platform's Id, and only a converted
             // value of exactly 1 turns it on, so a setting of 2 or any other value leaves that
             // screenshot off.
-            ViewBag.NeedTbUserInfo = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsSatic.ConfigValue("buyaccount_upload_tb_userinfo_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
+            ViewBag.NeedTbUserInfo = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsStatic.ConfigValue("buyaccount_upload_tb_userinfo_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
 
-            ViewBag.NeedTbEvaluate = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsSatic.ConfigValue("buyaccount_upload_evaluate_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
+            ViewBag.NeedTbEvaluate = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsStatic.ConfigValue("buyaccount_upload_evaluate_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
 
-            ViewBag.NeedTbTaoQi = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsSatic.ConfigValue("buyaccount_upload_taoqi_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
+            ViewBag.NeedTbTaoQi = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsStatic.ConfigValue("buyaccount_upload_taoqi_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
 
-            ViewBag.NeedTbAlipayAuthentic = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsSatic.ConfigValue("buyaccount_upload_AlipayAuthentic_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
+            ViewBag.NeedTbAlipayAuthentic = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsStatic.ConfigValue("buyaccount_upload_AlipayAuthentic_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
 
-            ViewBag.NeedTbHuaBei = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsSatic.ConfigValue("buyaccount_upload_huabei_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
+            ViewBag.NeedTbHuaBei = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsStatic.ConfigValue("buyaccount_upload_huabei_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
 
-            ViewBag.NeedJdUserInfo = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsSatic.ConfigValue("buyaccount_upload_jd_userinfo_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
-            ViewBag.NeedJdVipScore = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsSatic.ConfigValue("buyaccount_upload_vipscore_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
+            ViewBag.NeedJdUserInfo = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsStatic.ConfigValue("buyaccount_upload_jd_userinfo_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
+            ViewBag.NeedJdVipScore = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsStatic.ConfigValue("buyaccount_upload_vipscore_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
 
-            ViewBag.NeedPddUserInfo = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsSatic.ConfigValue("buyaccount_upload_pdd_userinfo_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
+            ViewBag.NeedPddUserInfo = CYMETIX.Core.Extensions.ConvertExtension.ToInt(DAL.SysConfigsStatic.ConfigValue("buyaccount_upload_pdd_userinfo_screenshot", (int)ViewBag.Platform.Id), 0, true) == 1 ? true : false;
 
             // True only when none of the five Taobao flags is set: all five false gives true,
             // while HuaBei alone being true gives false.

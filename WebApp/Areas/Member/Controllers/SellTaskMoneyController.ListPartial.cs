@@ -117,7 +117,7 @@ namespace WebApp.Areas.Member.Controllers
                         TaskRemarkFlag= x.TaskRemarkFlag,
                         TaskRemark=x.TaskRemark,
                         State =((TaskMoneyModel.EnumState)x.State).ToString(),
-                        ShareTaskEnable = CYMETIX.DAL.SysConfigsSatic.ConfigValue("task_share_enable", (int)x.PlatformId, dal.ChannelId, true),
+                        ShareTaskEnable = CYMETIX.DAL.SysConfigsStatic.ConfigValue("task_share_enable", (int)x.PlatformId, dal.ChannelId, true),
                         CreateTime = x.CreateTime.ToString("yyyy-MM-dd HH:mm:ss")
                     }
                   ));

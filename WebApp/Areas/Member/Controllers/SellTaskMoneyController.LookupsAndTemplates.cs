@@ -88,7 +88,7 @@ namespace WebApp.Areas.Member.Controllers
             // The refund type is a per-platform system config keyed "task_send_refund_type" under
             // the TaskMoneyDal channel. The value is converted with ToInt, cast to EnumRefundType
             // and returned as its integer.
-            TaskBase.EnumRefundType refundType = (TaskBase.EnumRefundType)SysConfigsSatic.ConfigValue("task_send_refund_type", plat, new TaskMoneyDal().ChannelId, true).ToInt();
+            TaskBase.EnumRefundType refundType = (TaskBase.EnumRefundType)SysConfigsStatic.ConfigValue("task_send_refund_type", plat, new TaskMoneyDal().ChannelId, true).ToInt();
             return Json(new { code = 0, msg = "success", data = (int)refundType });
         }
         [HttpPost]

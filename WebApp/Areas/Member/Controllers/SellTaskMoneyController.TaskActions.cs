@@ -515,7 +515,7 @@ namespace WebApp.Areas.Member.Controllers
 
             // Sharing is switched on per platform and channel through system config, and a value
             // of 0 turns it off.
-            var isEnble = SysConfigsSatic.ConfigValue("task_share_enable", task.PlatformId, dal.ChannelId).ToInt();
+            var isEnble = SysConfigsStatic.ConfigValue("task_share_enable", task.PlatformId, dal.ChannelId).ToInt();
             if (isEnble == 0)
             {
                 return Json(new { code = 3, msg = "配置未启用" });

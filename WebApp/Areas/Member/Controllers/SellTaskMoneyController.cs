@@ -89,7 +89,7 @@ namespace WebApp.Areas.Member.Controllers
             List<CYMETIX.Model.TaskCostModel> costList = new CYMETIX.DAL.TaskCostDal().GetTaskMoneyCostList(model, channel.Id);
             #region 佣金
             //- 订单返款类型
-            int sendrefundtype = (CYMETIX.DAL.SysConfigsSatic.ConfigValue("task_send_refund_type", model.PlatformId, new CYMETIX.DAL.TaskMoneyDal().ChannelId, true)).ToInt();
+            int sendrefundtype = (CYMETIX.DAL.SysConfigsStatic.ConfigValue("task_send_refund_type", model.PlatformId, new CYMETIX.DAL.TaskMoneyDal().ChannelId, true)).ToInt();
             // With refund type 4 the commission is only AppendMoney; otherwise BuyerCost is added
             // to it. Example: BuyerCost 5 and AppendMoney 2 give 7 normally, or 2 with type 4.
             if (sendrefundtype == 4)

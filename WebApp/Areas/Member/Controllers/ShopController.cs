@@ -208,7 +208,7 @@ namespace WebApp.Areas.Member.Controllers
 
             if (opt == "upload")
             {
-                msg = SysConfigsSatic.ConfigValue("shop_upload_background_screenshot_tip", plat, 0, true);
+                msg = SysConfigsStatic.ConfigValue("shop_upload_background_screenshot_tip", plat, 0, true);
             }
 
             return Json(new { code = 0, msg = "完成", html = msg }, JsonRequestBehavior.AllowGet);

@@ -49,7 +49,7 @@ namespace WebApp.Areas.Member.Controllers
 
             var olist = new OperateLogDal().GetList(new { UserId = userId });
             ViewBag.Bonus = olist.Where(op => op.Type == OperateLogModel.EnumType.TaskSpreadBonus).Sum(o => o.Money);
-            ViewBag.count = Convert.ToInt32(SysConfigsSatic.ConfigValue("spread_codecount_txt", true)) - new SpreadDal().GetSpreadCount(userId);
+            ViewBag.count = Convert.ToInt32(SysConfigsStatic.ConfigValue("spread_codecount_txt", true)) - new SpreadDal().GetSpreadCount(userId);
 
             return View();
         }

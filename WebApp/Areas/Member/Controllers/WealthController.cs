@@ -65,13 +65,13 @@ namespace WebApp.Areas.Member.Controllers
         /// <returns></returns>
         public JsonResult CreateQRCode(decimal money)
         {
-            string Pid = SysConfigsSatic.ConfigValue("recharge_alipay_pid");
+            string Pid = SysConfigsStatic.ConfigValue("recharge_alipay_pid");
             var contentInfo = string.Empty;
-            if (SysConfigsSatic.ConfigValue("recharge_show_qrcode_type") == "1")
+            if (SysConfigsStatic.ConfigValue("recharge_show_qrcode_type") == "1")
             {
                 contentInfo = "alipays://platformapi/startapp?appId=20000123&actionType=scan&biz_data={\"s\": \"money\",\"u\": \"" + Pid + "\",\"a\": \"" + money.ToString() + "\",\"m\":\"" + userId + "\"}";
             }
-            if (SysConfigsSatic.ConfigValue("recharge_show_qrcode_type") == "2")
+            if (SysConfigsStatic.ConfigValue("recharge_show_qrcode_type") == "2")
             {
                 contentInfo = string.Format("alipays://platformapi/startapp?appId=09999988&actionType=toAccount&goBack=NO&amount={0}&userId={1}&memo={2}", money.ToString(), Pid, userId);
             }
@@ -102,8 +102,8 @@ namespace WebApp.Areas.Member.Controllers
             string memo = EKRequest.GetFormString("memo");
             string sign = EKRequest.GetFormString("Sign");
             string Gateway = EKRequest.GetFormString("Gateway");
-            string app_pid = SysConfigsSatic.ConfigValue("recharge_app_pid");
-            string app_key = SysConfigsSatic.ConfigValue("recharge_app_key"); ;
+            string app_pid = SysConfigsStatic.ConfigValue("recharge_app_pid");
+            string app_key = SysConfigsStatic.ConfigValue("recharge_app_key"); ;
             string localsign = MD5Encode.GetMd5Hash(app_pid + app_key + tradeNo + money + userId + memo).ToUpper();
             if (sign.ToUpper() == localsign)
             {               
@@ -219,15 +219,15 @@ namespace WebApp.Areas.Member.Controllers
             var model = dao.GetList(new { UserId = userId, State = 1 }).FirstOrDefault();
             ViewBag.Money = new UserInfoDal().GetModel(userId).Money;
             //提现账户类型
-            ViewBag.TxAccountType = SysConfigsSatic.ConfigValue("withdraw_account_type");
-            ViewBag.TxMinMoneyLimit = SysConfigsSatic.ConfigValue("withdraw_user_min_money");
-            ViewBag.TxMaxMoneyLimit = SysConfigsSatic.ConfigValue("withdraw_user_max_money");
+            ViewBag.TxAccountType = SysConfigsStatic.ConfigValue("withdraw_account_type");
+            ViewBag.TxMinMoneyLimit = SysConfigsStatic.ConfigValue("withdraw_user_min_money");
+            ViewBag.TxMaxMoneyLimit = SysConfigsStatic.ConfigValue("withdraw_user_max_money");
             //最低手续费
-            ViewBag.MinMoney = SysConfigsSatic.ConfigValue("withdraw_lessthen_money");
-            ViewBag.MinScale = SysConfigsSatic.ConfigValue("withdraw_lessthen_money_service_charge");
+            ViewBag.MinMoney = SysConfigsStatic.ConfigValue("withdraw_lessthen_money");
+            ViewBag.MinScale = SysConfigsStatic.ConfigValue("withdraw_lessthen_money_service_charge");
             //最高手续费
-            ViewBag.MaxMoney = SysConfigsSatic.ConfigValue("withdraw_greaterthen_money");
-            ViewBag.MaxScale = SysConfigsSatic.ConfigValue("withdraw_greaterthen_money_service_charge");
+            ViewBag.MaxMoney = SysConfigsStatic.ConfigValue("withdraw_greaterthen_money");
+            ViewBag.MaxScale = SysConfigsStatic.ConfigValue("withdraw_greaterthen_money_service_charge");
             return View(model);
         }
 

@@ -8,7 +8,7 @@ namespace CYMETIX.DAL
     /// <summary>
     /// 系统配置读取，没有的配置为 ""
     /// </summary>
-    public static class SysConfigsSatic
+    public static class SysConfigsStatic
     {
         private static IList<SysConfigModel> cacheList;
         private static DateTime cacheTime;
