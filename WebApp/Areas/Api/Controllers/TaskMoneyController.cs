@@ -51,7 +51,7 @@ namespace WebApp.Areas.Api.Controllers
             // number; 0 or a non-number lists every platform.
             if (!string.IsNullOrEmpty(Request["platformId"]) && EKRequest.GetQueryInt("platformId") > 0)
             {
-                dic.Add("platformId", EKRequest.GetQueryString("platformId").ToString());
+                dic.Add("platformId", EKRequest.GetQueryString("platformId"));
             }
             var rowCount = 0;
             // page defaults to 1 and limit to 10; rowCount receives the total number of matches so
@@ -77,44 +77,44 @@ namespace WebApp.Areas.Api.Controllers
             dic.Add("accepterId", userId.ToString());
             if (!string.IsNullOrEmpty(Request["platformId"]) && EKRequest.GetQueryInt("platformId") > 0)
             {
-                dic.Add("platformId", EKRequest.GetQueryString("platformId").ToString());
+                dic.Add("platformId", EKRequest.GetQueryString("platformId"));
             }
             if (!string.IsNullOrEmpty(Request["accountId"]))
             {
-                dic.Add("accountId", EKRequest.GetQueryString("accountId").ToString());
+                dic.Add("accountId", EKRequest.GetQueryString("accountId"));
             }
             // A state of 0, or none at all, lists orders in every state.
             if (EKRequest.GetQueryInt("state") > 0)
             {
-                dic.Add("state", EKRequest.GetQueryString("state").ToString());
+                dic.Add("state", EKRequest.GetQueryString("state"));
             }
             if (!string.IsNullOrEmpty(Request["startTime"]))
             {
                 // Date-only inputs are widened to whole days: startTime=D becomes "D 00:00:00" and
                 // endTime=D becomes "D 23:59:59", so the same date for both returns that one day's
                 // orders.
-                dic.Add("startTime", EKRequest.GetQueryString("startTime").ToString() + " 00:00:00");
+                dic.Add("startTime", EKRequest.GetQueryString("startTime") + " 00:00:00");
             }
             if (!string.IsNullOrEmpty(Request["endTime"]))
             {
-                dic.Add("endTime", EKRequest.GetQueryString("endTime").ToString() + " 23:59:59");
+                dic.Add("endTime", EKRequest.GetQueryString("endTime") + " 23:59:59");
             }
             var rowCount = 0;
             var list = orderDal.GetMyOrderListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), dic, order, out rowCount);
-            IList<BuyAccountModel> list1 = new List<BuyAccountModel>();
+            IList<BuyAccountModel> buyAccountList = new List<BuyAccountModel>();
             // Along with the orders, the caller's Success-state buy accounts are returned,
             // narrowed to the same platform when platformId > 0, so the client can offer them as
             // filters.
             if (EKRequest.GetQueryInt("platformId") > 0)
             {
-                list1 = new BuyAccountDal().GetList(new { UserId = userId, State = BuyAccountModel.EnumState.Success, PlatformId = (int)EKRequest.GetQueryInt("platformId") });
+                buyAccountList = new BuyAccountDal().GetList(new { UserId = userId, State = BuyAccountModel.EnumState.Success, PlatformId = EKRequest.GetQueryInt("platformId") });
             }
             else
             {
-                list1 = new BuyAccountDal().GetList(new { UserId = userId, State = BuyAccountModel.EnumState.Success });
+                buyAccountList = new BuyAccountDal().GetList(new { UserId = userId, State = BuyAccountModel.EnumState.Success });
 
             }
-            return Json(new { code = 0, msg = "加载完成", count = rowCount, list = list, buyAccList = list1 }, JsonRequestBehavior.AllowGet);
+            return Json(new { code = 0, msg = "加载完成", count = rowCount, list = list, buyAccList = buyAccountList }, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -142,8 +142,8 @@ namespace WebApp.Areas.Api.Controllers
             }
             // The task must be in the OnsaleNotAccept state; an unknown id or any other state
             // gives code 3.
-            var TaskMoneyModel = taskDal.GetModel("where Id=@id and State=@state", new { id = taskId, state = CYMETIX.Model.TaskMoneyModel.EnumState.OnsaleNotAccept });
-            if (TaskMoneyModel == null)
+            var taskModel = taskDal.GetModel("where Id=@id and State=@state", new { id = taskId, state = TaskMoneyModel.EnumState.OnsaleNotAccept });
+            if (taskModel == null)
             {
                 return Json(new { code = 3, msg = "目前任务状态不可接单" }, JsonRequestBehavior.AllowGet);
             }
@@ -163,7 +163,7 @@ namespace WebApp.Areas.Api.Controllers
                 return Json(new { code = 1, msg = "您的买号审核未通过，暂时无法接单" }, JsonRequestBehavior.AllowGet);
             }
             //检查买号是否在商家黑名单中
-            var rowBlack = new BlackUserDal().Count("where UserId=@userId and Account=@account", new { userId = TaskMoneyModel.UserId, account = buyAccountModel.Account });
+            var rowBlack = new BlackUserDal().Count("where UserId=@userId and Account=@account", new { userId = taskModel.UserId, account = buyAccountModel.Account });
             // The blacklist is looked up under the task owner's UserId and matched on the buy
             // account's Account string.
             if (rowBlack > 0)
@@ -180,16 +180,16 @@ namespace WebApp.Areas.Api.Controllers
                 return Json(new { code = 2, msg = "您选择的买号已接过此任务" }, JsonRequestBehavior.AllowGet);
             }
             //商家设置限制买号长时间接单判断
-            var shopModel = new ShopAccountDal().GetModel(TaskMoneyModel.ShopId);
+            var shopModel = new ShopAccountDal().GetModel(taskModel.ShopId);
             // Finds the latest non-cancelled order this account placed at the same shop, for any
             // task.
-            var checkModel = new TaskMoneyOrderDal().GetModel("where AccountId=@AccountId and ShopId=@ShopId and State<>@State order by AcceptTime desc", new { AccountId = accountId, ShopId = TaskMoneyModel.ShopId, State = TaskMoneyOrderModel.EnumState.Cancel });
+            var checkModel = new TaskMoneyOrderDal().GetModel("where AccountId=@AccountId and ShopId=@ShopId and State<>@State order by AcceptTime desc", new { AccountId = accountId, ShopId = taskModel.ShopId, State = TaskMoneyOrderModel.EnumState.Cancel });
             if (checkModel != null)
             {
                 // The earliest allowed time is the last AcceptTime plus RepeatBuyDay days.
                 // Accepted 3 days ago with RepeatBuyDay 7 means waiting 4 more days; with
                 // RepeatBuyDay 0 the time is already past, so the account may accept again.
-                var canUseTime = checkModel.AcceptTime.ToDateFormat().AddDays((double)shopModel.RepeatBuyDay);
+                var canUseTime = checkModel.AcceptTime.ToDateFormat().AddDays(shopModel.RepeatBuyDay);
                 if (canUseTime > DateTime.Now)
                 {
                     return Json(new { code = 2, msg = "该店铺限制了复购天数，据上次接单间隔" + shopModel.RepeatBuyDay + "天才可再次接单！" }, JsonRequestBehavior.AllowGet);
@@ -197,12 +197,12 @@ namespace WebApp.Areas.Api.Controllers
             }
 
             //商家任务是否需要上架时间
-            if (TaskMoneyModel.LimitPutOn > 0)
+            if (taskModel.LimitPutOn > 0)
             {
                 // Put-on slots are looked up under the channel id for "MoneyTask".
-                var taskChanleId = TaskChannelDal.GetChannelId("MoneyTask");
+                var taskChannelId = TaskChannelDal.GetChannelId("MoneyTask");
                 //查询是否有指定任务上架时间
-                var modelPuton = new TaskPutOnDal().GetModel("where ChannelId=@ChannelId and TaskId=@TaskId and OrderId=0 order by PutTime", new { ChannelId = taskChanleId, TaskId = taskId });
+                var modelPuton = new TaskPutOnDal().GetModel("where ChannelId=@ChannelId and TaskId=@TaskId and OrderId=0 order by PutTime", new { ChannelId = taskChannelId, TaskId = taskId });
                 // Only the earliest unassigned slot (OrderId=0) is considered; with none left, the
                 // task reports out of stock even when StockCount is positive.
                 if (modelPuton == null)
@@ -223,36 +223,36 @@ namespace WebApp.Areas.Api.Controllers
             var accountModel = new BuyAccountDal().GetModel(accountId);
             // Stock is checked only after the put-on slot, and the order itself is created later
             // by AddTaskOrder.
-            if (TaskMoneyModel.StockCount < 1)
+            if (taskModel.StockCount < 1)
             {
                 return Json(new { code = 3, msg = "任务库存不足" }, JsonRequestBehavior.AllowGet);
             }
             // A limit of 0 means no requirement; otherwise the account's enum value must equal the
             // limit exactly.
-            if (TaskMoneyModel.LimitSex > 0 && (int)accountModel.Sex != TaskMoneyModel.LimitSex)
+            if (taskModel.LimitSex > 0 && (int)accountModel.Sex != taskModel.LimitSex)
             {
                 return Json(new { code = 3, msg = "您选择的买号性别不符合任务要求" }, JsonRequestBehavior.AllowGet);
             }
-            if (TaskMoneyModel.LimitAge > 0 && (int)accountModel.Ages != TaskMoneyModel.LimitAge)
+            if (taskModel.LimitAge > 0 && (int)accountModel.Ages != taskModel.LimitAge)
             {
                 return Json(new { code = 3, msg = "您选择的买号年龄段不符合任务要求" }, JsonRequestBehavior.AllowGet);
             }
             // The credit level is a minimum: LimitBuyLevel 3 accepts levels 3 and above.
-            if (TaskMoneyModel.LimitBuyLevel > 0 && accountModel.AccountLevel < TaskMoneyModel.LimitBuyLevel)
+            if (taskModel.LimitBuyLevel > 0 && accountModel.AccountLevel < taskModel.LimitBuyLevel)
             {
                 return Json(new { code = 3, msg = "您选择的买号信誉等级不符合任务要求" }, JsonRequestBehavior.AllowGet);
             }
-            if (!string.IsNullOrEmpty(TaskMoneyModel.LimitArea))
+            if (!string.IsNullOrEmpty(taskModel.LimitArea))
             {
-                var areaStr = false;
+                var inLimitArea = false;
                 // LimitArea is split on commas and each entry is compared to GoodsProvince
                 // exactly, with no trimming; a match on any entry returns the area rejection.
-                var areaArr = TaskMoneyModel.LimitArea.Split(',');
+                var areaArr = taskModel.LimitArea.Split(',');
                 foreach (var a in areaArr)
                 {
-                    if (a == accountModel.GoodsProvince) { areaStr = true; }
+                    if (a == accountModel.GoodsProvince) { inLimitArea = true; }
                 }
-                if (areaStr)
+                if (inLimitArea)
                 {
                     return Json(new { code = 3, msg = "您选择的买号收货地区不符合任务要求" }, JsonRequestBehavior.AllowGet);
                 }
@@ -261,7 +261,7 @@ namespace WebApp.Areas.Api.Controllers
             // AddTaskOrder creates the order. On code 0 its Data holds the new order id, which the
             // client passes as orderId to the step actions; other codes and messages are passed
             // through unchanged.
-            var payVal = new TaskMoneyOrderDal().AddTaskOrder(TaskMoneyModel, userId, accountId);
+            var payVal = new TaskMoneyOrderDal().AddTaskOrder(taskModel, userId, accountId);
             if (payVal.Code == 0)
             {
                 return Json(new { code = payVal.Code, msg = payVal.Message, orderId = (int)payVal.Data });
@@ -350,8 +350,7 @@ namespace WebApp.Areas.Api.Controllers
             string title = EKRequest.GetFormString("title");
             if (taskId > 0)
             {
-                var valData = taskOrderDal.ExecuteScalar("select GoodsName from CYMETIX_TaskMoney where Id=@Id", new { Id = taskId });
-                var goodsName = Convert.ToString(valData);
+                var goodsName = Convert.ToString(taskOrderDal.ExecuteScalar("select GoodsName from CYMETIX_TaskMoney where Id=@Id", new { Id = taskId }));
                 // A taskId of 0 or less, or an empty GoodsName, falls through to the failure
                 // answer with code 1.
                 if (goodsName != string.Empty)
