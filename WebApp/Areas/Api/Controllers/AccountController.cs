@@ -124,7 +124,7 @@ namespace WebApp.Areas.Api.Controllers
         {
             if (Request.IsAjaxRequest())
             {
-                if (SysConfigsStatic.ConfigValue("user_reg_status") == 2.ToString())
+                if (SysConfigsStatic.ConfigValue("user_reg_status") == "2")
                 {
                     return Json(new { msg = "抱歉平台已经关闭注册!", code = 1 });
                 }
@@ -150,7 +150,7 @@ namespace WebApp.Areas.Api.Controllers
                     return Json(new { msg = "用户名已经存在!", code = 1 });
                 }
 
-                if (SysConfigsStatic.ConfigValue("user_check_mobile") == 1.ToString())  //手机号必填
+                if (SysConfigsStatic.ConfigValue("user_check_mobile") == "1")  //手机号必填
                 {
                     if (string.IsNullOrEmpty(model.Mobile))
                     {
@@ -168,7 +168,7 @@ namespace WebApp.Areas.Api.Controllers
                     }
                 }
 
-                if (SysConfigsStatic.ConfigValue("user_need_qq") == 1.ToString())  //QQ号必填
+                if (SysConfigsStatic.ConfigValue("user_need_qq") == "1")  //QQ号必填
                 {
                     if (!string.IsNullOrEmpty(EKRequest.GetFormString("qq")))
                     {
@@ -195,7 +195,7 @@ namespace WebApp.Areas.Api.Controllers
                 model.Money = decimal.Zero;
                 model.Point = 0;
                 model.Status = UserInfoModel.EnumStatus.Ok;
-                if (SysConfigsStatic.ConfigValue("user_reg_verify") == 1.ToString()) //设置注册审核
+                if (SysConfigsStatic.ConfigValue("user_reg_verify") == "1") //设置注册审核
                 {
                     model.Status = UserInfoModel.EnumStatus.VerifyWait;
                 }
@@ -207,7 +207,7 @@ namespace WebApp.Areas.Api.Controllers
                     model.RefereeId = userDal.InviteCodeToUserId(EKRequest.GetFormString("refereeCode"));   //有效邀请码为推荐人id              
                 }
 
-                if (SysConfigsStatic.ConfigValue("user_reg_status") == 3.ToString() && model.RefereeId == 0)
+                if (SysConfigsStatic.ConfigValue("user_reg_status") == "3" && model.RefereeId == 0)
                 {
                     return Json(new { msg = "抱歉，您需要邀请才可以注册!", code = 1 });
                 }
@@ -235,7 +235,7 @@ namespace WebApp.Areas.Api.Controllers
                     }
 
                     //发送注册信息
-                    if (SysConfigsStatic.ConfigValue("user_reg_msg_status") == 2.ToString() && SysConfigsStatic.ConfigValue("user_reg_msg_txt") != string.Empty)
+                    if (SysConfigsStatic.ConfigValue("user_reg_msg_status") == "2" && SysConfigsStatic.ConfigValue("user_reg_msg_txt") != string.Empty)
                     {
                         MessageModel msgmodel = new MessageModel();
                         msgmodel.Content = SysConfigsStatic.ConfigValue("user_reg_msg_txt");
@@ -371,9 +371,9 @@ namespace WebApp.Areas.Api.Controllers
             {
                 if (EKRequest.GetFormInt("Id", 0) != 0)//修改
                 {
-                    var eIds = bllDAL.GetList("where Account=@Account and  UserId<>@UserId and PlatformId=@PlatformId", new { Account = EKRequest.GetFormString("Account"), UserId = userId, PlatformId = EKRequest.GetFormInt("PlatformId") });//待修改账号是否在别人账号下存在
-                    var Acount = bllDAL.GetList("where Id<>@Id and Account=@Account and  UserId=@UserId and PlatformId=@PlatformId", new { Id = EKRequest.GetFormInt("Id"), Account = EKRequest.GetFormString("Account"), UserId = userId, PlatformId = EKRequest.GetFormInt("PlatformId") });//待修改账号是否在自己账号下存在;
-                    if (eIds.Count > 0 || Acount.Count > 0)
+                    var othersAccounts = bllDAL.GetList("where Account=@Account and  UserId<>@UserId and PlatformId=@PlatformId", new { Account = EKRequest.GetFormString("Account"), UserId = userId, PlatformId = EKRequest.GetFormInt("PlatformId") });//待修改账号是否在别人账号下存在
+                    var ownAccounts = bllDAL.GetList("where Id<>@Id and Account=@Account and  UserId=@UserId and PlatformId=@PlatformId", new { Id = EKRequest.GetFormInt("Id"), Account = EKRequest.GetFormString("Account"), UserId = userId, PlatformId = EKRequest.GetFormInt("PlatformId") });//待修改账号是否在自己账号下存在;
+                    if (othersAccounts.Count > 0 || ownAccounts.Count > 0)
                     {
                         return Json(new { code = 2, msg = "该账号已被绑定" });
                     }
@@ -423,9 +423,9 @@ namespace WebApp.Areas.Api.Controllers
                         return Json(new { code = 2, msg = "绑定平台不存在" });
                     }
 
-                    var eIds = bllDAL.GetList("where Account=@Account and  UserId<>@UserId and PlatformId=@PlatformId", new { Account = EKRequest.GetFormString("Account"), UserId = userId, PlatformId = EKRequest.GetFormInt("PlatformId") });//新增账号是否在别人账号下存在
-                    var Acount = bllDAL.GetList("where Account=@Account and  UserId=@UserId and PlatformId=@PlatformId", new { Account = EKRequest.GetFormString("Account"), UserId = userId, PlatformId = EKRequest.GetFormInt("PlatformId") });//新增账号是否在自己账号下存在;
-                    if (eIds.Count > 0 || Acount.Count > 0)
+                    var othersAccounts = bllDAL.GetList("where Account=@Account and  UserId<>@UserId and PlatformId=@PlatformId", new { Account = EKRequest.GetFormString("Account"), UserId = userId, PlatformId = EKRequest.GetFormInt("PlatformId") });//新增账号是否在别人账号下存在
+                    var ownAccounts = bllDAL.GetList("where Account=@Account and  UserId=@UserId and PlatformId=@PlatformId", new { Account = EKRequest.GetFormString("Account"), UserId = userId, PlatformId = EKRequest.GetFormInt("PlatformId") });//新增账号是否在自己账号下存在;
+                    if (othersAccounts.Count > 0 || ownAccounts.Count > 0)
                     {
                         return Json(new { code = 3, msg = "该账号已被绑定" });
                     }
