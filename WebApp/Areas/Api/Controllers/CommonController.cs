@@ -26,10 +26,10 @@ namespace WebApp.Areas.Api.Controllers
             {
                 long maxsize = 5000000;
                 HttpPostedFileBase upfile = Request.Files.Count > 0 ? Request.Files[0] : null;
-                var temp = "system";
+                var saveFolder = "system";
                 if (Request["SaveFile"] != null)
                 {
-                    temp = Request["SaveFile"].ToString();
+                    saveFolder = Request["SaveFile"];
                 }
                 if (upfile == null)
                 {
@@ -50,15 +50,15 @@ namespace WebApp.Areas.Api.Controllers
                 }
                 string path = string.Empty;
                 //如果存储方式选择了aliyun
-                if (SysConfigsStatic.ConfigValue("upload_type", true) == 2.ToString())
+                if (SysConfigsStatic.ConfigValue("upload_type", true) == "2")
                 {
                     var bucketName = SysConfigsStatic.ConfigValue("upload_aliyun_bucket", true);
                     var accessKeyId = SysConfigsStatic.ConfigValue("upload_aliyun_keyid", true);
                     var accessKeySecret = SysConfigsStatic.ConfigValue("upload_aliyun_secretkey", true);
                     var serverName = SysConfigsStatic.ConfigValue("upload_aliyun_endpoint", true);
                     var client = new Aliyun.OSS.OssClient(serverName, accessKeyId, accessKeySecret);
-                    var key = temp + "/" + Guid.NewGuid().ToString() + ext;
-                    using (var fileStream = new System.IO.MemoryStream(UpLoad.ConvertStreamToByteBuffer(upfile.InputStream)))
+                    var key = saveFolder + "/" + Guid.NewGuid().ToString() + ext;
+                    using (var fileStream = new MemoryStream(UpLoad.ConvertStreamToByteBuffer(upfile.InputStream)))
                     {
                         var meta = new Aliyun.OSS.ObjectMetadata()
                         {
@@ -70,19 +70,19 @@ namespace WebApp.Areas.Api.Controllers
                 }
                 else
                 {
-                    string relativeDir = "/Upload/" + temp + "/" + DateTime.Now.ToString("yyyyMMdd") + "/";
+                    string relativeDir = "/Upload/" + saveFolder + "/" + DateTime.Now.ToString("yyyyMMdd") + "/";
                     string uploadRoot = Path.GetFullPath(Server.MapPath("/Upload/")).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                    string path2 = Path.GetFullPath(Path.GetDirectoryName(Server.MapPath(relativeDir)));
-                    if (!(path2 + Path.DirectorySeparatorChar).StartsWith(uploadRoot, StringComparison.OrdinalIgnoreCase))
+                    string fullDir = Path.GetFullPath(Path.GetDirectoryName(Server.MapPath(relativeDir)));
+                    if (!(fullDir + Path.DirectorySeparatorChar).StartsWith(uploadRoot, StringComparison.OrdinalIgnoreCase))
                     {
                         return Json(new { message = "上传目录不正确", error = 1 });
                     }
-                    Directory.CreateDirectory(path2);
+                    Directory.CreateDirectory(fullDir);
                     path = relativeDir + Guid.NewGuid().ToString() + ext;
                     upfile.SaveAs(Server.MapPath(path));
                 }
 
-                return Json(new { message = "成功", error = 0, url = path }); ;
+                return Json(new { message = "成功", error = 0, url = path });
             }
             catch (Exception ex)
             {
