@@ -157,8 +157,8 @@ namespace WebApp.Areas.Api.Controllers
                     Remarks=model.Remarks == ""?"等待处理" :model.Remarks
                 };
 
-                AttachmentDal AttrachDal = new AttachmentDal();
-                Attachments = AttrachDal.GetList("where TableOpt=@TableOpt and TableId=@TableId and FieldOpt=@FieldOpt",
+                AttachmentDal AttachDal = new AttachmentDal();
+                Attachments = AttachDal.GetList("where TableOpt=@TableOpt and TableId=@TableId and FieldOpt=@FieldOpt",
                                                                                 new { TableOpt="CYMETIX_Complaints" ,
                                                                                  TableId=model.Id,
                                                                                  FieldOpt=AttachmentOption.EnumFieldOpt.Complaint});
