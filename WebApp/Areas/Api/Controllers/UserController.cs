@@ -22,11 +22,11 @@ namespace WebApp.Areas.Api.Controllers
             {
                 if (userId > 0)
                 {
-                    UserInfoModel infp = dal.GetModel(userId);
-                    infp.Email = EKRequest.GetFormString("Email");
-                    infp.QQ = EKRequest.GetFormString("QQ");
-                    infp.HeadPic = EKRequest.GetFormString("HeadPic");
-                    if (dal.Update(infp))
+                    UserInfoModel userInfo = dal.GetModel(userId);
+                    userInfo.Email = EKRequest.GetFormString("Email");
+                    userInfo.QQ = EKRequest.GetFormString("QQ");
+                    userInfo.HeadPic = EKRequest.GetFormString("HeadPic");
+                    if (dal.Update(userInfo))
                     {
                         return Json(new { Message = "保存成功", IsSuccess = true });
                     }
@@ -53,7 +53,7 @@ namespace WebApp.Areas.Api.Controllers
                 if (userId > 0)
                 {
                     MobileCodeDal mobiledal = new MobileCodeDal();
-                    UserInfoModel infp = dal.GetModel(userId);
+                    UserInfoModel userInfo = dal.GetModel(userId);
                     string smsCode = EKRequest.GetFormString("smsCode");
                     string passWord = EKRequest.GetFormString("passWord");
                     string picCode = EKRequest.GetFormString("picCode");
@@ -69,16 +69,16 @@ namespace WebApp.Areas.Api.Controllers
                         }
                         Session.Remove("ValidateCode");
                     }
-                    if (!mobiledal.CheckSmsCode(infp.Mobile, smsCode))
+                    if (!mobiledal.CheckSmsCode(userInfo.Mobile, smsCode))
                     {
                         return Json(new { msg = "短信验证码不正确", code = 3 });
                     }
-                    if (infp.PassWord != MD5Encode.GetMd5Hash(passWord.Trim()))
+                    if (userInfo.PassWord != MD5Encode.GetMd5Hash(passWord.Trim()))
                     {
                         return Json(new { msg = "登录密码不正确", code = 4 });
                     }
-                    infp.Mobile = string.Empty;
-                    if (dal.Update(infp))
+                    userInfo.Mobile = string.Empty;
+                    if (dal.Update(userInfo))
                     {
                         return Json(new { msg = "解绑手机成功", code = 0 });
                     }
@@ -106,13 +106,13 @@ namespace WebApp.Areas.Api.Controllers
                 if (userId > 0)
                 {
                     MobileCodeDal mobiledal = new MobileCodeDal();
-                    UserInfoModel infp = dal.GetModel(userId);
+                    UserInfoModel userInfo = dal.GetModel(userId);
                     string smsCode = EKRequest.GetFormString("smsCode");
                     string mobile = EKRequest.GetFormString("mobile");
                     string passWord = EKRequest.GetFormString("passWord");
                     string picCode = EKRequest.GetFormString("picCode");
-                    object obj = dal.GetMobileLogin(mobile);
-                    if (obj != null)
+                    object mobileOwner = dal.GetMobileLogin(mobile);
+                    if (mobileOwner != null)
                     {
                         return Json(new { msg = "手机号已存在", code = 1 });
                     }
@@ -132,12 +132,12 @@ namespace WebApp.Areas.Api.Controllers
                     {
                         return Json(new { msg = "短信验证码不正确", code = 3 });
                     }
-                    if (infp.PassWord != MD5Encode.GetMd5Hash(passWord.Trim()))
+                    if (userInfo.PassWord != MD5Encode.GetMd5Hash(passWord.Trim()))
                     {
                         return Json(new { msg = "登录密码不正确", code = 4 });
                     }
-                    infp.Mobile = mobile;
-                    if (dal.Update(infp))
+                    userInfo.Mobile = mobile;
+                    if (dal.Update(userInfo))
                     {
                         return Json(new { msg = "绑定手机成功", code = 0 });
                     }
@@ -164,19 +164,19 @@ namespace WebApp.Areas.Api.Controllers
             {
                 if (userId > 0)
                 {
-                    UserInfoModel infp = dal.GetModel(userId);
+                    UserInfoModel userInfo = dal.GetModel(userId);
                     string PassWordOld = EKRequest.GetFormString("passWord");
                     string PassWord = EKRequest.GetFormString("passWordNew");
                     if (string.IsNullOrEmpty(PassWord.Trim()))
                     {
                         return Json(new { msg = "新密码不能为空", code = 1 });
                     }
-                    if (infp.PassWord != MD5Encode.GetMd5Hash(PassWordOld.Trim()))
+                    if (userInfo.PassWord != MD5Encode.GetMd5Hash(PassWordOld.Trim()))
                     {
                         return Json(new { msg = "原登录密码不正确", code = 2 });
                     }
-                    infp.PassWord = MD5Encode.GetMd5Hash(PassWord.Trim());
-                    if (dal.Update(infp))
+                    userInfo.PassWord = MD5Encode.GetMd5Hash(PassWord.Trim());
+                    if (dal.Update(userInfo))
                     {
                         return Json(new { msg = "登录密码修改成功", code = 0 });
                     }
@@ -204,7 +204,7 @@ namespace WebApp.Areas.Api.Controllers
                 if (userId > 0)
                 {
                     MobileCodeDal mobiledal = new MobileCodeDal();
-                    UserInfoModel infp = dal.GetModel(userId);
+                    UserInfoModel userInfo = dal.GetModel(userId);
                     string smsCode = EKRequest.GetFormString("smsCode");
                     string privatePassWord = EKRequest.GetFormString("privatePassWord");
                     string picCode = EKRequest.GetFormString("picCode");
@@ -224,16 +224,16 @@ namespace WebApp.Areas.Api.Controllers
                     {
                         return Json(new { msg = "安全密码不能为空", code = 3 });
                     }
-                    if (infp.PassWord == MD5Encode.GetMd5Hash(privatePassWord.Trim()))
+                    if (userInfo.PassWord == MD5Encode.GetMd5Hash(privatePassWord.Trim()))
                     {
                         return Json(new { msg = "安全密码不能与登录密码相同", code = 4 });
                     }
-                    if (!mobiledal.CheckSmsCode(infp.Mobile, smsCode))
+                    if (!mobiledal.CheckSmsCode(userInfo.Mobile, smsCode))
                     {
                         return Json(new { msg = "短信验证码不正确", code = 4 });
                     }
-                    infp.PrivatePassWord = MD5Encode.GetMd5Hash(privatePassWord.Trim());
-                    if (dal.Update(infp))
+                    userInfo.PrivatePassWord = MD5Encode.GetMd5Hash(privatePassWord.Trim());
+                    if (dal.Update(userInfo))
                     {
                         return Json(new { msg = "安全密码设置成功", code = 0 });
                     }
@@ -262,7 +262,7 @@ namespace WebApp.Areas.Api.Controllers
         public JsonResult GetSpreadList()
         {
             int totalCount = 0;
-            var mediaList = new SpreadDal().GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), "and UserId=@UserId", "CreateTime Desc", out totalCount, new { UserId = userId }).Select(item => new {
+            var spreadList = new SpreadDal().GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), "and UserId=@UserId", "CreateTime Desc", out totalCount, new { UserId = userId }).Select(item => new {
                 item.Id,
                 item.UserId,
                 item.SpreadUserId,
@@ -274,7 +274,7 @@ namespace WebApp.Areas.Api.Controllers
                 code = 0,
                 msg = "加载完成",
                 count = totalCount,
-                list = mediaList
+                list = spreadList
             }, JsonRequestBehavior.AllowGet);
         }
         #endregion
