@@ -45,17 +45,17 @@ namespace WebApp.Areas.Api.Controllers
             if (!string.IsNullOrEmpty(Request["type"]))
             {
                 // The type value from the query string is stored under the "Money" key.
-                whereParams.Add("Money", EKRequest.GetQueryString("type").ToString());
+                whereParams.Add("Money", EKRequest.GetQueryString("type"));
             }
             if (!string.IsNullOrEmpty(Request["StartTime"]))
             {
                 // A day-only StartTime is widened to that day's first second, and EndTime below to
                 // its last second, so both boundary days are fully included.
-                whereParams.Add("StartTime", EKRequest.GetQueryString("StartTime").ToString() + " 00:00:00");
+                whereParams.Add("StartTime", EKRequest.GetQueryString("StartTime") + " 00:00:00");
             }
             if (!string.IsNullOrEmpty(Request["EndTime"]))
             {
-                whereParams.Add("EndTime", EKRequest.GetQueryString("EndTime").ToString() + " 23:59:59");
+                whereParams.Add("EndTime", EKRequest.GetQueryString("EndTime") + " 23:59:59");
             }
             int total = 0;
             // The page and limit values fall back to 1 and 10 when absent. The pager fills total
@@ -90,15 +90,15 @@ namespace WebApp.Areas.Api.Controllers
             if (!string.IsNullOrEmpty(Request["type"]))
             {
                 // The type value from the query string is stored under the "Point" key.
-                whereParams.Add("Point", EKRequest.GetQueryString("type").ToString());
+                whereParams.Add("Point", EKRequest.GetQueryString("type"));
             }
             if (!string.IsNullOrEmpty(Request["StartTime"]))
             {
-                whereParams.Add("StartTime", EKRequest.GetQueryString("StartTime").ToString() + " 00:00:00");
+                whereParams.Add("StartTime", EKRequest.GetQueryString("StartTime") + " 00:00:00");
             }
             if (!string.IsNullOrEmpty(Request["EndTime"]))
             {
-                whereParams.Add("EndTime", EKRequest.GetQueryString("EndTime").ToString() + " 23:59:59");
+                whereParams.Add("EndTime", EKRequest.GetQueryString("EndTime") + " 23:59:59");
             }
             int total = 0;
             // This uses the same paging, sorting and total-count contract as the movements list,
@@ -140,23 +140,23 @@ namespace WebApp.Areas.Api.Controllers
             }
             if (!string.IsNullOrEmpty(Request["RealName"]))
             {
-                whereParams.Add("RealName", EKRequest.GetQueryString("RealName").ToString());
+                whereParams.Add("RealName", EKRequest.GetQueryString("RealName"));
             }
             if (!string.IsNullOrEmpty(Request["Money"]))
             {
-                whereParams.Add("Money", EKRequest.GetQueryString("Money").ToString());
+                whereParams.Add("Money", EKRequest.GetQueryString("Money"));
             }
             if (!string.IsNullOrEmpty(Request["State"]))
             {
-                whereParams.Add("State", EKRequest.GetQueryString("State").ToString());
+                whereParams.Add("State", EKRequest.GetQueryString("State"));
             }
             if (!string.IsNullOrEmpty(Request["StartTime"]))
             {
-                whereParams.Add("StartTime", EKRequest.GetQueryString("StartTime").ToString() + " 00:00:00");
+                whereParams.Add("StartTime", EKRequest.GetQueryString("StartTime") + " 00:00:00");
             }
             if (!string.IsNullOrEmpty(Request["EndTime"]))
             {
-                whereParams.Add("EndTime", EKRequest.GetQueryString("EndTime").ToString() + " 23:59:59");
+                whereParams.Add("EndTime", EKRequest.GetQueryString("EndTime") + " 23:59:59");
             }
             int total = 0;
             var list = new WithdrawLogDal().GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), whereParams, orderby, out total).Select(item =>
