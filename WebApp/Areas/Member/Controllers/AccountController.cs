@@ -3,7 +3,7 @@
  * look up the marketplace from the plat query string and send the visitor home when it matches
  * none. BuyEdit then loads the account by id, rejects accounts owned by another user, reads
  * per-platform config flags for which screenshots are required, and fetches earlier uploads
- * through GetAttchmentUrl. WithdrawAccEdit applies the same owner check to payout accounts, and
+ * through GetAttachmentUrl. WithdrawAccEdit applies the same owner check to payout accounts, and
  * GetBankNameList turns the bank enum into JSON for the edit form.
  */
 using CYMETIX.Core;
@@ -102,24 +102,24 @@ namespace WebApp.Areas.Member.Controllers
             // this is an ordinal, case-sensitive string comparison.
             if (CYMETIX.Core.Common.EKRequest.GetQueryString("plat") == "TaoBao")
             {
-                ViewBag.TbUserInfo = GetAttchmentUrl(id ?? 0, EnumFieldOpt.淘宝用户信息截图);
-                ViewBag.TbEvaluate = GetAttchmentUrl(id ?? 0, EnumFieldOpt.评价截图);
-                ViewBag.TbTaoQi = GetAttchmentUrl(id ?? 0, EnumFieldOpt.淘气值截图);
-                ViewBag.TbAlipayAuthentic = GetAttchmentUrl(id ?? 0, EnumFieldOpt.支付宝实名认证截图);
-                ViewBag.TbHuaBei = GetAttchmentUrl(id ?? 0, EnumFieldOpt.花呗额度截图);
+                ViewBag.TbUserInfo = GetAttachmentUrl(id ?? 0, EnumFieldOpt.淘宝用户信息截图);
+                ViewBag.TbEvaluate = GetAttachmentUrl(id ?? 0, EnumFieldOpt.评价截图);
+                ViewBag.TbTaoQi = GetAttachmentUrl(id ?? 0, EnumFieldOpt.淘气值截图);
+                ViewBag.TbAlipayAuthentic = GetAttachmentUrl(id ?? 0, EnumFieldOpt.支付宝实名认证截图);
+                ViewBag.TbHuaBei = GetAttachmentUrl(id ?? 0, EnumFieldOpt.花呗额度截图);
             }
 
             if (CYMETIX.Core.Common.EKRequest.GetQueryString("plat") == "Jd")
             {
                 // The JD and Pdd user-info screenshots are looked up with the same field option as
                 // the Taobao user-info screenshot, under this account's id.
-                ViewBag.JdUserInfo = GetAttchmentUrl(id ?? 0, EnumFieldOpt.淘宝用户信息截图);
-                ViewBag.JdVipScore = GetAttchmentUrl(id ?? 0, EnumFieldOpt.京东会员积分截图);
+                ViewBag.JdUserInfo = GetAttachmentUrl(id ?? 0, EnumFieldOpt.淘宝用户信息截图);
+                ViewBag.JdVipScore = GetAttachmentUrl(id ?? 0, EnumFieldOpt.京东会员积分截图);
             }
 
             if (CYMETIX.Core.Common.EKRequest.GetQueryString("plat") == "Pdd")
             {
-                ViewBag.PddUserInfo = GetAttchmentUrl(id ?? 0, EnumFieldOpt.淘宝用户信息截图);
+                ViewBag.PddUserInfo = GetAttachmentUrl(id ?? 0, EnumFieldOpt.淘宝用户信息截图);
             }
 
             return View(model);
@@ -129,7 +129,7 @@ namespace WebApp.Areas.Member.Controllers
         /// Returns the Url of the attachment stored for table CYMETIX_BuyAccount with the given row id
         /// and field, or an empty string when none is found, so the view never receives null here.
         /// </summary>
-        private string GetAttchmentUrl(int tableId, EnumFieldOpt FieldOpt)
+        private string GetAttachmentUrl(int tableId, EnumFieldOpt FieldOpt)
         {
             var att = new AttachmentDal().GetAttachmentModel("CYMETIX_BuyAccount", tableId, FieldOpt);
             if (att != null)
@@ -177,10 +177,10 @@ namespace WebApp.Areas.Member.Controllers
         {
             // Each enum member becomes a name and value pair, its identifier plus its integer,
             // listed in the order Enum.GetValues returns, which is sorted by underlying value.
-            var banList = new List<object>();
+            var bankList = new List<object>();
             foreach (var item in Enum.GetValues(typeof(EnumBankName)))
             {
-                banList.Add(new
+                bankList.Add(new
                 {
                     name = item.ToString(),
                     value = Convert.ToInt32(item)
@@ -189,7 +189,7 @@ namespace WebApp.Areas.Member.Controllers
 
             // code 0 with msg success is the only response shape; AllowGet is needed because MVC
             // otherwise refuses JSON results to GET requests.
-            return Json(new { code = 0, msg = "success", list = banList }, JsonRequestBehavior.AllowGet);
+            return Json(new { code = 0, msg = "success", list = bankList }, JsonRequestBehavior.AllowGet);
         }
     }
 }
