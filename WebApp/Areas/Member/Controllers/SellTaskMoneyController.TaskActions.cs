@@ -263,11 +263,11 @@ namespace WebApp.Areas.Member.Controllers
                 return Json(new { code = 2, msg = "非法操作" });
             }
 
-            var order = new TaskMoneyOrderDal();
+            var orderDal = new TaskMoneyOrderDal();
             // Only orders in the deposit-paid state for this task and this seller are selected.
             // The TaskUserId filter scopes the query to the seller as well as the ownership check
             // above.
-            var orderList = order.GetList("where State=@State and TaskId=@taskId and TaskUserId=@TaskUserId", new { State = TaskMoneyOrderModel.EnumState.已定金, taskId = taskId,TaskUserId=userId });
+            var orderList = orderDal.GetList("where State=@State and TaskId=@taskId and TaskUserId=@TaskUserId", new { State = TaskMoneyOrderModel.EnumState.已定金, taskId = taskId,TaskUserId=userId });
             if (orderList.Count==0)
             {
                 return Json(new { code=3,msg="暂无可发货的订单"});
@@ -515,30 +515,30 @@ namespace WebApp.Areas.Member.Controllers
 
             // Sharing is switched on per platform and channel through system config, and a value
             // of 0 turns it off.
-            var isEnble = SysConfigsStatic.ConfigValue("task_share_enable", task.PlatformId, dal.ChannelId).ToInt();
-            if (isEnble == 0)
+            var isEnabled = SysConfigsStatic.ConfigValue("task_share_enable", task.PlatformId, dal.ChannelId).ToInt();
+            if (isEnabled == 0)
             {
                 return Json(new { code = 3, msg = "配置未启用" });
             }
 
             // The link always uses http, takes the host and port from the current request and
             // points at the mobile details page.
-            var bookProductLink = "http://" + Request.Url.Authority + "/Wap/TaskMoney/Details?id=" + task.Id;
+            var shareUrl = "http://" + Request.Url.Authority + "/Wap/TaskMoney/Details?id=" + task.Id;
 
             // Error correction level M is used, and the matrix is rendered at 9 pixels per module
             // with a two-module quiet zone. Image width is therefore (modules + 4) × 9, so 25
             // modules give 261 pixels.
-            var qrCode = new Gma.QrCodeNet.Encoding.QrEncoder(Gma.QrCodeNet.Encoding.ErrorCorrectionLevel.M);
-            Gma.QrCodeNet.Encoding.QrCode matrix;
-            qrCode.TryEncode(bookProductLink, out matrix);
+            var encoder = new Gma.QrCodeNet.Encoding.QrEncoder(Gma.QrCodeNet.Encoding.ErrorCorrectionLevel.M);
+            Gma.QrCodeNet.Encoding.QrCode qrCode;
+            encoder.TryEncode(shareUrl, out qrCode);
             var renderer = new Gma.QrCodeNet.Encoding.Windows.Render.GraphicsRenderer(new Gma.QrCodeNet.Encoding.Windows.Render.FixedModuleSize(9, Gma.QrCodeNet.Encoding.Windows.Render.QuietZoneModules.Two));
-            MemoryStream ShareCodeStream = new MemoryStream();
-            renderer.WriteToStream(matrix.Matrix, System.Drawing.Imaging.ImageFormat.Png, ShareCodeStream);
+            MemoryStream shareCodeStream = new MemoryStream();
+            renderer.WriteToStream(qrCode.Matrix, System.Drawing.Imaging.ImageFormat.Png, shareCodeStream);
 
             // The PNG bytes are returned as base64 alongside the link, so the client can show the
             // image without a second request.
-            var bookProductPic = Convert.ToBase64String(ShareCodeStream.ToArray());
-            return Json(new { code = 0, msg = "完成" , shareUrl= bookProductLink,rwmBase64Src= bookProductPic });
+            var shareCodeBase64 = Convert.ToBase64String(shareCodeStream.ToArray());
+            return Json(new { code = 0, msg = "完成" , shareUrl= shareUrl,rwmBase64Src= shareCodeBase64 });
         }
         #endregion        
     }
