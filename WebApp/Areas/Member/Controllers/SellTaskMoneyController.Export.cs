@@ -40,26 +40,26 @@ namespace WebApp.Areas.Member.Controllers
             //设置查询条件
             if (!string.IsNullOrEmpty(Request["PlatformId"]) && Request["PlatformId"] != "0")
             {
-                pDic.Add("PlatformId", EKRequest.GetQueryString("PlatformId").ToString());
+                pDic.Add("PlatformId", EKRequest.GetQueryString("PlatformId"));
             }
             //设置查询条件
             if (!string.IsNullOrEmpty(Request["State"]) && EKRequest.GetQueryString("State") != "0")
             {
-                pDic.Add("State", EKRequest.GetQueryString("State").ToString());
+                pDic.Add("State", EKRequest.GetQueryString("State"));
             }
             //设置查询条件
             if (!string.IsNullOrEmpty(Request["ShopId"]))
             {
-                pDic.Add("ShopId", EKRequest.GetQueryString("ShopId").ToString());
+                pDic.Add("ShopId", EKRequest.GetQueryString("ShopId"));
             }
             //设置查询条件
             if (!string.IsNullOrEmpty(Request["StartTime"]))
             {
-                pDic.Add("StartTime", EKRequest.GetQueryString("StartTime").ToString() + " 00:00:00");
+                pDic.Add("StartTime", EKRequest.GetQueryString("StartTime") + " 00:00:00");
             }
             if (!string.IsNullOrEmpty(Request["EndTime"]))
             {
-                pDic.Add("EndTime", EKRequest.GetQueryString("EndTime").ToString() + " 23:59:59");
+                pDic.Add("EndTime", EKRequest.GetQueryString("EndTime") + " 23:59:59");
             }
             int itotal = 0;
             var pst  = (from x in dal.GetListPage(1, int.MaxValue, pDic, sortOrder ,out itotal) select new 

@@ -42,25 +42,25 @@ namespace WebApp.Areas.Member.Controllers
             // dictionary.
             if (!string.IsNullOrEmpty(Request["PlatformId"]) && Request["PlatformId"] != "0")
             {
-                param.Add("PlatformId", EKRequest.GetQueryString("PlatformId").ToString());
+                param.Add("PlatformId", EKRequest.GetQueryString("PlatformId"));
             }
             if (!string.IsNullOrEmpty(Request["State"]) && EKRequest.GetQueryString("State") != "0")
             {
-                param.Add("State", EKRequest.GetQueryString("State").ToString());
+                param.Add("State", EKRequest.GetQueryString("State"));
             }
             if (!string.IsNullOrEmpty(Request["ShopId"]))
             {
-                param.Add("ShopId", EKRequest.GetQueryString("ShopId").ToString());
+                param.Add("ShopId", EKRequest.GetQueryString("ShopId"));
             }
             if (!string.IsNullOrEmpty(Request["StartTime"]))
             {
                 // Bare dates are widened to whole days: giving the same day as StartTime and
                 // EndTime covers 00:00:00 through 23:59:59 of that day.
-                param.Add("StartTime", EKRequest.GetQueryString("StartTime").ToString() + " 00:00:00");
+                param.Add("StartTime", EKRequest.GetQueryString("StartTime") + " 00:00:00");
             }
             if (!string.IsNullOrEmpty(Request["EndTime"]))
             {
-                param.Add("EndTime", EKRequest.GetQueryString("EndTime").ToString() + " 23:59:59");
+                param.Add("EndTime", EKRequest.GetQueryString("EndTime") + " 23:59:59");
             }
             var count = 0;
             // page defaults to 1 and limit to 10, and count receives the total number of matches

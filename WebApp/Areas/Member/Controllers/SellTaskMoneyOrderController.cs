@@ -50,21 +50,21 @@ namespace WebApp.Areas.Member.Controllers
             // result.
             if (!string.IsNullOrEmpty(Request["PlatformId"]))
             {
-                filter.Add("PlatformId", CYMETIX.Core.Common.EKRequest.GetQueryString("PlatformId").ToString());
+                filter.Add("PlatformId", CYMETIX.Core.Common.EKRequest.GetQueryString("PlatformId"));
             }
             if (!string.IsNullOrEmpty(Request["ShopId"]))
             {
-                filter.Add("ShopId", CYMETIX.Core.Common.EKRequest.GetQueryString("ShopId").ToString());
+                filter.Add("ShopId", CYMETIX.Core.Common.EKRequest.GetQueryString("ShopId"));
             }
             if (!string.IsNullOrEmpty(Request["BuyName"]))
             {
-                filter.Add("BuyName", CYMETIX.Core.Common.EKRequest.GetQueryString("BuyName").ToString());
+                filter.Add("BuyName", CYMETIX.Core.Common.EKRequest.GetQueryString("BuyName"));
             }
             // Only a positive State adds a filter, so 0 (or a value read as 0) exports orders in
             // every state.
             if (CYMETIX.Core.Common.EKRequest.GetQueryInt("State") > 0)
             {
-                filter.Add("State", CYMETIX.Core.Common.EKRequest.GetQueryString("State").ToString());
+                filter.Add("State", CYMETIX.Core.Common.EKRequest.GetQueryString("State"));
             }
             if (!string.IsNullOrEmpty(Request["StartTime"]))
             {

@@ -155,27 +155,27 @@ namespace WebApp.Areas.Member.Controllers
             }
             if (!string.IsNullOrEmpty(Request["CardNumber"]))
             {
-                whereList.Add("CardNumber", EKRequest.GetQueryString("CardNumber").ToString());
+                whereList.Add("CardNumber", EKRequest.GetQueryString("CardNumber"));
             }
             if (!string.IsNullOrEmpty(Request["Money"]))
             {
-                whereList.Add("Money", EKRequest.GetQueryString("Money").ToString());
+                whereList.Add("Money", EKRequest.GetQueryString("Money"));
             }
             if (!string.IsNullOrEmpty(Request["TradeNo"]))
             {
-                whereList.Add("TradeNo", EKRequest.GetQueryString("TradeNo").ToString());
+                whereList.Add("TradeNo", EKRequest.GetQueryString("TradeNo"));
             }
             if (!string.IsNullOrEmpty(Request["State"]))
             {
-                whereList.Add("State", EKRequest.GetQueryString("State").ToString());
+                whereList.Add("State", EKRequest.GetQueryString("State"));
             }
             if (!string.IsNullOrEmpty(Request["StartTime"]))
             {
-                whereList.Add("StartTime", EKRequest.GetQueryString("StartTime").ToString() + " 00:00:00");
+                whereList.Add("StartTime", EKRequest.GetQueryString("StartTime") + " 00:00:00");
             }
             if (!string.IsNullOrEmpty(Request["EndTime"]))
             {
-                whereList.Add("EndTime", EKRequest.GetQueryString("EndTime").ToString() + " 23:59:59");
+                whereList.Add("EndTime", EKRequest.GetQueryString("EndTime") + " 23:59:59");
             }
             int totalCount = 0;
             var query = (from item in new RechargeLogDal().GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), whereList, order, out totalCount) 
