@@ -96,7 +96,7 @@ namespace WebApp.Areas.Member.Controllers
     }
 
 
-    var stream = CYMETIX.Core.Tools.NPOIHelper.ExportExcel(new NPOIExcel
+    var stream = NPOIHelper.ExportExcel(new NPOIExcel
                 {
 
                     NPOISheets = new List<NPOISheet>

@@ -117,12 +117,12 @@ namespace WebApp.Areas.Member.Controllers
                         TaskRemarkFlag= x.TaskRemarkFlag,
                         TaskRemark=x.TaskRemark,
                         State =((TaskMoneyModel.EnumState)x.State).ToString(),
-                        ShareTaskEnable = CYMETIX.DAL.SysConfigsStatic.ConfigValue("task_share_enable", (int)x.PlatformId, dal.ChannelId, true),
+                        ShareTaskEnable = SysConfigsStatic.ConfigValue("task_share_enable", (int)x.PlatformId, dal.ChannelId, true),
                         CreateTime = x.CreateTime.ToString("yyyy-MM-dd HH:mm:ss")
                     }
                   ));
             // The view's model is a tuple holding the list as its single item.
-            Tuple<System.Object> tp = new Tuple<Object>(routes);
+            Tuple<Object> tp = new Tuple<Object>(routes);
 
             // Renders the partial view named after this action with the tuple as its model.
             return PartialView(tp);

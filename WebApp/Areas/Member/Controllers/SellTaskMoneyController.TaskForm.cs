@@ -98,7 +98,7 @@ namespace WebApp.Areas.Member.Controllers
             //兑换码为淘口令评价者直接获取
             if (model.EnterShopType == TaskMoneyModel.EnumEnterShopType.兑换码)
             {
-                model.TaoPwd = System.Web.HttpUtility.UrlDecode(EKRequest.GetFormString("TaoPwd"));
+                model.TaoPwd = HttpUtility.UrlDecode(EKRequest.GetFormString("TaoPwd"));
             }
 
             //是否评价

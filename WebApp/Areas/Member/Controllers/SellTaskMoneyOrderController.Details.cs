@@ -56,10 +56,10 @@ namespace WebApp.Areas.Member.Controllers
                     });
                 }
 
-                var expressInfo = new CYMETIX.Model.ExpressModel();
+                var expressInfo = new ExpressModel();
                 if (taskInfo.ExpressCode > 0)
                 {
-                    var express = new CYMETIX.DAL.ExpressDal();
+                    var express = new ExpressDal();
                     expressInfo = express.GetModel("where Code = @Code", new
                     {
                         Code = taskInfo.ExpressCode
