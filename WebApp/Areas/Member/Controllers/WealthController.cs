@@ -23,13 +23,13 @@ namespace WebApp.Areas.Member.Controllers
     {
         public ActionResult OperateLog()
         {
-            var oldao = new OperateLogDal();
+            var operateLogDal = new OperateLogDal();
             var user = new UserInfoDal().GetModel(userId);
-            ViewBag.Money = (user.Money);
-            var ucoinlist = oldao.GetList(new { UserId = userId });
-            ViewBag.TotalZc = (ucoinlist.Where(op => op.Money < 0).Sum(o => o.Money));
-            ViewBag.TotalSr = (ucoinlist.Where(op => op.Money > 0).Sum(o => o.Money));
-            ViewBag.AllSr = (ucoinlist.Sum(o => o.Money));
+            ViewBag.Money = user.Money;
+            var operateLogs = operateLogDal.GetList(new { UserId = userId });
+            ViewBag.TotalZc = operateLogs.Where(op => op.Money < 0).Sum(o => o.Money);
+            ViewBag.TotalSr = operateLogs.Where(op => op.Money > 0).Sum(o => o.Money);
+            ViewBag.AllSr = operateLogs.Sum(o => o.Money);
             return View();
         }
 
@@ -42,10 +42,10 @@ namespace WebApp.Areas.Member.Controllers
         {
             var user = new UserInfoDal().GetModel(userId);
             ViewBag.Money = user.Money;
-            var List = new WithdrawLogDal().GetList(new { UserId = userId });
-            ViewBag.WeekSuccess = List.Where(l => l.State == WithdrawLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddDays(-7)).Sum(o => o.Money); //近7天成功           
-            ViewBag.MounthSuccess = List.Where(l => l.State == WithdrawLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddMonths(-1)).Sum(o => o.Money); //近1月成功
-            ViewBag.TotalSuccess = List.Where(l => l.State == WithdrawLogModel.EnumState.Success).Sum(o => o.Money); //总计成功
+            var withdrawLogs = new WithdrawLogDal().GetList(new { UserId = userId });
+            ViewBag.WeekSuccess = withdrawLogs.Where(l => l.State == WithdrawLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddDays(-7)).Sum(o => o.Money); //近7天成功           
+            ViewBag.MounthSuccess = withdrawLogs.Where(l => l.State == WithdrawLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddMonths(-1)).Sum(o => o.Money); //近1月成功
+            ViewBag.TotalSuccess = withdrawLogs.Where(l => l.State == WithdrawLogModel.EnumState.Success).Sum(o => o.Money); //总计成功
             return View();
         }
         /// <summary>
@@ -65,19 +65,19 @@ namespace WebApp.Areas.Member.Controllers
         /// <returns></returns>
         public JsonResult CreateQRCode(decimal money)
         {
-            string Pid = SysConfigsStatic.ConfigValue("recharge_alipay_pid");
+            string alipayPid = SysConfigsStatic.ConfigValue("recharge_alipay_pid");
             var contentInfo = string.Empty;
             if (SysConfigsStatic.ConfigValue("recharge_show_qrcode_type") == "1")
             {
-                contentInfo = "alipays://platformapi/startapp?appId=20000123&actionType=scan&biz_data={\"s\": \"money\",\"u\": \"" + Pid + "\",\"a\": \"" + money.ToString() + "\",\"m\":\"" + userId + "\"}";
+                contentInfo = "alipays://platformapi/startapp?appId=20000123&actionType=scan&biz_data={\"s\": \"money\",\"u\": \"" + alipayPid + "\",\"a\": \"" + money.ToString() + "\",\"m\":\"" + userId + "\"}";
             }
             if (SysConfigsStatic.ConfigValue("recharge_show_qrcode_type") == "2")
             {
-                contentInfo = string.Format("alipays://platformapi/startapp?appId=09999988&actionType=toAccount&goBack=NO&amount={0}&userId={1}&memo={2}", money.ToString(), Pid, userId);
+                contentInfo = string.Format("alipays://platformapi/startapp?appId=09999988&actionType=toAccount&goBack=NO&amount={0}&userId={1}&memo={2}", money.ToString(), alipayPid, userId);
             }
             QrCode qrcode = new QrCode();
             new QrEncoder(ErrorCorrectionLevel.M).TryEncode(contentInfo, out qrcode);
-            var render = new GraphicsRenderer(new FixedModuleSize(9, QuietZoneModules.Two)); ;
+            var render = new GraphicsRenderer(new FixedModuleSize(9, QuietZoneModules.Two));
             var stream = new MemoryStream();
             render.WriteToStream(qrcode.Matrix, ImageFormat.Png, stream);
             string imgBase64 = Convert.ToBase64String(stream.ToArray());
@@ -98,16 +98,16 @@ namespace WebApp.Areas.Member.Controllers
             //返回信息            
             string tradeNo = EKRequest.GetFormString("tradeNo");
             decimal money = EKRequest.GetFormDecimal("Money", 0M);
-            Int32 userId = EKRequest.GetFormInt("title", 0);
+            Int32 payUserId = EKRequest.GetFormInt("title", 0);
             string memo = EKRequest.GetFormString("memo");
             string sign = EKRequest.GetFormString("Sign");
             string Gateway = EKRequest.GetFormString("Gateway");
             string app_pid = SysConfigsStatic.ConfigValue("recharge_app_pid");
-            string app_key = SysConfigsStatic.ConfigValue("recharge_app_key"); ;
-            string localsign = MD5Encode.GetMd5Hash(app_pid + app_key + tradeNo + money + userId + memo).ToUpper();
+            string app_key = SysConfigsStatic.ConfigValue("recharge_app_key");
+            string localsign = MD5Encode.GetMd5Hash(app_pid + app_key + tradeNo + money + payUserId + memo).ToUpper();
             if (sign.ToUpper() == localsign)
             {               
-                var log = new RechargeLogDal().AddPayCallBack(userId,tradeNo,money);
+                var log = new RechargeLogDal().AddPayCallBack(payUserId,tradeNo,money);
                 if (log.Code == 0)
                 {
                     return Content("Success");
@@ -130,10 +130,10 @@ namespace WebApp.Areas.Member.Controllers
         {
             var user = new UserInfoDal().GetModel(userId);
             ViewBag.Money = user.Money;
-            var List = new RechargeLogDal().GetList(new { UserId = userId });
-            ViewBag.WeekSuccess = List.Where(l => l.State == RechargeLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddDays(-7)).Sum(o => o.Money); //近7天成功           
-            ViewBag.MounthSuccess = List.Where(l => l.State == RechargeLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddMonths(-1)).Sum(o => o.Money); //近1月成功
-            ViewBag.TotalSuccess = List.Where(l => l.State == RechargeLogModel.EnumState.Success).Sum(o => o.Money); //总计成功
+            var rechargeLogs = new RechargeLogDal().GetList(new { UserId = userId });
+            ViewBag.WeekSuccess = rechargeLogs.Where(l => l.State == RechargeLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddDays(-7)).Sum(o => o.Money); //近7天成功           
+            ViewBag.MounthSuccess = rechargeLogs.Where(l => l.State == RechargeLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddMonths(-1)).Sum(o => o.Money); //近1月成功
+            ViewBag.TotalSuccess = rechargeLogs.Where(l => l.State == RechargeLogModel.EnumState.Success).Sum(o => o.Money); //总计成功
             return View();
         }
         /// <summary>
@@ -201,11 +201,11 @@ namespace WebApp.Areas.Member.Controllers
         {
             var dao = new PointLogDal();
             var user = new UserInfoDal().GetModel(userId);
-            ViewBag.Point = (user.Point);
+            ViewBag.Point = user.Point;
             var pointlist = dao.GetList(new { UserId = userId });
-            ViewBag.TotalZc = (pointlist.Where(op => op.Point < 0).Sum(o => o.Point));
-            ViewBag.TotalSr = (pointlist.Where(op => op.Point > 0).Sum(o => o.Point));
-            ViewBag.AllSr = (pointlist.Sum(o => o.Point));
+            ViewBag.TotalZc = pointlist.Where(op => op.Point < 0).Sum(o => o.Point);
+            ViewBag.TotalSr = pointlist.Where(op => op.Point > 0).Sum(o => o.Point);
+            ViewBag.AllSr = pointlist.Sum(o => o.Point);
             return View();
         }
 
@@ -270,8 +270,8 @@ namespace WebApp.Areas.Member.Controllers
                 whereList.Add("PlatformId", EKRequest.GetQueryString("platId"));
             }
             int totalCount = 0;
-            var ListPage = new TaskServiceCostConfigDal().GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), whereList, order, out totalCount);
-            var query = (from item in ListPage
+            var costConfigs = new TaskServiceCostConfigDal().GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), whereList, order, out totalCount);
+            var query = (from item in costConfigs
                          select new
                          {
                              item.Id,
