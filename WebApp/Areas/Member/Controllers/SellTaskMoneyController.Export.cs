@@ -62,7 +62,7 @@ namespace WebApp.Areas.Member.Controllers
                 pDic.Add("EndTime", EKRequest.GetQueryString("EndTime") + " 23:59:59");
             }
             int itotal = 0;
-            var pst  = (from x in dal.GetListPage(1, int.MaxValue, pDic, sortOrder ,out itotal) select new 
+            var rows  = (from x in dal.GetListPage(1, int.MaxValue, pDic, sortOrder ,out itotal) select new 
             {
                 CreateTime = x.CreateTime.ToString("yyyy-MM-dd HH:mm:ss"),
                 Id = x.Id,
@@ -90,7 +90,7 @@ namespace WebApp.Areas.Member.Controllers
     dt.Columns.Add("TaskCount");
     dt.Columns.Add("StockCount");
     dt.Columns.Add("TaskRemark");
-    foreach (var item in pst)
+    foreach (var item in rows)
     {
         dt.Rows.Add(item.CreateTime, item.Id, item.PlatName, item.ShopName, item.State, item.GoodsName, item.GoodsUrl, item.UnitPrice, item.ServiceFee, item.TaskCount,item.StockCount,item.TaskRemark);
     }

@@ -63,14 +63,14 @@ namespace WebApp.Areas.Member.Controllers
             int bid=WebSecurity.LoginUserId;
             // Takes the filters, limit and offset from above and returns the rows of the requested
             // page.
-            var deal= dal.GetTaskMoneyTbByBid(bid, state, "",taskNo,taskTitle, out total, limit, offset, _order);
+            var tasks= dal.GetTaskMoneyTbByBid(bid, state, "",taskNo,taskTitle, out total, limit, offset, _order);
 
-            List<Object> routes = new List<Object>();
+            List<Object> rows = new List<Object>();
             // Enum codes are cast to their enum types for display. Buyer level uses the TaoBao
             // level enum when the platform key equals "TaoBao" and the JD enum otherwise. Level,
             // sex and age become an empty string when their limit is 0 or less. The sharing flag
             // is read from configuration for each row by platform and channel.
-            routes.AddRange(deal.Select(x =>
+            rows.AddRange(tasks.Select(x =>
                     new
                     {
                         Id = x.Id,
@@ -122,7 +122,7 @@ namespace WebApp.Areas.Member.Controllers
                     }
                   ));
             // The view's model is a tuple holding the list as its single item.
-            Tuple<Object> tp = new Tuple<Object>(routes);
+            Tuple<Object> tp = new Tuple<Object>(rows);
 
             // Renders the partial view named after this action with the tuple as its model.
             return PartialView(tp);

@@ -76,9 +76,9 @@ namespace WebApp.Areas.Member.Controllers
         /// </summary>
         public ActionResult GetSellerCost(decimal totalPrice, int platId, int channelId)
         {
-            TaskServiceCostConfigDal TaskServiceCostConfigDal = new TaskServiceCostConfigDal();
-            TaskServiceCostConfigModel IModel = TaskServiceCostConfigDal.GetModel(totalPrice, platId, channelId);
-            return Json(new { msg = "成功", code = 0, data = IModel == null ? 1000 : IModel.SellerCost });
+            TaskServiceCostConfigDal costConfigDal = new TaskServiceCostConfigDal();
+            TaskServiceCostConfigModel costConfig = costConfigDal.GetModel(totalPrice, platId, channelId);
+            return Json(new { msg = "成功", code = 0, data = costConfig == null ? 1000 : costConfig.SellerCost });
         }
 
         [HttpPost]
@@ -172,7 +172,7 @@ namespace WebApp.Areas.Member.Controllers
         }
         public JsonResult GetTaskTmpl()
         {
-            var TaskMoneyDal = new TaskMoneyDal();
+            var taskMoneyDal = new TaskMoneyDal();
             string ordername = "Id desc";
             // Client sorting applies only when field is a non-empty plain identifier, because it
             // is concatenated into the ORDER BY text. An order of
@@ -201,8 +201,8 @@ namespace WebApp.Areas.Member.Controllers
 
             // Page defaults to 1 and page size to 10. Count reuses the same where and param, so
             // count is the total across all pages for the pager.
-            var list = TaskMoneyDal.GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), where, ordername, param);
-            var count = TaskMoneyDal.Count(where, param);
+            var list = taskMoneyDal.GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), where, ordername, param);
+            var count = taskMoneyDal.Count(where, param);
             var lists = list.Select(x => new { Id = x.Id, TaskTempName = x.TaskTempName, CreateTime = Convert.ToDateTime(x.CreateTime).ToString("yyyy-MM-dd") }).ToList();
 
             // AllowGet lets this list be loaded with a GET request.
@@ -221,16 +221,16 @@ namespace WebApp.Areas.Member.Controllers
             {
                 return Json(new { code = 2, msg = "模版名称长度超出限制" });
             }
-            var TaskMoneyDal = new TaskMoneyDal();
+            var taskMoneyDal = new TaskMoneyDal();
             // This uses the same owner and template filter as GetTmplData, so code 3 covers ids
             // that are missing or belong to someone else.
-            var model = TaskMoneyDal.GetModel("where Id=@Id and UserId=@UserId and IsTaskTemp=1", new { Id = Id, UserId = userId });
+            var model = taskMoneyDal.GetModel("where Id=@Id and UserId=@UserId and IsTaskTemp=1", new { Id = Id, UserId = userId });
             if (model == null)
             {
                 return Json(new { code = 3, msg = "模版编辑失败" });
             }
             model.TaskTempName = TaskTempName;
-            if (TaskMoneyDal.Update(model))
+            if (taskMoneyDal.Update(model))
             {
                 return Json(new { code = 0, msg = "编辑成功" });
             }
@@ -244,8 +244,8 @@ namespace WebApp.Areas.Member.Controllers
         { 
             int Id = EKRequest.GetFormInt("tmpl", 0);
             if (Id == 0) return Json(new { code = 1, msg = "删除失败" });
-            var TaskMoneyDal = new TaskMoneyDal();
-            var model = TaskMoneyDal.GetModel("where Id=@Id and UserId=@UserId and IsTaskTemp=1", new { Id = Id, UserId = userId });
+            var taskMoneyDal = new TaskMoneyDal();
+            var model = taskMoneyDal.GetModel("where Id=@Id and UserId=@UserId and IsTaskTemp=1", new { Id = Id, UserId = userId });
             if (model == null)
             {
                 return Json(new { code = 1, msg = "模版读取失败" });
@@ -254,7 +254,7 @@ namespace WebApp.Areas.Member.Controllers
             // IsTaskTemp is 0 and its name is cleared.
             model.IsTaskTemp = 0;
             model.TaskTempName = "";
-            if (TaskMoneyDal.Update(model))
+            if (taskMoneyDal.Update(model))
             {
                 return Json(new { code = 0, msg = "模版删除成功" });
             }
