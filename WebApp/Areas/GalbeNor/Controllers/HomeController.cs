@@ -36,21 +36,17 @@ namespace WebApp.Areas.GalbeNor.Controllers
             {
                 return new RedirectResult("/GalbeNor/home/Login");
             }
-            string menuIds = adminRoleModel.MenuIds;
             // MenuIds is dropped straight into the IN list, so it has to be a comma-separated list
             // of ids, and the result comes back ordered by the sort column.
             IList<AdminMenuModel> allMenuList = menuDal.GetList("where Id in (" + adminRoleModel.MenuIds + ") order by sort asc");
             // Top-level entries have ParentId 0; the full list is passed as well so the view can
             // find each parent's children.
-            var pMenuList = allMenuList.Where(m => m.ParentId == 0).ToList();
-
-            ViewBag.pMenuList = pMenuList;
+            ViewBag.pMenuList = allMenuList.Where(m => m.ParentId == 0).ToList();
             ViewBag.allMenuList = allMenuList;
 
             AdminDal adminDal = new AdminDal();
             // The administrator's full record is read by Id so the view can show its fields.
-            AdminModel adminModel = adminDal.GetModel(admin.Id);
-            ViewBag.adminModel = adminModel;
+            ViewBag.adminModel = adminDal.GetModel(admin.Id);
 
             //授权域名
             if (SelvaRix.IsAuthDomain())
@@ -166,8 +162,7 @@ namespace WebApp.Areas.GalbeNor.Controllers
             {
                 // With days 7, i runs 0 to 6 and AddDays runs -6 to 0, so the list holds six
                 // earlier days and then today, oldest first.
-                var dateTime = DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd");
-                daysDate.Add(dateTime);
+                daysDate.Add(DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd"));
             }
             //天数自动补齐count=0
             foreach (var item in daysDate)
@@ -274,8 +269,7 @@ namespace WebApp.Areas.GalbeNor.Controllers
             var userCount2 = new List<int>();
             for (int i = 0; i < days; i++)
             {
-                var dateTime = DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd");
-                daysDate.Add(dateTime);
+                daysDate.Add(DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd"));
             }
             //天数自动补齐count=0
             foreach (var item in daysDate)

@@ -45,8 +45,7 @@ namespace WebApp.Areas.Member.Controllers
             IList<UserLevelModel> userLevelList = userLevelDal.GetList(new { IsLock = UserLevelModel.EnumIsLock.否 }, null);
 
             //获取用户当前等级
-            UserLevelModel userLevelModel = userLevelDal.GetModel(userModel.LevelId);
-            ViewBag.UserLevelModel = userLevelModel;
+            ViewBag.UserLevelModel = userLevelDal.GetModel(userModel.LevelId);
 
             //获取用户升级需要的积分
             int upgradePoint = userLevelList.Where(l => l.UserRole == userModel.RoleType && l.UpgradePoint > userModel.Point).Min(l => (int?)l.UpgradePoint) ?? userModel.Point;
@@ -76,12 +75,9 @@ namespace WebApp.Areas.Member.Controllers
                 NewsDal newsDal = new NewsDal();
                 // The newest items come first because the order is "Id desc"; page 1 with size 6
                 // or 5 limits each list.
-                var helps = newsDal.GetListPage(1, 6, "where Type=" + (int)NewsModel.EnumType.让他赚, "Id desc");
-                ViewBag.HelpList = helps;
-                var noticeList = newsDal.GetListPage(1, 5, "where Type=" + (int)NewsModel.EnumType.平台公告, "Id desc");
-                ViewBag.NoticeList = noticeList;
-                var sellNoticeList = newsDal.GetListPage(1, 5, "where Type=" + (int)NewsModel.EnumType.让他赚, "Id desc");
-                ViewBag.SellNoticeList = sellNoticeList;
+                ViewBag.HelpList = newsDal.GetListPage(1, 6, "where Type=" + (int)NewsModel.EnumType.让他赚, "Id desc");
+                ViewBag.NoticeList = newsDal.GetListPage(1, 5, "where Type=" + (int)NewsModel.EnumType.平台公告, "Id desc");
+                ViewBag.SellNoticeList = newsDal.GetListPage(1, 5, "where Type=" + (int)NewsModel.EnumType.让他赚, "Id desc");
                 return View("SellIndex");
             }
             else if (userModel.RoleType == UserInfoModel.EnumRoleType.个人)
@@ -97,12 +93,9 @@ namespace WebApp.Areas.Member.Controllers
                 ViewBag.TaskMoneyOrderYqx = taskMoneyOrderDal.Count("where AccepterId=@AccepterId and State=@State", new { AccepterId = this.userId, State = TaskMoneyOrderModel.EnumState.验收未通过 });
 
                 NewsDal newsDal = new NewsDal();
-                var helps = newsDal.GetListPage(1, 6, "where Type=" + (int)NewsModel.EnumType.赚他钱, "Id desc");
-                ViewBag.HelpList = helps;
-                var noticeList = newsDal.GetListPage(1, 5, "where Type=" + (int)NewsModel.EnumType.平台公告, "Id desc");
-                ViewBag.NoticeList = noticeList;
-                var BuyNoticeList = newsDal.GetListPage(1, 5, "where Type=" + (int)NewsModel.EnumType.赚他钱, "Id desc");
-                ViewBag.BuyNoticeList = BuyNoticeList;
+                ViewBag.HelpList = newsDal.GetListPage(1, 6, "where Type=" + (int)NewsModel.EnumType.赚他钱, "Id desc");
+                ViewBag.NoticeList = newsDal.GetListPage(1, 5, "where Type=" + (int)NewsModel.EnumType.平台公告, "Id desc");
+                ViewBag.BuyNoticeList = newsDal.GetListPage(1, 5, "where Type=" + (int)NewsModel.EnumType.赚他钱, "Id desc");
                 return View("BuyIndex");
             }
 
@@ -195,8 +188,7 @@ namespace WebApp.Areas.Member.Controllers
             {
                 // Offsets run from -days+1 to 0: for i = 0 the date is six days ago and for i = 6
                 // it is today, giving oldest-to-newest labels.
-                string v_date = DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd");
-                dates.Add(v_date);
+                dates.Add(DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd"));
             }
             foreach (var date in dates)
             {
@@ -264,8 +256,7 @@ namespace WebApp.Areas.Member.Controllers
             {
                 // These "MM-dd" strings are only chart labels; matching uses the separate full
                 // dates below.
-                string v_date = DateTime.Now.AddDays(-days + i + 1).ToString("MM-dd");
-                dates.Add(v_date);
+                dates.Add(DateTime.Now.AddDays(-days + i + 1).ToString("MM-dd"));
             }
             List<string> fulldates = new List<string>();
             for (var i = 0; i < days; i++)

@@ -24,8 +24,7 @@ namespace WebApp.Areas.Member.Controllers
         public ActionResult Add()
         {
             ViewBag.PlatformList = new CYMETIX.DAL.TaskPlatformDal().CachePlatformList.Where(p => p.State == CYMETIX.Model.TaskPlatformModel.EnumState.Enable).ToList();
-            List<CYMETIX.Model.AreaDictModel> Arealist = new CYMETIX.DAL.AreaDictDal().AreaList.Where(a => a.LevelType == 1).ToList();
-            ViewBag.Arealist = Arealist;
+            ViewBag.Arealist = new CYMETIX.DAL.AreaDictDal().AreaList.Where(a => a.LevelType == 1).ToList();
 
             var PlatformList = new CYMETIX.DAL.TaskPlatformDal().CachePlatformList.Where(p => p.State == CYMETIX.Model.TaskPlatformModel.EnumState.Enable).ToList();
             // Each of the three ids falls back to 0 when no enabled platform has that call key, so
@@ -37,8 +36,7 @@ namespace WebApp.Areas.Member.Controllers
             CYMETIX.Model.TaskPlatformModel platPdd = PlatformList.Where(p => p.CallKey == "Pdd").FirstOrDefault();
             ViewBag.PddPlatId = platPdd == null ? 0 : platPdd.Id;
 
-            int ChannelId = new CYMETIX.DAL.TaskChannelDal().GetEnableChannelId("MoneyTask");
-            ViewBag.ChannelId = ChannelId;
+            ViewBag.ChannelId = new CYMETIX.DAL.TaskChannelDal().GetEnableChannelId("MoneyTask");
             // Prefill runs only for a positive tmpl value. The lookup also filters on userId and
             // IsTaskTemp = 1, so another user's task or a non-template task finds no model and the
             // empty form is shown.

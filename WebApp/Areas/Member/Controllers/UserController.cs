@@ -18,14 +18,12 @@ namespace WebApp.Areas.Member.Controllers
         // GET: /Member/User/
         public ActionResult Index()
         {
-            var model = dal.GetModel(userId);
-            return View(model);
+            return View(dal.GetModel(userId));
         }
 
         public ActionResult Security()
         {
-            var model = dal.GetModel(userId);
-            return View(model);
+            return View(dal.GetModel(userId));
         }
 
 

@@ -244,8 +244,7 @@ namespace WebApp.Areas.Member.Controllers
             TaskPlatformDal platdal = new TaskPlatformDal();
             ViewBag.PlatformList = platdal.CachePlatformList.Where(p => p.State == TaskPlatformModel.EnumState.Normal).ToList();
             TaskChannelDal channelDal = new TaskChannelDal();
-            var channelList = channelDal.CacheChannelList.Where(c => c.State == TaskChannelModel.EnumState.Normal).ToList();
-            ViewBag.channelList = channelList;
+            ViewBag.channelList = channelDal.CacheChannelList.Where(c => c.State == TaskChannelModel.EnumState.Normal).ToList();
             return View();
         }
         /// <summary>
