@@ -262,11 +262,11 @@ namespace WebApp.Areas.GalbeNor.Controllers
             int days = 7;
             UserInfoDal regDal = new UserInfoDal();
             // Buyer and seller sign-ups are read as two separate series over the same seven days.
-            var regCount1 = regDal.GetRegCountInDays(days, UserInfoModel.EnumRoleType.Buyer);
-            var regCount2 = regDal.GetRegCountInDays(days, UserInfoModel.EnumRoleType.Seller);
+            var buyerRegCounts = regDal.GetRegCountInDays(days, UserInfoModel.EnumRoleType.Buyer);
+            var sellerRegCounts = regDal.GetRegCountInDays(days, UserInfoModel.EnumRoleType.Seller);
             var daysDate = new List<string>();
-            var userCount1 = new List<int>();
-            var userCount2 = new List<int>();
+            var buyerCounts = new List<int>();
+            var sellerCounts = new List<int>();
             for (int i = 0; i < days; i++)
             {
                 daysDate.Add(DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd"));
@@ -275,13 +275,13 @@ namespace WebApp.Areas.GalbeNor.Controllers
             foreach (var item in daysDate)
             {
                 bool isExist = false;
-                foreach (dynamic task in regCount1)
+                foreach (dynamic reg in buyerRegCounts)
                 {
                     // RegTime is compared with the chart day as text, so it must be in yyyy-MM-dd
                     // form to match.
-                    if (item == task.RegTime)
+                    if (item == reg.RegTime)
                     {
-                        userCount1.Add(task.RegCount);
+                        buyerCounts.Add(reg.RegCount);
                         isExist = true;
                     }
                 }
@@ -289,23 +289,23 @@ namespace WebApp.Areas.GalbeNor.Controllers
                 {
                     // Missing days get a 0 so buyData and sellData each stay aligned with
                     // daysData.
-                    userCount1.Add(0);
+                    buyerCounts.Add(0);
                 }
             }
             foreach (var item in daysDate)
             {
                 bool isExist = false;
-                foreach (dynamic order in regCount2)
+                foreach (dynamic reg in sellerRegCounts)
                 {
-                    if (item == order.RegTime)
+                    if (item == reg.RegTime)
                     {
-                        userCount2.Add(order.RegCount);
+                        sellerCounts.Add(reg.RegCount);
                         isExist = true;
                     }
                 }
                 if (!isExist)
                 {
-                    userCount2.Add(0);
+                    sellerCounts.Add(0);
                 }
             }
             return Json(new
@@ -315,8 +315,8 @@ namespace WebApp.Areas.GalbeNor.Controllers
                 data = new
                 {
                     daysData = daysDate,
-                    buyData = userCount1,
-                    sellData = userCount2
+                    buyData = buyerCounts,
+                    sellData = sellerCounts
                 }
             }, JsonRequestBehavior.AllowGet);
         }

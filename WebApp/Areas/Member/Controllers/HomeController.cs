@@ -249,7 +249,7 @@ namespace WebApp.Areas.Member.Controllers
         {
             // Thirty days of commission totals for the signed-in accepter.
             int days = 30;
-            var taskOrderCountList = new TaskMoneyOrderDal().GetOrderCommissionInDays(days, " and od.AccepterId=" + this.userId);
+            var commissionList = new TaskMoneyOrderDal().GetOrderCommissionInDays(days, " and od.AccepterId=" + this.userId);
             List<string> dates = new List<string>();
             List<decimal> commissions = new List<decimal>();
             for (var i = 0; i < days; i++)
@@ -268,7 +268,7 @@ namespace WebApp.Areas.Member.Controllers
             foreach (var date in fulldates)
             {
                 bool flag = false;
-                foreach (dynamic t in taskOrderCountList)
+                foreach (dynamic t in commissionList)
                 {
                     // FinishTime must be a "yyyy-MM-dd" string to match; the matching row's Money
                     // is appended, and an unmatched day adds 0 so the series stays thirty entries

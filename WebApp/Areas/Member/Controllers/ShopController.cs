@@ -51,12 +51,12 @@ namespace WebApp.Areas.Member.Controllers
             {
                 strWhere += " and PlatformId=" + EKRequest.GetQueryInt("PlatformId");
             }
-            var obj = dal.GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), strWhere, orderBy);
+            var shops = dal.GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), strWhere, orderBy);
 
             //总记录数量
             var count = dal.Count(strWhere);
 
-            var list = obj.Select(x => new
+            var list = shops.Select(x => new
             {
                 x.Id,
                 x.UserId,
@@ -185,7 +185,7 @@ namespace WebApp.Areas.Member.Controllers
                         SendCity = EKRequest.GetFormString("SendCity"),
                         SendArea = EKRequest.GetFormString("SendArea"),
                         SendAddress = EKRequest.GetFormString("SendAddress"),
-                        State = (ShopAccountModel.EnumState)1,
+                        State = ShopAccountModel.EnumState.WaitAudit,
                         CreateTime = DateTime.Now.ToDateFormat()
                     };
 

@@ -45,8 +45,8 @@ namespace WebApp.Areas.Member.Controllers
         {
             ViewBag.InvitationCount = new UserInfoDal().Count("where RefereeId=@RefereeId", new { RefereeId = userId });
 
-            var olist = new OperateLogDal().GetList(new { UserId = userId });
-            ViewBag.Bonus = olist.Where(op => op.Type == OperateLogModel.EnumType.TaskSpreadBonus).Sum(o => o.Money);
+            var operateLogs = new OperateLogDal().GetList(new { UserId = userId });
+            ViewBag.Bonus = operateLogs.Where(op => op.Type == OperateLogModel.EnumType.TaskSpreadBonus).Sum(o => o.Money);
             ViewBag.count = Convert.ToInt32(SysConfigsStatic.ConfigValue("spread_codecount_txt", true)) - new SpreadDal().GetSpreadCount(userId);
 
             return View();
