@@ -48,7 +48,7 @@ namespace WebApp.Areas.Member.Controllers
             // paged.
             var count = dal.Count(where, null);
 
-            var data = list.Select(x => new { Id = x.Id, Remarks = x.Remarks, Account = x.Account, CreateTime = Convert.ToDateTime(x.CreateTime).ToString("yyyy-MM-dd HH:mm:ss") }).ToList();
+            var data = list.Select(x => new { Id = x.Id, Remarks = x.Remarks, Account = x.Account, CreateTime = x.CreateTime.ToString("yyyy-MM-dd HH:mm:ss") }).ToList();
             return Json(new { code = 0, msg = "加载完成", count = count, list = data }, JsonRequestBehavior.AllowGet);
         }
 

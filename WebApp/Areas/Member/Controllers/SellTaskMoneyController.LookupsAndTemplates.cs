@@ -203,7 +203,7 @@ namespace WebApp.Areas.Member.Controllers
             // count is the total across all pages for the pager.
             var list = taskMoneyDal.GetListPage(EKRequest.GetQueryInt("page", 1), EKRequest.GetQueryInt("limit", 10), where, ordername, param);
             var count = taskMoneyDal.Count(where, param);
-            var lists = list.Select(x => new { Id = x.Id, TaskTempName = x.TaskTempName, CreateTime = Convert.ToDateTime(x.CreateTime).ToString("yyyy-MM-dd") }).ToList();
+            var lists = list.Select(x => new { Id = x.Id, TaskTempName = x.TaskTempName, CreateTime = x.CreateTime.ToString("yyyy-MM-dd") }).ToList();
 
             // AllowGet lets this list be loaded with a GET request.
             return Json(new { code = 0, msg = "加载完成", count = count, list = lists }, JsonRequestBehavior.AllowGet);

@@ -74,7 +74,7 @@ namespace WebApp.Areas.Member.Controllers
                 x.SendCity,
                 x.SendArea,
                 x.SendAddress,
-                CreateTime = Convert.ToDateTime(x.CreateTime).ToString("yyyy-MM-dd")
+                CreateTime = x.CreateTime.ToString("yyyy-MM-dd")
             }).ToList();
             return Json(new { code = 0, msg = "加载完成", count = count, list = list }, JsonRequestBehavior.AllowGet);
         }
