@@ -77,7 +77,7 @@ namespace WebApp.Areas.GalbeNor.Controllers
             ViewBag.TotalOrderCount = orderDal.Count("where State=@State", new { State = TaskMoneyOrderModel.EnumState.Finish });
             //待办
             //买号待审核
-            ViewBag.DsUserCount = userDal.Count("where Status=@Status", new { Status = UserInfoModel.EnumStatus.Verifing });
+            ViewBag.DsUserCount = userDal.Count("where Status=@Status", new { Status = UserInfoModel.EnumStatus.VerifyWait });
             //买手号待审核
             ViewBag.DsBuyUserCount = new BuyAccountDal().Count("where State=@State", new { State = BuyAccountModel.EnumState.WaitAudit });
             //店铺号待审核
