@@ -36,21 +36,17 @@ namespace WebApp.Areas.GalbeNor.Controllers
             {
                 return new RedirectResult("/GalbeNor/home/Login");
             }
-            string menuIds = adminRoleModel.MenuIds;
             // MenuIds is dropped straight into the IN list, so it has to be a comma-separated list
             // of ids, and the result comes back ordered by the sort column.
             IList<AdminMenuModel> allMenuList = menuDal.GetList("where Id in (" + adminRoleModel.MenuIds + ") order by sort asc");
             // Top-level entries have ParentId 0; the full list is passed as well so the view can
             // find each parent's children.
-            var pMenuList = allMenuList.Where(m => m.ParentId == 0).ToList();
-
-            ViewBag.pMenuList = pMenuList;
+            ViewBag.pMenuList = allMenuList.Where(m => m.ParentId == 0).ToList();
             ViewBag.allMenuList = allMenuList;
 
             AdminDal adminDal = new AdminDal();
             // The administrator's full record is read by Id so the view can show its fields.
-            AdminModel adminModel = adminDal.GetModel(admin.Id);
-            ViewBag.adminModel = adminModel;
+            ViewBag.adminModel = adminDal.GetModel(admin.Id);
 
             //授权域名
             if (SelvaRix.IsAuthDomain())
@@ -81,7 +77,7 @@ namespace WebApp.Areas.GalbeNor.Controllers
             ViewBag.TotalOrderCount = orderDal.Count("where State=@State", new { State = TaskMoneyOrderModel.EnumState.Finish });
             //待办
             //买号待审核
-            ViewBag.DsUserCount = userDal.Count("where Status=@Status", new { Status = UserInfoModel.EnumStatus.Verifing });
+            ViewBag.DsUserCount = userDal.Count("where Status=@Status", new { Status = UserInfoModel.EnumStatus.VerifyWait });
             //买手号待审核
             ViewBag.DsBuyUserCount = new BuyAccountDal().Count("where State=@State", new { State = BuyAccountModel.EnumState.WaitAudit });
             //店铺号待审核
@@ -166,8 +162,7 @@ namespace WebApp.Areas.GalbeNor.Controllers
             {
                 // With days 7, i runs 0 to 6 and AddDays runs -6 to 0, so the list holds six
                 // earlier days and then today, oldest first.
-                var dateTime = DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd");
-                daysDate.Add(dateTime);
+                daysDate.Add(DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd"));
             }
             //天数自动补齐count=0
             foreach (var item in daysDate)
@@ -267,27 +262,26 @@ namespace WebApp.Areas.GalbeNor.Controllers
             int days = 7;
             UserInfoDal regDal = new UserInfoDal();
             // Buyer and seller sign-ups are read as two separate series over the same seven days.
-            var regCount1 = regDal.GetRegCountInDays(days, UserInfoModel.EnumRoleType.Buyer);
-            var regCount2 = regDal.GetRegCountInDays(days, UserInfoModel.EnumRoleType.Seller);
+            var buyerRegCounts = regDal.GetRegCountInDays(days, UserInfoModel.EnumRoleType.Buyer);
+            var sellerRegCounts = regDal.GetRegCountInDays(days, UserInfoModel.EnumRoleType.Seller);
             var daysDate = new List<string>();
-            var userCount1 = new List<int>();
-            var userCount2 = new List<int>();
+            var buyerCounts = new List<int>();
+            var sellerCounts = new List<int>();
             for (int i = 0; i < days; i++)
             {
-                var dateTime = DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd");
-                daysDate.Add(dateTime);
+                daysDate.Add(DateTime.Now.AddDays(-days + i + 1).ToString("yyyy-MM-dd"));
             }
             //天数自动补齐count=0
             foreach (var item in daysDate)
             {
                 bool isExist = false;
-                foreach (dynamic task in regCount1)
+                foreach (dynamic reg in buyerRegCounts)
                 {
                     // RegTime is compared with the chart day as text, so it must be in yyyy-MM-dd
                     // form to match.
-                    if (item == task.RegTime)
+                    if (item == reg.RegTime)
                     {
-                        userCount1.Add(task.RegCount);
+                        buyerCounts.Add(reg.RegCount);
                         isExist = true;
                     }
                 }
@@ -295,23 +289,23 @@ namespace WebApp.Areas.GalbeNor.Controllers
                 {
                     // Missing days get a 0 so buyData and sellData each stay aligned with
                     // daysData.
-                    userCount1.Add(0);
+                    buyerCounts.Add(0);
                 }
             }
             foreach (var item in daysDate)
             {
                 bool isExist = false;
-                foreach (dynamic order in regCount2)
+                foreach (dynamic reg in sellerRegCounts)
                 {
-                    if (item == order.RegTime)
+                    if (item == reg.RegTime)
                     {
-                        userCount2.Add(order.RegCount);
+                        sellerCounts.Add(reg.RegCount);
                         isExist = true;
                     }
                 }
                 if (!isExist)
                 {
-                    userCount2.Add(0);
+                    sellerCounts.Add(0);
                 }
             }
             return Json(new
@@ -321,8 +315,8 @@ namespace WebApp.Areas.GalbeNor.Controllers
                 data = new
                 {
                     daysData = daysDate,
-                    buyData = userCount1,
-                    sellData = userCount2
+                    buyData = buyerCounts,
+                    sellData = sellerCounts
                 }
             }, JsonRequestBehavior.AllowGet);
         }
