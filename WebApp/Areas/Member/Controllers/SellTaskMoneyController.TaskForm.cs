@@ -22,18 +22,18 @@ namespace WebApp.Areas.Member.Controllers
     /// </summary>
     public partial class SellTaskMoneyController : BaseController
     {
-        #region 增加任务发单 +public TaskMoneyModel GetModel(FormCollection form, List<TaskKeyWordModel> keyWorkModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList) 返回数据模型 方法+ValidModel(TaskMoneyModel model, List<TaskKeyWordModel> keyWorkModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList) 验证数据 方法
+        #region 增加任务发单 +public TaskMoneyModel GetModel(FormCollection form, List<TaskKeyWordModel> keyWordModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList) 返回数据模型 方法+ValidModel(TaskMoneyModel model, List<TaskKeyWordModel> keyWordModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList) 验证数据 方法
 
         /// <summary>
         /// 获取数据模型
         /// </summary>
         /// <param name="form"></param>
-        /// <param name="keyWorkModelList"></param>
+        /// <param name="keyWordModelList"></param>
         /// <param name="remarkModelList"></param>
         /// <param name="appendRemarkModelList"></param>
         /// <param name="putOnModelList"></param>
         /// <returns></returns>
-        public TaskMoneyModel GetModel(FormCollection form, List<TaskKeyWordModel> keyWorkModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList)
+        public TaskMoneyModel GetModel(FormCollection form, List<TaskKeyWordModel> keyWordModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList)
         {
             var model = new TaskMoneyModel();
 
@@ -78,9 +78,9 @@ namespace WebApp.Areas.Member.Controllers
                 {
                     int i = 0;
                     int num = Convert.ToInt32(item.Num);
-                    while (i < num && keyWorkModelList.Count <= maxListCount)
+                    while (i < num && keyWordModelList.Count <= maxListCount)
                     {
-                        keyWorkModelList.Add(
+                        keyWordModelList.Add(
                             new TaskKeyWordModel()
                             {
                                 KeyWord = item.KeyWord,
@@ -183,12 +183,12 @@ namespace WebApp.Areas.Member.Controllers
         /// 验证数据
         /// </summary>
         /// <param name="model"></param>
-        /// <param name="keyWorkModelList"></param>
+        /// <param name="keyWordModelList"></param>
         /// <param name="remarkModelList"></param>
         /// <param name="appendRemarkModelList"></param>
         /// <param name="putOnModelList"></param>
         /// <returns></returns>
-        public dynamic ValidModel(TaskMoneyModel model, List<TaskKeyWordModel> keyWorkModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList)
+        public dynamic ValidModel(TaskMoneyModel model, List<TaskKeyWordModel> keyWordModelList, List<TaskRemarkModel> remarkModelList, List<TaskRemarkModel> appendRemarkModelList, List<TaskPutOnModel> putOnModelList)
         {
             var platformModel = new TaskPlatformDal().GetModel("where Id=@Id and State=@State", new { Id = model.PlatformId, State = TaskPlatformModel.EnumState.显示 }, null);
             if (platformModel == null)
@@ -240,7 +240,7 @@ namespace WebApp.Areas.Member.Controllers
 
             if (model.EnterShopType == TaskMoneyModel.EnumEnterShopType.手工输入 || model.EnterShopType == TaskMoneyModel.EnumEnterShopType.系统提示 || model.EnterShopType == TaskMoneyModel.EnumEnterShopType.搜索展示)
             {
-                if (keyWorkModelList.Count != model.TaskCount)
+                if (keyWordModelList.Count != model.TaskCount)
                 {
                     return new { Code = 1, Msg = "关键词总数与任务数量不同" };
                 }
