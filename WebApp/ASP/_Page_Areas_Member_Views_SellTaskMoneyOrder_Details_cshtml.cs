@@ -53,9 +53,9 @@ public override void Execute()
 	var keyWord = (TaskKeyWordModel)ViewBag.KeyWordInfo;
 	var Shop = (ShopAccountModel)ViewBag.ShopInfo;
 	var express = (ExpressModel)ViewBag.ExpressInfo;
-	var actor = (TaskRemarkModel)ViewBag.RemarkInfo;
-	var appendActor = (TaskRemarkModel)ViewBag.AppendRemarkInfo;
-	var detail = ViewBag.Complaints as ComplaintsModel;
+	var remark = (TaskRemarkModel)ViewBag.RemarkInfo;
+	var appendRemark = (TaskRemarkModel)ViewBag.AppendRemarkInfo;
+	var complaint = ViewBag.Complaints as ComplaintsModel;
 
 	
 	#line default
@@ -772,7 +772,7 @@ WriteLiteral("            ");
 
 	
 	#line 330 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-             if (new TaskMoneyOrderDal().IsContinue(detail))
+             if (new TaskMoneyOrderDal().IsContinue(complaint))
             {
                  if (new TaskMoneyOrderDal().IsShowStep3(TaskOrderInfo.State))
                 {
@@ -1052,7 +1052,7 @@ WriteLiteral(@"                                <el-row style=""margin-top:10px""
 
 	
 	#line 402 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                                                                            Write(actor.Remark);
+                                                                                            Write(remark.Remark);
 
 	
 	#line default
@@ -1084,7 +1084,7 @@ WriteLiteral(@"                                <el-row style=""margin-top:10px""
 
 WriteAttribute("src", Tuple.Create(" src=\"", 15314), Tuple.Create("\"", 15338)
 #line 408 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-, Tuple.Create(Tuple.Create("", 15320), Tuple.Create<System.Object, System.Int32>(actor.Pic1
+, Tuple.Create(Tuple.Create("", 15320), Tuple.Create<System.Object, System.Int32>(remark.Pic1
 #line default
 #line hidden
 , 15320), false)
@@ -1095,7 +1095,7 @@ WriteLiteral(@"></el-col>
 
 WriteAttribute("src", Tuple.Create(" src=\"", 15448), Tuple.Create("\"", 15472)
 #line 409 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-, Tuple.Create(Tuple.Create("", 15454), Tuple.Create<System.Object, System.Int32>(actor.Pic2
+, Tuple.Create(Tuple.Create("", 15454), Tuple.Create<System.Object, System.Int32>(remark.Pic2
 #line default
 #line hidden
 , 15454), false)
@@ -1106,7 +1106,7 @@ WriteLiteral(@"></el-col>
 
 WriteAttribute("src", Tuple.Create(" src=\"", 15582), Tuple.Create("\"", 15606)
 #line 410 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-, Tuple.Create(Tuple.Create("", 15588), Tuple.Create<System.Object, System.Int32>(actor.Pic3
+, Tuple.Create(Tuple.Create("", 15588), Tuple.Create<System.Object, System.Int32>(remark.Pic3
 #line default
 #line hidden
 , 15588), false)
@@ -1117,7 +1117,7 @@ WriteLiteral(@"></el-col>
 
 WriteAttribute("src", Tuple.Create(" src=\"", 15716), Tuple.Create("\"", 15740)
 #line 411 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-, Tuple.Create(Tuple.Create("", 15722), Tuple.Create<System.Object, System.Int32>(actor.Pic4
+, Tuple.Create(Tuple.Create("", 15722), Tuple.Create<System.Object, System.Int32>(remark.Pic4
 #line default
 #line hidden
 , 15722), false)
@@ -1128,7 +1128,7 @@ WriteLiteral(@"></el-col>
 
 WriteAttribute("src", Tuple.Create(" src=\"", 15850), Tuple.Create("\"", 15874)
 #line 412 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-, Tuple.Create(Tuple.Create("", 15856), Tuple.Create<System.Object, System.Int32>(actor.Pic5
+, Tuple.Create(Tuple.Create("", 15856), Tuple.Create<System.Object, System.Int32>(remark.Pic5
 #line default
 #line hidden
 , 15856), false)
@@ -1174,7 +1174,7 @@ WriteLiteral(@"                                <el-row style=""margin-top:10px""
 
 	
 	#line 423 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                                                                            Write(appendActor.Remark);
+                                                                                            Write(appendRemark.Remark);
 
 	
 	#line default
@@ -1206,7 +1206,7 @@ WriteLiteral(@"                                <el-row style=""margin-top:10px""
 
 WriteAttribute("src", Tuple.Create(" src=\"", 17358), Tuple.Create("\"", 17388)
 #line 429 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                                                             , Tuple.Create(Tuple.Create("", 17364), Tuple.Create<System.Object, System.Int32>(appendActor.Pic1
+                                                                             , Tuple.Create(Tuple.Create("", 17364), Tuple.Create<System.Object, System.Int32>(appendRemark.Pic1
 #line 429 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
                                                                    , 17364), false)
 );
@@ -1216,7 +1216,7 @@ WriteLiteral("></el-col>\r\n                                    <el-col :span=\"
 
 WriteAttribute("src", Tuple.Create(" src=\"", 17478), Tuple.Create("\"", 17508)
 #line 430 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                                                             , Tuple.Create(Tuple.Create("", 17484), Tuple.Create<System.Object, System.Int32>(appendActor.Pic2
+                                                                             , Tuple.Create(Tuple.Create("", 17484), Tuple.Create<System.Object, System.Int32>(appendRemark.Pic2
 #line 430 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
                                                                    , 17484), false)
 );
@@ -1226,7 +1226,7 @@ WriteLiteral("></el-col>\r\n                                    <el-col :span=\"
 
 WriteAttribute("src", Tuple.Create(" src=\"", 17598), Tuple.Create("\"", 17628)
 #line 431 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                                                             , Tuple.Create(Tuple.Create("", 17604), Tuple.Create<System.Object, System.Int32>(appendActor.Pic3
+                                                                             , Tuple.Create(Tuple.Create("", 17604), Tuple.Create<System.Object, System.Int32>(appendRemark.Pic3
 #line 431 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
                                                                    , 17604), false)
 );
@@ -1236,7 +1236,7 @@ WriteLiteral("></el-col>\r\n                                    <el-col :span=\"
 
 WriteAttribute("src", Tuple.Create(" src=\"", 17718), Tuple.Create("\"", 17748)
 #line 432 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                                                             , Tuple.Create(Tuple.Create("", 17724), Tuple.Create<System.Object, System.Int32>(appendActor.Pic4
+                                                                             , Tuple.Create(Tuple.Create("", 17724), Tuple.Create<System.Object, System.Int32>(appendRemark.Pic4
 #line 432 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
                                                                    , 17724), false)
 );
@@ -1246,7 +1246,7 @@ WriteLiteral("></el-col>\r\n                                    <el-col :span=\"
 
 WriteAttribute("src", Tuple.Create(" src=\"", 17838), Tuple.Create("\"", 17868)
 #line 433 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                                                             , Tuple.Create(Tuple.Create("", 17844), Tuple.Create<System.Object, System.Int32>(appendActor.Pic5
+                                                                             , Tuple.Create(Tuple.Create("", 17844), Tuple.Create<System.Object, System.Int32>(appendRemark.Pic5
 #line 433 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
                                                                    , 17844), false)
 );
@@ -1387,7 +1387,7 @@ WriteLiteral("                <el-timeline-item");
 
 WriteAttribute("timestamp", Tuple.Create(" timestamp=\"", 19802), Tuple.Create("\"", 19846)
 #line 462 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                   , Tuple.Create(Tuple.Create("", 19814), Tuple.Create<System.Object, System.Int32>(detail.BeginTime
+                                   , Tuple.Create(Tuple.Create("", 19814), Tuple.Create<System.Object, System.Int32>(complaint.BeginTime
 #line 462 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
                                                              , 19814), false)
 , Tuple.Create(Tuple.Create("", 19841), Tuple.Create("产生了纠纷", 19841), true)
@@ -1399,7 +1399,7 @@ WriteLiteral(" placement=\"top\">\r\n                    <el-card>\r\n          
 
 	
 	#line 464 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                             if (detail.UserId == TaskOrderInfo.AccepterId)
+                             if (complaint.UserId == TaskOrderInfo.AccepterId)
                             {
 
 	
@@ -1410,7 +1410,7 @@ WriteLiteral("                                <span>试客您投诉了您，投�
 
 	
 	#line 466 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                                        Write(detail.Content);
+                                                        Write(complaint.Content);
 
 	
 	#line default
@@ -1432,7 +1432,7 @@ WriteLiteral("                                <span>您投诉了试客，投诉�
 
 	
 	#line 470 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                            Write(detail.Content);
+                                            Write(complaint.Content);
 
 	
 	#line default
@@ -1453,7 +1453,7 @@ WriteLiteral("                        </el-row>\r\n                        <el-r
 
 	
 	#line 474 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                    Write(detail.State);
+                                    Write(complaint.State);
 
 	
 	#line default
@@ -1463,7 +1463,7 @@ WriteLiteral("</span>\r\n                        </el-row>\r\n");
 
 	
 	#line 476 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                         if (detail.State != ComplaintsModel.EnumState.等待审核)
+                         if (complaint.State != ComplaintsModel.EnumState.等待审核)
                         {
 
 	
@@ -1475,7 +1475,7 @@ WriteLiteral(@"                            <el-row style=""margin-top:10px"">
 
 	
 	#line 478 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                            Write(detail.ResultContent);
+                                            Write(complaint.ResultContent);
 
 	
 	#line default
@@ -1495,7 +1495,7 @@ WriteLiteral(@"                            <el-row style=""margin-top:10px"">
 
 	
 	#line 482 "..\..\Areas\Member\Views\SellTaskMoneyOrder\Details.cshtml"
-                                            Write(detail.Remarks);
+                                            Write(complaint.Remarks);
 
 	
 	#line default
