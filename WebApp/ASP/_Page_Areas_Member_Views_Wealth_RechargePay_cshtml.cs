@@ -201,8 +201,8 @@ WriteLiteral(" width=\"300\"");
 WriteLiteral(" height=\"300\"");
 
 // The image source is the base64 text from the server with a data URI prefix added. Until a reply
-// arrives, imageURIScheme is empty and the image has no usable source.
-WriteLiteral(" :src=\"\'data:image/jpg;base64,\'+imageURIScheme\"");
+// arrives, qrCodeBase64 is empty and the image has no usable source.
+WriteLiteral(" :src=\"\'data:image/jpg;base64,\'+qrCodeBase64\"");
 
 WriteLiteral(" />\r\n        </p>\r\n        <p");
 
@@ -226,17 +226,17 @@ WriteLiteral(">关 闭</el-button>\r\n        </span>\r\n    </el-dialog>\r\n</d
 DefineSection("script", () => {
 
 // If the global menuVue is missing, the first statement throws and new Vue never runs. GoPay opens
-// the dialog before the request returns, so the amount shows right away. imageURIScheme is only
+// the dialog before the request returns, so the amount shows right away. qrCodeBase64 is only
 // replaced on success, so the dialog can still show an earlier QR code. On failure, the error
 // message appears and the dialog stays open.
 WriteLiteral("\r\n    <script>\r\n        \r\n        menuVue.$data.activeMenu = \'4-1\';\r\n        new Vue" +
 "({\r\n            el: \'#app\',\r\n            data: {\r\n                activeName: \'first\',\r\n" +
-"                dialogVisible: false,\r\n                imageURIScheme: \'\',\r\n     " +
+"                dialogVisible: false,\r\n                qrCodeBase64: \'\',\r\n     " +
 "           formData: { money: 100 }\r\n            },\r\n            methods: {\r\n     " +
 "           GoPay: function () {\r\n                    var that = this;\r\n             " +
 "       this.dialogVisible = true;\r\n                    $.get(\"/Member/Wealth/CreateQR" +
 "Code\", { money : that.formData.money }, function (data) {\r\n                        i" +
-"f (data.suc) {\r\n                            that.imageURIScheme = data.msg;\r\n          " +
+"f (data.suc) {\r\n                            that.qrCodeBase64 = data.msg;\r\n          " +
 "              }\r\n                        else {\r\n                            that" +
 ".$message.error(data.msg);\r\n                        }\r\n                    });\r\n    " +
 "            }\r\n            }\r\n        });\r\n    </script>\r\n");
