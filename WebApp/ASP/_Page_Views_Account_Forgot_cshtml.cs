@@ -284,7 +284,7 @@ WriteLiteral(" href=\"javascript:void(0)\"");
 
 WriteLiteral(" style=\"background: rgb(255, 54, 111) none repeat scroll 0% 0%; cursor: pointer;\"");
 
-WriteLiteral(" v-on:click=\"checkRegister\"");
+WriteLiteral(" v-on:click=\"resetPassword\"");
 
 WriteLiteral(">确定</a>\n\t\t\t\t\t</li>\n\t\t\t\t</ul>\n\t\t\t</div>\n\t\t</div>\n\n    </div>\n<script");
 
@@ -304,8 +304,8 @@ WriteLiteral("></script>\n\n<script>\r\n    new Vue({\r\n        el: \"#vueReg\"
 "     sendData: { passWord: \'\', mobile: \'\',  picCode: \'\', smsCode: \'\'}\r\n        },\r\n   " +
 "     created: function () {\r\n            this.isTimeEnd();\r\n        },\r\n        me" +
 "thods: {\r\n            changePicCode: function () {\r\n                this.picCodeUrl =" +
-" \"/home/piccode\" + \"?t=\" + (new Date()).getTime();\r\n            },\r\n            che" +
-"ckRegister: function () {\r\n                if (this.checkMobile && this.sendData.mo" +
+" \"/home/piccode\" + \"?t=\" + (new Date()).getTime();\r\n            },\r\n            " +
+"resetPassword: function () {\r\n                if (this.checkMobile && this.sendData.mo" +
 "bile == \"\") {\r\n                    this.$message({ message: \'请输入注册手机号！\', type: \'w" +
 "arning\', offset: 100 });\r\n                    return;\r\n                }\r\n        " +
 "        if (this.checkMobile && this.sendData.mobile != \"\") {\r\n                  " +
