@@ -453,7 +453,7 @@ WriteLiteral(" &nbsp;&nbsp;版权所有</div>\r\n<script");
 // The countdown in remainTime keeps its state in the "total" cookie, so it depends on the jQuery
 // cookie plugin loaded here.
 WriteAttribute("src", Tuple.Create(" src=\"", 4840), Tuple.Create("\"", 4879)
-, Tuple.Create(Tuple.Create("", 4846), Tuple.Create<System.Object, System.Int32>(Href("~/Scripts/Public/jquery.cookie.js", new object[0] {})
+, Tuple.Create(Tuple.Create("", 4846), Tuple.Create<System.Object, System.Int32>(Href("~/Scripts/Public/jquery.cookie.js")
 , 4846), false)
 );
 
@@ -584,8 +584,8 @@ WriteLiteral(@"                  this.$message({ message: '两次输入密码不
 // link returns. isTimeEnd compares against the strings 'NaN' and 'null' because cookie values are
 // always read back as text.
 WriteLiteral(@"             if (this.needQQ && this.sendData.qq != """") {
-                    var uqq = /^[1-9]\d{4,9}$/;
-                    if (!uqq.test(this.sendData.qq)) {
+                    var qqPattern = /^[1-9]\d{4,9}$/;
+                    if (!qqPattern.test(this.sendData.qq)) {
                         this.$message({ message: '请输入正确的QQ号！', type: 'warning', offset: 100 });
                         return;
                     }
