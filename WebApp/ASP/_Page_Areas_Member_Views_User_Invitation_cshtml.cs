@@ -51,7 +51,6 @@ public class _Page_Areas_Member_Views_User_Invitation_cshtml : WebViewPage<dynam
         
         #nullable restore
 #line 20 "Areas/Member/Views/User/Invitation.cshtml"
-                                            ;
         
         #line default
         #line hidden
@@ -66,7 +65,6 @@ public class _Page_Areas_Member_Views_User_Invitation_cshtml : WebViewPage<dynam
         
         #nullable restore
 #line 25 "Areas/Member/Views/User/Invitation.cshtml"
-                                ;
         
         #line default
         #line hidden
@@ -83,7 +81,6 @@ public class _Page_Areas_Member_Views_User_Invitation_cshtml : WebViewPage<dynam
         
         #nullable restore
 #line 30 "Areas/Member/Views/User/Invitation.cshtml"
-                                 ;
         
         #line default
         #line hidden
