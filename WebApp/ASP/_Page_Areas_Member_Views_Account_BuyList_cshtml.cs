@@ -198,7 +198,7 @@ WriteLiteral(@"';
                 handleCreate: function (id) {
                     if (this.getData.total >= ");
 
-Write(Convert.ToInt32(CYMETIX.DAL.SysConfigsStatic.ConfigValue("buyaccount_bind_max_count",(int)ViewBag.Platform.Id,0,true)));
+Write(Convert.ToInt32(SysConfigsStatic.ConfigValue("buyaccount_bind_max_count",(int)ViewBag.Platform.Id,0,true)));
 
 WriteLiteral(@") {
                         this.$message.error('绑定账号数量已达到限制！');

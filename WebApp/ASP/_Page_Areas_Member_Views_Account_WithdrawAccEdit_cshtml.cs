@@ -50,7 +50,7 @@ namespace ASP
     #line hidden
 
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Account/WithdrawAccEdit.cshtml")]
-    public class _Page_Areas_Member_Views_Account_WithdrawAccEdit_cshtml : System.Web.Mvc.WebViewPage<CYMETIX.Model.WithdrawAccountModel>
+    public class _Page_Areas_Member_Views_Account_WithdrawAccEdit_cshtml : System.Web.Mvc.WebViewPage<WithdrawAccountModel>
     {
         #line hidden
 

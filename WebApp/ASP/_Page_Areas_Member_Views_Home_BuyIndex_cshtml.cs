@@ -89,7 +89,7 @@ WriteLiteral("<div id=\"app\" v-cloak>\r\n    <el-card shadow=\"never\" style=\"
             #line 25 "..\..\Areas\Member\Views\Home\BuyIndex.cshtml"
 WriteAttribute("src", Tuple.Create(" src=\"", 655)
 , Tuple.Create("\"", 708)
-, Tuple.Create(Tuple.Create("", 661), Tuple.Create<System.Object, System.Int32>((ViewBag.UserModel as CYMETIX.Model.UserInfoModel).HeadPic
+, Tuple.Create(Tuple.Create("", 661), Tuple.Create<System.Object, System.Int32>((ViewBag.UserModel as UserInfoModel).HeadPic
 , 661), false)
 );
 
@@ -102,7 +102,7 @@ WriteLiteral("></el-avatar></div>\r\n                        </el-col>\r\n" +
 
             
             #line 28 "..\..\Areas\Member\Views\Home\BuyIndex.cshtml"
-                                                                                   Write((ViewBag.UserModel as CYMETIX.Model.UserInfoModel).LoginName);
+                                                                                   Write((ViewBag.UserModel as UserInfoModel).LoginName);
 
             
             #line default
@@ -113,13 +113,13 @@ WriteLiteral("</h2></p>\r\n                            <p style=\"margin-top:15p
             #line 29 "..\..\Areas\Member\Views\Home\BuyIndex.cshtml"
 WriteAttribute("src", Tuple.Create(" src=\"", 1029)
 , Tuple.Create("\"", 1085)
-, Tuple.Create(Tuple.Create("", 1035), Tuple.Create<System.Object, System.Int32>((ViewBag.UserLevelModel as CYMETIX.Model.UserLevelModel).Icon
+, Tuple.Create(Tuple.Create("", 1035), Tuple.Create<System.Object, System.Int32>((ViewBag.UserLevelModel as UserLevelModel).Icon
 , 1035), false)
 );
 
 WriteAttribute("title", Tuple.Create(" title=\"", 1086)
 , Tuple.Create("\"", 1144)
-, Tuple.Create(Tuple.Create("", 1094), Tuple.Create<System.Object, System.Int32>((ViewBag.UserLevelModel as CYMETIX.Model.UserLevelModel).Name
+, Tuple.Create(Tuple.Create("", 1094), Tuple.Create<System.Object, System.Int32>((ViewBag.UserLevelModel as UserLevelModel).Name
 , 1094), false)
 );
 
@@ -134,7 +134,7 @@ WriteLiteral(" width=\"90\" /></p>\r\n                        </el-col>\r\n" +
 
             
             #line 33 "..\..\Areas\Member\Views\Home\BuyIndex.cshtml"
-                                                                                                                                                                                     Write((ViewBag.UserModel as CYMETIX.Model.UserInfoModel).Point);
+                                                                                                                                                                                     Write((ViewBag.UserModel as UserInfoModel).Point);
 
             
             #line default
@@ -155,7 +155,7 @@ WriteLiteral(" 积分\r\n                            </p>\r\n" +
 
             
             #line 37 "..\..\Areas\Member\Views\Home\BuyIndex.cshtml"
-                                                                                                                                                                                          Write((ViewBag.UserModel as CYMETIX.Model.UserInfoModel).Money);
+                                                                                                                                                                                          Write((ViewBag.UserModel as UserInfoModel).Money);
 
             
             #line default

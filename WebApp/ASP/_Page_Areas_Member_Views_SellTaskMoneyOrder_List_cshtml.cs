@@ -55,7 +55,7 @@ namespace ASP
     /// null, and both model reads in Execute check for that.
     /// </summary>
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/SellTaskMoneyOrder/List.cshtml")]
-    public class _Page_Areas_Member_Views_SellTaskMoneyOrder_List_cshtml : System.Web.Mvc.WebViewPage<CYMETIX.Model.TaskMoneyModel>
+    public class _Page_Areas_Member_Views_SellTaskMoneyOrder_List_cshtml : System.Web.Mvc.WebViewPage<TaskMoneyModel>
     {
         public _Page_Areas_Member_Views_SellTaskMoneyOrder_List_cshtml()
         {

@@ -78,7 +78,7 @@ WriteLiteral("首页</a>\r\n            ");
 
 WriteLiteral("\r\n");
 
-     if (ViewBag.RoleType == CYMETIX.Model.UserInfoModel.EnumRoleType.试客)
+     if (ViewBag.RoleType == UserInfoModel.EnumRoleType.试客)
     {
 
 WriteLiteral("                <i>|</i>\r\n");

@@ -27,7 +27,7 @@ namespace ASP
     #line hidden
     
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/User/Index.cshtml")]
-    public class _Page_Areas_Member_Views_User_Index_cshtml : System.Web.Mvc.WebViewPage<CYMETIX.Model.UserInfoModel>
+    public class _Page_Areas_Member_Views_User_Index_cshtml : System.Web.Mvc.WebViewPage<UserInfoModel>
     {
         public _Page_Areas_Member_Views_User_Index_cshtml()
         {

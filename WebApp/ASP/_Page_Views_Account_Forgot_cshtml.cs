@@ -134,7 +134,7 @@ WriteLiteral("><img");
 WriteAttribute("src", Tuple.Create(" src=\"", 399), Tuple.Create("\"", 450)
             
             #line 19 "..\..\Views\Account\Forgot.cshtml"
-             , Tuple.Create(Tuple.Create("", 405), Tuple.Create<System.Object, System.Int32>(CYMETIX.DAL.SysConfigsStatic.ConfigValue("sys_web_logo")
+             , Tuple.Create(Tuple.Create("", 405), Tuple.Create<System.Object, System.Int32>(SysConfigsStatic.ConfigValue("sys_web_logo")
             
             #line default
             #line hidden
