@@ -143,7 +143,7 @@ WriteLiteral(" class=\"fundAccount_cash_a\"");
 WriteAttribute("v-show", Tuple.Create(" v-show=\"", 1111), Tuple.Create("\"", 1240)
             
             #line 27 "C:\代码\sportworld3.2\webapp\Areas\Member\Views\Account\WithdrawAccEdit.cshtml"
-, Tuple.Create(Tuple.Create("", 1120), Tuple.Create<System.Object, System.Int32>((object)(SysConfigsStatic.ConfigValue("withdraw_account_type", true).ToInt() == 1?"true":"false"), 1120), false)
+, Tuple.Create(Tuple.Create("", 1120), Tuple.Create<System.Object, System.Int32>(SysConfigsStatic.ConfigValue("withdraw_account_type", true).ToInt() == 1?"true":"false", 1120), false)
 );
 
 WriteLiteral(">\r\n                <el-row");
@@ -228,7 +228,7 @@ WriteLiteral(" class=\"fundAccount_cash_a\"");
 WriteAttribute("v-show", Tuple.Create(" v-show=\"", 2038), Tuple.Create("\"", 2167)
             
             #line 47 "C:\代码\sportworld3.2\webapp\Areas\Member\Views\Account\WithdrawAccEdit.cshtml"
-, Tuple.Create(Tuple.Create("", 2047), Tuple.Create<System.Object, System.Int32>((object)(SysConfigsStatic.ConfigValue("withdraw_account_type", true).ToInt() == 1?"true":"false"), 2047), false)
+, Tuple.Create(Tuple.Create("", 2047), Tuple.Create<System.Object, System.Int32>(SysConfigsStatic.ConfigValue("withdraw_account_type", true).ToInt() == 1?"true":"false", 2047), false)
 );
 
 WriteLiteral(">\r\n                <el-row");
@@ -254,7 +254,7 @@ WriteLiteral(" class=\"fundAccount_cash_a\"");
 WriteAttribute("v-show", Tuple.Create(" v-show=\"", 2549), Tuple.Create("\"", 2678)
             
             #line 57 "C:\代码\sportworld3.2\webapp\Areas\Member\Views\Account\WithdrawAccEdit.cshtml"
-, Tuple.Create(Tuple.Create("", 2558), Tuple.Create<System.Object, System.Int32>((object)(SysConfigsStatic.ConfigValue("withdraw_account_type", true).ToInt() == 2?"true":"false"), 2558), false)
+, Tuple.Create(Tuple.Create("", 2558), Tuple.Create<System.Object, System.Int32>(SysConfigsStatic.ConfigValue("withdraw_account_type", true).ToInt() == 2?"true":"false", 2558), false)
 );
 
 WriteLiteral(">\r\n                <el-row");
@@ -280,7 +280,7 @@ WriteLiteral(" class=\"fundAccount_cash_a\"");
 WriteAttribute("v-show", Tuple.Create(" v-show=\"", 3060), Tuple.Create("\"", 3188)
             
             #line 67 "C:\代码\sportworld3.2\webapp\Areas\Member\Views\Account\WithdrawAccEdit.cshtml"
-, Tuple.Create(Tuple.Create("", 3069), Tuple.Create<System.Object, System.Int32>((object)(SysConfigsStatic.ConfigValue("withdraw_account_type", true).ToInt() == 3?"true":"false"), 3069), false)
+, Tuple.Create(Tuple.Create("", 3069), Tuple.Create<System.Object, System.Int32>(SysConfigsStatic.ConfigValue("withdraw_account_type", true).ToInt() == 3?"true":"false", 3069), false)
 );
 
 WriteLiteral(">\r\n                <el-row");
