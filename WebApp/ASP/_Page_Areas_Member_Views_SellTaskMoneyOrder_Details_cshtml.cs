@@ -23,7 +23,7 @@ namespace ASP
     
     using CYMETIX.DAL;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "3.0.0.0")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/SellTaskMoneyOrder/Details.cshtml")]
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     public class _Page_Areas_Member_Views_SellTaskMoneyOrder_Details_cshtml : System.Web.Mvc.WebViewPage<dynamic>

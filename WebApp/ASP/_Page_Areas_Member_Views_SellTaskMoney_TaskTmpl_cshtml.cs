@@ -25,7 +25,7 @@ namespace ASP
     using System.Linq.Expressions;
     using System.Runtime.CompilerServices;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.WebPages.PageVirtualPathAttribute", "4.0.0.0")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/SellTaskMoney/TaskTmpl.cshtml")]
     #line hidden
     public class _Page_Areas_Member_Views_SellTaskMoney_TaskTmpl_cshtml : System.Web.Mvc.WebViewPage<dynamic> {

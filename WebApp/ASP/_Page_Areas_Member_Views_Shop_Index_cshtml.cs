@@ -11,7 +11,7 @@ namespace ASP
     
     using WebApp;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.WebPages.Razor", "3.2.8")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Shop/Index.cshtml")]
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2119:SealMethodsThatSatisfyPrivateInterfaces")]
     public class _Page_Areas_Member_Views_Shop_Index_cshtml : System.Web.Mvc.WebViewPage<dynamic>

@@ -50,7 +50,7 @@ namespace ASP
     [System.Security.SecuritySafeCriticalAttribute()]
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Wealth/PointList.cshtml")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.WebPages.Razor", "3.0.0.0")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     public class _Page_Areas_Member_Views_Wealth_PointList_cshtml : System.Web.Mvc.WebViewPage<dynamic>
     {        
         #line hidden

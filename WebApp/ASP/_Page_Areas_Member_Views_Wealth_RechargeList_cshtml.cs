@@ -47,7 +47,7 @@ namespace ASP
     #line default
     #line hidden
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.WebPages.Razor", "3.0.0.0")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Wealth/RechargeList.cshtml")]
     public partial class _Page_Areas_Member_Views_Wealth_RechargeList_cshtml : System.Web.Mvc.WebViewPage<dynamic>
     {

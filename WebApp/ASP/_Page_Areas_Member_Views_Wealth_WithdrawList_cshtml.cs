@@ -2,7 +2,7 @@ namespace ASP {
     using System;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Razor", "3.0.0.0")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Member/Views/Wealth/WithdrawList.cshtml")]
     public class _Page_Areas_Member_Views_Wealth_WithdrawList_cshtml : System.Web.Mvc.WebViewPage<dynamic> {
         

@@ -49,7 +49,7 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "3.0.0.0")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Account/Forgot.cshtml")]
     public partial class _Page_Views_Account_Forgot_cshtml : System.Web.Mvc.WebViewPage<dynamic>
     {
