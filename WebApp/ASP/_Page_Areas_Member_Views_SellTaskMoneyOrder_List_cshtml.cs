@@ -725,7 +725,7 @@ WriteLiteral("></i>&nbsp;30天总完成率: <span");
 WriteLiteral(" style=\"color:red;font-weight:bold;\"");
 
 // The value is shown as sent, followed by %, so 85 shows as 85 % while 0.85 would show as 0.85 %.
-WriteLiteral(">{{props.row.BuyFinishPersentMounth}}</span> %</p>\r\n                                <" +
+WriteLiteral(">{{props.row.BuyFinishPercentMonth}}</span> %</p>\r\n                                <" +
 "p>");
 
 WriteLiteral("<i");
@@ -738,7 +738,7 @@ WriteLiteral("></i>&nbsp;平台总完成率: <span");
 
 WriteLiteral(" style=\"color:red;font-weight:bold;\"");
 
-WriteLiteral(">{{props.row.BuyFinishPersent}}</span> %</p>\r\n                            </te" +
+WriteLiteral(">{{props.row.BuyFinishPercent}}</span> %</p>\r\n                            </te" +
 "mplate>\r\n                        </el-table-column>\r\n\r\n                        <el-table-co" +
 "lumn");
 

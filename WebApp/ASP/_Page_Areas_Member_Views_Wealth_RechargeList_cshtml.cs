@@ -147,7 +147,7 @@ WriteLiteral("                    ");
 
             
             #line 39 "..\..\Areas\Member\Views\Wealth\RechargeList.cshtml"
-               Write(ViewBag.MounthSuccess);
+               Write(ViewBag.MonthSuccess);
 
             
             #line default

@@ -108,7 +108,7 @@ WriteLiteral("                ");
 
             
             #line 61 "..\..\Areas\Member\Views\Wealth\WithdrawList.cshtml"
-           Write(ViewBag.MounthSuccess);
+           Write(ViewBag.MonthSuccess);
 
             
             #line default

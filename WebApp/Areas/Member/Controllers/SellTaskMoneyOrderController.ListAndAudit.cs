@@ -49,8 +49,8 @@ namespace WebApp.Areas.Member.Controllers
                 State = ((TaskMoneyOrderModel.EnumState)x.State).ToString(),
                 AcceptTime = time(x.AcceptTime), LookGoodsTime = time(x.LookGoodsTime), PayTime = time(x.PayTime),
                 SendTime = time(x.SendTime), RecTime = time(x.RecTime), FinishTime = time(x.FinishTime),
-                BuyFinishPersentMounth = x.MonthAccept == 0 ? 0 : x.MonthFinish * 100 / x.MonthAccept,
-                BuyFinishPersent = x.AllAccept == 0 ? 0 : x.AllFinish * 100 / x.AllAccept,
+                BuyFinishPercentMonth = x.MonthAccept == 0 ? 0 : x.MonthFinish * 100 / x.MonthAccept,
+                BuyFinishPercent = x.AllAccept == 0 ? 0 : x.AllFinish * 100 / x.AllAccept,
                 isComplaints = x.Complaints > 0 || (x.State >= (int)TaskMoneyOrderModel.EnumState.WaitBrowse && x.State <= (int)TaskMoneyOrderModel.EnumState.WaitAudit),
                 ComplaintsText = x.Complaints > 0 ? "查看投诉" : "投诉"
             }).ToList();

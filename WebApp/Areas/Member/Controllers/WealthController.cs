@@ -44,7 +44,7 @@ namespace WebApp.Areas.Member.Controllers
             ViewBag.Money = user.Money;
             var withdrawLogs = new WithdrawLogDal().GetList(new { UserId = userId });
             ViewBag.WeekSuccess = withdrawLogs.Where(l => l.State == WithdrawLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddDays(-7)).Sum(o => o.Money); //近7天成功           
-            ViewBag.MounthSuccess = withdrawLogs.Where(l => l.State == WithdrawLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddMonths(-1)).Sum(o => o.Money); //近1月成功
+            ViewBag.MonthSuccess = withdrawLogs.Where(l => l.State == WithdrawLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddMonths(-1)).Sum(o => o.Money); //近1月成功
             ViewBag.TotalSuccess = withdrawLogs.Where(l => l.State == WithdrawLogModel.EnumState.Success).Sum(o => o.Money); //总计成功
             return View();
         }
@@ -132,7 +132,7 @@ namespace WebApp.Areas.Member.Controllers
             ViewBag.Money = user.Money;
             var rechargeLogs = new RechargeLogDal().GetList(new { UserId = userId });
             ViewBag.WeekSuccess = rechargeLogs.Where(l => l.State == RechargeLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddDays(-7)).Sum(o => o.Money); //近7天成功           
-            ViewBag.MounthSuccess = rechargeLogs.Where(l => l.State == RechargeLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddMonths(-1)).Sum(o => o.Money); //近1月成功
+            ViewBag.MonthSuccess = rechargeLogs.Where(l => l.State == RechargeLogModel.EnumState.Success && l.CreateTime > DateTime.Now.AddMonths(-1)).Sum(o => o.Money); //近1月成功
             ViewBag.TotalSuccess = rechargeLogs.Where(l => l.State == RechargeLogModel.EnumState.Success).Sum(o => o.Money); //总计成功
             return View();
         }
